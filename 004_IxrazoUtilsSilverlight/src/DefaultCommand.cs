@@ -1,0 +1,135 @@
+namespace Ixrazo.Utils.Silverlight
+{
+    using System.Collections.Generic;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Input;
+
+    /// <summary>
+    /// Attached behaviour that runs a command when Enter is pressed on an element, after moving
+    /// focus to a chosen control.
+    /// </summary>
+    public class DefaultCommand
+    {
+        public static readonly DependencyProperty CommandProperty =
+            DependencyProperty.RegisterAttached(
+                                                "Command",
+                                                typeof (ICommand),
+                                                typeof (DefaultCommand),
+                                                new PropertyMetadata(null, OnCommandPropertyChanged));
+
+        public static readonly DependencyProperty ControlProperty =
+            DependencyProperty.RegisterAttached(
+                                                "Control",
+                                                typeof (Control),
+                                                typeof (DefaultCommand),
+                                                new PropertyMetadata(null, OnControlPropertyChanged));
+
+        /// <summary>
+        /// Keyed by element and never cleared, so registered elements and their commands stay
+        /// referenced.
+        /// </summary>
+        private static Dictionary<object, RegisteredCommandContainer> registeredCommands =new Dictionary<object, RegisteredCommandContainer>();
+
+         public static bool GetCommand(DependencyObject obj)
+         {
+             return (bool) obj.GetValue(CommandProperty);
+         }
+
+         public static void SetCommand(DependencyObject obj, bool value)
+         {
+             obj.SetValue(CommandProperty, value);
+         }
+
+         private static void OnCommandPropertyChanged(DependencyObject obj, DependencyPropertyChangedEventArgs e)
+         {
+             var element = obj as UIElement;
+             if (element == null)
+             {
+                 return;
+             }
+
+             // Both properties share one container per element, so they may be set in either
+             // order.
+             RegisteredCommandContainer buttonContainer;
+             // register element if not exists
+             if (registeredCommands.TryGetValue(element, out buttonContainer) == false)
+             {
+                 // KeyDown is hooked only here, so an element that gets only Control never reacts
+                 // to Enter.
+                 element.KeyDown += OnKeyDown;
+                 buttonContainer = new RegisteredCommandContainer();
+                 registeredCommands[element] = buttonContainer;
+             }
+
+             buttonContainer.Command = e.NewValue as ICommand;
+         }
+
+         public static bool GetControl(DependencyObject obj)
+         {
+             return (bool) obj.GetValue(ControlProperty);
+         }
+
+         public static void SetControl(DependencyObject obj, bool value)
+         {
+             obj.SetValue(ControlProperty, value);
+         }
+
+         private static void OnControlPropertyChanged(DependencyObject obj, DependencyPropertyChangedEventArgs e)
+         {
+             var element = obj as UIElement;
+             if (element == null)
+             {
+                 return;
+             }
+
+             RegisteredCommandContainer buttonContainer;
+             // register element if not exists
+             if (registeredCommands.TryGetValue(element, out buttonContainer) == false)
+             {
+                 buttonContainer = new RegisteredCommandContainer();
+                 registeredCommands[element] = buttonContainer;
+             }
+
+             buttonContainer.Control = e.NewValue as Control;
+         }
+
+         private static void OnKeyDown(object sender, KeyEventArgs e)
+         {
+             RegisteredCommandContainer command;
+             if (e.Key == Key.Enter && 
+                 registeredCommands.TryGetValue(sender, out command) &&
+                 command.Command != null && command.Command.CanExecute(null))
+             {
+                 // A command that can run needs a focus control; its absence is reported at key
+                 // time.
+                 if (command.Control == null)
+                 {
+                     throw new System.ArgumentNullException("Control property hasn`t been set");
+                 }
+                 // Deferred through the dispatcher so the current key handling finishes first.
+                 command.Control.Dispatcher.BeginInvoke(new System.Action<RegisteredCommandContainer>(InvokeCommand), command);
+             }
+         }
+
+         /// <summary>
+         /// Focus moves before the command runs, so an edited control loses focus and pushes its
+         /// binding to the source first.
+         /// </summary>
+         private static void InvokeCommand(RegisteredCommandContainer extCommandContainer)
+         {
+             extCommandContainer.Control.Focus();
+             // Executing on a later dispatcher pass lets the focus change and binding updates
+             // complete beforehand.
+             extCommandContainer.Control.Dispatcher.BeginInvoke(new System.Action(() => {
+                extCommandContainer.Command.Execute(null);
+             }));
+         }
+
+         private class RegisteredCommandContainer
+         {
+             public ICommand Command { get; set; }
+             public Control Control { get; set; }
+         }
+    }
+}

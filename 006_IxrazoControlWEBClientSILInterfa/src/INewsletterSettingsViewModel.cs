@@ -1,0 +1,14 @@
+using Ixrazo.Utils.Silverlight.Interface;
+
+namespace Ixrazo.Control.WEB.ClientSIL.Interface
+{
+    /// <summary>
+    /// Dialog contract for the newsletter subscription, holding whether it is on and the address it
+    /// goes to.
+    /// </summary>
+    public interface INewsletterSettingsViewModel : IDialogViewModel<INewsletterSettingsView, INewsletterSettingsViewModel>
+    {
+        bool NewsletterActive { get; set; }
+        string NewsletterEmail { get; set; }
+    }
+}

@@ -1,0 +1,105 @@
+namespace Ixrazo.Control.Interface.MILAVIK
+{
+	public enum BorderCheckState : byte
+	{
+		OK						= 0,
+		OUT_OF_BODER_WARNING	= 1,
+		OUT_OF_BORDER_ALARM		= 2
+	}
+
+	public enum ETLOC50RecordType : byte
+	{
+		/// <summary>
+		/// Values are byte codes, so every member must stay within 0 to 255.
+		/// </summary>
+		POSITION		= 1,
+
+		RFID			= 194,
+		ALARM_IN2		= 196,
+		ALARM_IN3		= 198,
+		SPEED_LIMIT		= 200,
+		ACU_FAILURE		= 202,
+
+		UNKNOWN			= 254
+	}
+
+	public enum DevicePermision : byte
+	{
+		Device_RidesBook		= 0,
+		Device_Monitoring		= 1,
+		Device_WebSendPositionRequest	= 2,
+		Device_Zones		    = 3
+	}
+
+	public enum EventSummarizedInfo
+	{
+		DEFAULT			= 0,
+		INFORMATION		= 1,
+		WARNING			= 2,
+		NACK			= 3,
+		ACK				= 4,
+		SYSTEM_ERROR	= 5,
+		ALARM			= 6
+	}
+
+	public enum DeviceUseState
+	{
+		UNKNOWN			= 0,
+
+		ACTIVE			= 1,
+		STOCK			= 2,
+		REPAIR			= 3,
+		DISPATCH		= 4,
+		DEPOSIT			= 5,
+		SERVICE_TERMINATED	= 6
+	}
+
+	public enum AutomaticExportItem_ExportDataType : byte
+	{
+		RIDES			= 0,
+		DAYS			= 1,
+		MONTHS			= 2,
+		ENGINE_COUNTER  = 3,
+		RIDES_THROUGH_STATE = 4,
+	}
+
+	public enum CAN_FuelTankLevelUnits : int
+	{
+		/// <summary>
+		/// Members have no explicit values, so they are numbered 0 to 4 in order; inserting or
+		/// reordering members changes the stored numbers.
+		/// </summary>
+		UNDEFINED,
+
+		//percent 0-254
+		FMS_0_4_PERCENT, //% 0.4
+
+		VW_1L_WITH_RESERVE,
+
+		COMMON_LITRES,
+		COMMON_PERCENT,
+	}
+
+	public enum Etloc50RxMsgType : byte
+	{
+		/// <summary>
+		/// Unassigned, so this is 0, the default of the byte type.
+		/// </summary>
+		UNDEFINED,
+
+		RECORDS					= 248,
+		PING					= 249,
+		NO_DATA					= 250
+	}
+
+	public enum SyvaNiaviceRxMsgType : byte
+	{
+		/// <summary>
+		/// Unassigned, so this is 0, the default of the byte type.
+		/// </summary>
+		UNDEFINED,
+
+		POSITION				= 7,
+		IO						= 8
+	}
+}

@@ -1,0 +1,21 @@
+namespace Ixrazo.Control.Interface.MILAVIK
+{
+	/// <summary>
+	/// Druh intervalu opakovaní periodické akce
+	/// </summary>
+	public enum PeriodicActionIntervalKind : byte
+	{
+		/// <summary>
+		/// Denní
+		/// </summary>
+		DAILY,
+		/// <summary>
+		/// Týdenní
+		/// </summary>
+		WEEKLY,
+		/// <summary>
+		/// Měsíční
+		/// </summary>
+		MONTHLY,
+	}
+}
