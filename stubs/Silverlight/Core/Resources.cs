@@ -1,0 +1,84 @@
+// Stand-in for Silverlight's resource dictionaries, styles and templates: kept as data, not applied.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Windows.Markup;
+
+namespace System.Windows
+{
+    public class ResourceDictionary : DependencyObject, IEnumerable
+    {
+        private readonly Dictionary<object, object> items = new Dictionary<object, object>();
+        private readonly Collection<ResourceDictionary> merged = new Collection<ResourceDictionary>();
+
+        public Uri Source { get; set; }
+
+        public Collection<ResourceDictionary> MergedDictionaries { get { return merged; } }
+
+        public int Count { get { return items.Count; } }
+
+        public object this[object key]
+        {
+            get
+            {
+                object v;
+                if (items.TryGetValue(key, out v)) return v;
+                for (int i = merged.Count - 1; i >= 0; i--)
+                    if (merged[i].Contains(key)) return merged[i][key];
+                return null;
+            }
+            set { items[key] = value; }
+        }
+
+        public void Add(object key, object value) { items.Add(key, value); }
+
+        public bool Contains(object key)
+        {
+            if (items.ContainsKey(key)) return true;
+            foreach (var m in merged) if (m.Contains(key)) return true;
+            return false;
+        }
+
+        public bool Remove(object key) { return items.Remove(key); }
+
+        public void Clear() { items.Clear(); }
+
+        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
+    }
+
+    [ContentProperty("Setters")]
+    public sealed class Style : DependencyObject
+    {
+        public Style() { }
+        public Style(Type targetType) { TargetType = targetType; }
+        public Type TargetType { get; set; }
+        public Style BasedOn { get; set; }
+        public SetterBaseCollection Setters { get; } = new SetterBaseCollection();
+    }
+
+    public class SetterBase : DependencyObject { }
+
+    public sealed class Setter : SetterBase
+    {
+        public Setter() { }
+        public Setter(DependencyProperty property, object value) { Property = property; Value = value; }
+        public DependencyProperty Property { get; set; }
+        public object Value { get; set; }
+    }
+
+    public sealed class SetterBaseCollection : Collection<SetterBase> { }
+
+    public abstract class FrameworkTemplate : DependencyObject { }
+
+    /// <summary>A template is kept but never expanded: nothing is drawn.</summary>
+    public class DataTemplate : FrameworkTemplate
+    {
+        public object LoadContent() { return null; }
+    }
+
+    public class ControlTemplate : FrameworkTemplate
+    {
+        public Type TargetType { get; set; }
+    }
+}
