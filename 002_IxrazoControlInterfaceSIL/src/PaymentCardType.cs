@@ -62,6 +62,9 @@ namespace Ixrazo.Control.InterfaceSIL
         /// <summary>
         /// Dopaz
         /// </summary>
-        DOPAZ
+        DOPAZ,
+        // Names used by the newer code, numbered after the existing members.
+        MasterCard,
+        UNKNOWN,
     }
 }

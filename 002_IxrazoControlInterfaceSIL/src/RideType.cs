@@ -13,6 +13,13 @@ namespace Ixrazo.Control.InterfaceSIL
         /// <summary>
         /// Sluzebni
         /// </summary>
-        BUSINESS = 1
+        BUSINESS = 1,
+        // Names used by the newer code, numbered after the existing members.
+        Alone = 2,
+        Business = 3,
+        NORMAL = 4,
+        None = 5,
+        Private = 6,
+        Without = 7,
     }
 }

@@ -25,6 +25,8 @@ namespace Ixrazo.Control.InterfaceSIL
         VER_0010,
         VER_0011,
 
-        UNKNOWN = 0xFFFF
+        UNKNOWN = 0xFFFF,
+        // Names used by the newer code, numbered after the existing members.
+        NoFound = 0x10000,
     }
 }

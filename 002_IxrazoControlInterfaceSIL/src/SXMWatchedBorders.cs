@@ -21,6 +21,8 @@ namespace Ixrazo.Control.InterfaceSIL
 	    RESERVE_7,
 	    RESERVE_8,
 	    RESERVE_9,
-	    RESERVE_10
+	    RESERVE_10,
+	    // Names used by the newer code, numbered after the existing members.
+	    Unknown,
     }
 }

@@ -35,7 +35,7 @@ namespace Ixrazo.Control.InterfaceSIL
         /// Stays null until set by the byte constructor or the Data setter; the flag getters and
         /// the byte conversion index it, so they need a value first.
         /// </summary>
-        private BYTE data = null;
+        private BYTE data;
 
         #endregion
 

@@ -9,6 +9,10 @@ namespace Ixrazo.Control.InterfaceSIL
 
         en,
 
-        de
+        de,
+        // Names used by the newer code, numbered after the existing members.
+        Czech,
+        English,
+        German,
     }
 }

@@ -7,6 +7,13 @@ namespace Ixrazo.Control.InterfaceSIL
         /// </summary>
         SI = 0,
 
-        IMPERIAL = 1
+        IMPERIAL = 1,
+        // Names used by the newer code, numbered after the existing members.
+        Imperial = 2,
+        International = 3,
+        METRIC = 4,
+        Metric = 5,
+        USA = 6,
+        kmH = 7,
     }
 }

@@ -38,6 +38,9 @@ namespace Ixrazo.Control.InterfaceSIL
 
         PALETTE = 15,	
 
-        POINT = 16		
+        POINT = 16,		
+        // Names used by the newer code, numbered after the existing members.
+        Auto = 17,
+        PASSENGER_CAR = 18,
     }
 }

@@ -19,7 +19,7 @@ namespace Ixrazo.Utils.SysSIL.Portable
         /// <summary>
         /// 1,800,000 ms gives 0.5.
         /// </summary>
-        public static double MsToStDecimal(int extMS)
+        public static double MsToStDecimal(this int extMS)
         {
             return extMS / ((double)1000 * 3600);
         }
@@ -41,7 +41,7 @@ namespace Ixrazo.Utils.SysSIL.Portable
             return (int)(extSt * 1000 * 3600);
         }
 
-        public static int MinToMs(float extMin)
+        public static int MinToMs(this float extMin)
         {
             // Rounds to the nearest ms: 1.5 min gives 90000.
             return (int)Math.Round((extMin * 60000));
@@ -160,17 +160,17 @@ namespace Ixrazo.Utils.SysSIL.Portable
             return null; // Null
         }
 
-        public static double LitresToImperialGallons(double extLitres)
+        public static double LitresToImperialGallons(this double extLitres)
         {
             return extLitres/4.54609;
         }
 
-        public static double ImperialGallonsToLitres(double extGallons)
+        public static double ImperialGallonsToLitres(this double extGallons)
         {
             return extGallons*4.54609;
         }
 
-        public static double KmToImperialMiles(double extKm)
+        public static double KmToImperialMiles(this double extKm)
         {
             return extKm/1.609344;
         }

@@ -12,6 +12,8 @@ namespace Ixrazo.Utils.SysSIL.Portable
         /// <summary>
         /// 9 to 0.
         /// </summary>
-        Descending
+        Descending,
+        // Names used by the newer code, numbered after the existing members.
+        None,
     }
 }

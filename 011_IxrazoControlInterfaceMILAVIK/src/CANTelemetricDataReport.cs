@@ -1,6 +1,5 @@
 using System;
 using Ixrazo.Utils.CommSIL;
-using Ixrazo.Utils;
 
 namespace Ixrazo.Control.Interface.MILAVIK
 {

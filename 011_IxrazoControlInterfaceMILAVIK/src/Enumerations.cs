@@ -28,7 +28,15 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		Device_RidesBook		= 0,
 		Device_Monitoring		= 1,
 		Device_WebSendPositionRequest	= 2,
-		Device_Zones		    = 3
+		Device_Zones		    = 3,
+		// Names used by the newer code, numbered after the existing members.
+		HQ_Diagnostics = 4,
+		HQ_LinkVerification = 5,
+		HQ_LocationRequest = 6,
+		HQ_Monitorind = 7,
+		RidesThroughZonesDataDisplayingAllowed = 8,
+		ViewRidesBook = 9,
+		Zone = 10,
 	}
 
 	public enum EventSummarizedInfo
@@ -51,7 +59,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		REPAIR			= 3,
 		DISPATCH		= 4,
 		DEPOSIT			= 5,
-		SERVICE_TERMINATED	= 6
+		SERVICE_TERMINATED	= 6,
+		// Names used by the newer code, numbered after the existing members.
+		Active = 7,
+		Enabled = 8,
+		ForService = 9,
+		InUse = 10,
+		USED = 11,
+		inUse = 12,
 	}
 
 	public enum AutomaticExportItem_ExportDataType : byte
@@ -61,6 +76,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		MONTHS			= 2,
 		ENGINE_COUNTER  = 3,
 		RIDES_THROUGH_STATE = 4,
+		// Names used by the newer code, numbered after the existing members.
+		CurrentValues = 5,
+		RuntimeReport = 6,
 	}
 
 	public enum CAN_FuelTankLevelUnits : int
@@ -78,6 +96,21 @@ namespace Ixrazo.Control.Interface.MILAVIK
 
 		COMMON_LITRES,
 		COMMON_PERCENT,
+		// Names used by the newer code, numbered after the existing members.
+		CAN_FMS_0_4_PERCENT,
+		CAN_PERCENT,
+		CAN_VW_255_DIV_2_5,
+		CAN_VW_FuelTankLevelToL,
+		Flowmeter_P_4P_1Out_VolumeTotalReset,
+		Flowmeter_P_4P_2Out_PouringReset,
+		FuelTankLevelInLiters,
+		FuelTankLevelInPercents,
+		L,
+		Litre,
+		PERCENT,
+		Percent,
+		eCAN_FuelTankLevelUnits_FMS_0_4PERCENT,
+		eCAN_FuelTankLevelUnits_VolskwagenPercent_0_0255,
 	}
 
 	public enum Etloc50RxMsgType : byte

@@ -2,7 +2,6 @@ namespace Ixrazo.Control.Interface.MILAVIK
 {
    using System;
 
-    using Ixrazo.Control.Interface;
     using Ixrazo.Utils.CommSIL;
     using System.Xml.Serialization;
     using Ixrazo.Control.InterfaceSIL;

@@ -3,7 +3,6 @@ namespace Ixrazo.Control.Interface.MILAVIK
     using System;
     using System.Collections.Generic;
     using System.Xml.Serialization;
-    using Ixrazo.Control.Interface;
     using Ixrazo.Utils.SysSIL.Portable;
 
     /// <summary>

@@ -431,5 +431,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// same number.
         /// </summary>
         LxxWatch_Tx_Set_RRI_Interval = 0x000000B3,          
+        // Name used by the newer code, numbered after the existing members: the server's notice
+        // that a vehicle's route alarm (out of its guarded route) was evaluated.
+        SysRouteAlarmFinished = _MaskInformation | _MaskStoreToDB | 0x000000B4,
     }
 }

@@ -11,7 +11,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// <summary>
         /// Method for testing wether a specific EventType is Alarm
         /// </summary>
-        public static bool IsAlarm(EventType extEventType)
+        public static bool IsAlarm(this EventType extEventType)
         {
             return ((extEventType | EventType._MaskAlarm) == extEventType);
         }
@@ -21,7 +21,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// <summary>
         /// Method for testing wether a specific EventType is Warning
         /// </summary>
-        public static bool IsWarning(EventType extEventType)
+        public static bool IsWarning(this EventType extEventType)
         {
             return ((extEventType | EventType._MaskWarning) == extEventType);
         }
@@ -31,7 +31,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// <summary>
         /// Method for testing wether a specific EventType is Acknoledgement
         /// </summary>
-        public static bool IsAck(EventType extEventType)
+        public static bool IsAck(this EventType extEventType)
         {
             return ((extEventType | EventType._MaskAck) == extEventType);
         }
@@ -41,7 +41,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// <summary>
         /// Method for testing wether a specific EventType is NO-Acknoledgement
         /// </summary>
-        public static bool IsNoAck(EventType extEventType)
+        public static bool IsNoAck(this EventType extEventType)
         {
             return ((extEventType | EventType._MaskNoAck) == extEventType);
         }
@@ -51,7 +51,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// <summary>
         /// Method for testing wether a specific EventType is Information
         /// </summary>
-        public static bool IsInformation(EventType extEventType)
+        public static bool IsInformation(this EventType extEventType)
         {
             return ((extEventType | EventType._MaskInformation) == extEventType);
         }
@@ -61,7 +61,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// <summary>
         /// Method for testing wether a specific EventType is System Error
         /// </summary>
-        public static bool IsSystemError(EventType extEventType)
+        public static bool IsSystemError(this EventType extEventType)
         {
             return ((extEventType | EventType._MaskSystemError) == extEventType);
         }

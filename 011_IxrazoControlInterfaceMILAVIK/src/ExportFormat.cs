@@ -9,6 +9,10 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// Byte values that may be persisted or transmitted; do not renumber them.
         /// </summary>
         EXCEL_2007 = 0,
-        PDF = 1
+        PDF = 1,
+        // Names used by the newer code, numbered after the existing members.
+        CSV = 2,
+        HTML = 3,
+        XLSX = 4,
     }
 }

@@ -1,5 +1,3 @@
-using Ixrazo.Utils;
-using DUNA.CAR.CAS;
 
 namespace Ixrazo.Control.Interface.MILAVIK
 { 

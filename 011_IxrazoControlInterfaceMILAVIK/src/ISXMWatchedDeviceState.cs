@@ -1,5 +1,4 @@
 using System;
-using Ixrazo.Control.Interface;
 using Ixrazo.Control.Interface.MILAVIK.Interface;
 using Ixrazo.Utils.CommSIL;
 using Ixrazo.Control.InterfaceSIL;

@@ -1,4 +1,3 @@
-using Ixrazo.Control.InterfaceSBCSIL;
 
 namespace Ixrazo.Control.Interface.MILAVIK
 {

@@ -1,4 +1,5 @@
 using System;
+using Ixrazo.Control.InterfaceSIL;
 
 namespace Ixrazo.Control.Interface.MILAVIK
 {

@@ -1,4 +1,5 @@
 using System;
+using Ixrazo.Control.InterfaceSIL;
 using System.Text;
 
 namespace Ixrazo.Control.Interface.MILAVIK

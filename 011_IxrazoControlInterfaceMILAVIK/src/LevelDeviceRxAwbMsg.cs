@@ -1,5 +1,3 @@
-using Ixrazo.Control.SystemToolsSIL;
-using IxrazoUtilsComm;
 using System;
 
 namespace Ixrazo.Control.Interface.MILAVIK

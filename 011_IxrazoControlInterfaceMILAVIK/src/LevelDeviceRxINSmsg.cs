@@ -1,4 +1,3 @@
-using IxrazoUtilsComm;
 using System;
 
 namespace Ixrazo.Control.Interface.MILAVIK

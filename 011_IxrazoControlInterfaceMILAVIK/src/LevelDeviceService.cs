@@ -90,5 +90,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// Used in messages types REQUEST, ANSWER, EVENT
         /// </summary>
         KEEP_RX = 0xFA,
+        // Names used by the newer code, numbered after the existing members.
+        NEGATIVE_RESPONSE = 0xFB,
+        REPORT_INFO = 0xFC,
     }
 }

@@ -2,7 +2,6 @@ using Ixrazo.Utils.SysSIL;
 
 using Ixrazo.Control.Interface.MILAVIK.Interface;
 using Ixrazo.Control.InterfaceSIL;
-using Ixrazo.Control.InterfaceSIL.GSAvl;
 
 namespace Ixrazo.Control.Interface.MILAVIK
 {

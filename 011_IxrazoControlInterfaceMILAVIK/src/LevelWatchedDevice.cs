@@ -2,7 +2,6 @@ using System;
 
 using Ixrazo.Control.Interface.MILAVIK.Interface;
 using Ixrazo.Control.InterfaceSIL;
-using Ixrazo.Control.InterfaceSIL.GSAvl;
 using Ixrazo.Utils.SysSIL;
 
 namespace Ixrazo.Control.Interface.MILAVIK

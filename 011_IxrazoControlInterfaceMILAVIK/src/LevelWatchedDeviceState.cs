@@ -1,12 +1,8 @@
 using System;
 using System.Linq;
 using System.Text;
-using Ixrazo.Control.Interface.MILAVIK.DataSet;
 using Del = System.Action;
 using Ixrazo.Control.Interface.MILAVIK.Interface;
-using Ixrazo.Control.Interface.MILAVIK.Extensions;
-using Ixrazo.Control.InterfaceSIL.Interface;
-using Ixrazo.Control.Interface.MILAVIK.Localization.Utils;
 using System.Diagnostics.Contracts;
 
 namespace Ixrazo.Control.Interface.MILAVIK

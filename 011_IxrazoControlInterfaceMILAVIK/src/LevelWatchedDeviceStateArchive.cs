@@ -1,8 +1,6 @@
 using System;
-using Ixrazo.Control.Interface.MILAVIK.Object.Device;
 using Ixrazo.Control.Interface.MILAVIK.Interface;
 using Ixrazo.Control.InterfaceSIL;
-using Ixrazo.Control.InterfaceSIL.Object.Device;
 
 namespace Ixrazo.Control.Interface.MILAVIK
 {

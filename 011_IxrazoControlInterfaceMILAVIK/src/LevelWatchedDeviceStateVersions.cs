@@ -2,31 +2,8 @@ using System;
 using System.Dynamic;
 using System.Net;
 using System.Runtime.Serialization;
-using Ixrazo.Control.Interface.BO;
-using Ixrazo.Control.Interface.MsgEntity;
 using Ixrazo.Control.Interface.MILAVIK.Interface;
-using Ixrazo.Control.Interface.Utils;
-using Ixrazo.Control.SiliconInterface.BaseMessages;
-using Ixrazo.Control.SiliconInterface.GlobalStates;
-using Ixrazo.Control.SiliconInterface.GlobalStates.MsgStateEnvelope;
-using Ixrazo.Simulation.Common.BO.GlobalDefinition;
-using Ixrazo.Simulation.Common.BO.GlobalDefinition.Entity;
-using Ixrazo.Simulation.Common.BO.GlobalDefinition.ObserverArguments;
-using Ixrazo.Simulation.Common.BO.GlobalDefinition.PropertyServices;
-using Ixrazo.Simulation.Common.Utils;
-using Ixrazo.Tools.ViewModel;
-using Ixrazo.Tools.ViewModel.Base;
 using Ixrazo.Utils.CommSIL;
-using Ixrazo.Utils.CommSIL.IPAddressHelper;
-using Ixrazo.Utils.CommSIL.IPEndpointHelper;
-using Ixrazo.Utils.ExpressionService;
-using Ixrazo.Utils.Logging;
-using Ixrazo.Utils.Object;
-using Ixrazo.Utils.Serialization;
-using Ixrazo.Utils.Service.MessageIdToMessageTextService;
-using Ixrazo.Utils.Service.SystemMessageService;
-using Ixrazo.Utils.Speech;
-using Ixrazo.Utils.Threading;
 
 namespace Ixrazo.Control.Interface.MILAVIK
 {

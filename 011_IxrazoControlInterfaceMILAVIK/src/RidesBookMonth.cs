@@ -1,7 +1,6 @@
 using System;
 using Newtonsoft.Json;
 
-using Ixrazo.Control.Interface;
 using Ixrazo.Utils.CommSIL;
 
 namespace Ixrazo.Control.Interface.MILAVIK

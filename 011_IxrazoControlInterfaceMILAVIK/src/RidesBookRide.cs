@@ -2,7 +2,6 @@ using System;
 
 using Newtonsoft.Json;
 
-using Ixrazo.Control.Interface;
 using Ixrazo.Control.InterfaceSIL;
 
 namespace Ixrazo.Control.Interface.MILAVIK

@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Ixrazo.Control.Interface;
 using Ixrazo.Utils.SysSIL;
 
 namespace Ixrazo.Control.Interface.MILAVIK

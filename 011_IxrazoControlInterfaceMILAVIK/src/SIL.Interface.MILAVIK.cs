@@ -4,7 +4,6 @@ using System;
 using System.Linq.Expressions;
 using System.Runtime.InteropServices;
 using System.Text;
-using Ixrazo.Control.Interface.MILAVIK.Free;
 using Ixrazo.Control.Interface.MILAVIK.Interface;
 using Ixrazo.Control.InterfaceSIL;
 using Ixrazo.Utils.CommSIL;

@@ -1,4 +1,3 @@
-using Ixrazo.Utils;
 using Ixrazo.Utils.CommSIL;
 using System;
 

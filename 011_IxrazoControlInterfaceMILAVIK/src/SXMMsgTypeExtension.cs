@@ -12,7 +12,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		/// must get its own case here, because the default branch throws
 		/// ArgumentOutOfRangeException, even for values cast from an unknown number.
 		/// </summary>
-		public static bool IsAck(SXMMsgType extMsgType)
+		public static bool IsAck(this SXMMsgType extMsgType)
 		{
 			switch (extMsgType)
 			{

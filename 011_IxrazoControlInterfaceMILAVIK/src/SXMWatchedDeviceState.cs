@@ -2,7 +2,6 @@ using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.Interface.MILAVIK.Interface;
 using Ixrazo.Control.InterfaceSIL;
 using Ixrazo.Utils.CommSIL;
-using Ixrazo.Utils.CommSIL.Portable;
 using System;
 using System.Linq;
 using System.Text;

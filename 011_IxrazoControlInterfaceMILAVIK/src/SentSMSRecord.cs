@@ -1,5 +1,3 @@
-using Ixrazo.Control;
-using Ixrazo.Utils;
 using Ixrazo.Utils.CommSIL;
 using Ixrazo.Utils.SysSIL;
 using System;

@@ -1,4 +1,3 @@
-using Ixrazo.Control.Interface;
 
 namespace Ixrazo.Control.Interface.MILAVIK.Resources
 {
