@@ -14,12 +14,12 @@ namespace Ixrazo.Control.InterfaceSIL
         /// Sluzebni
         /// </summary>
         BUSINESS = 1,
-        // Names used by the newer code, numbered after the existing members.
-        Alone = 2,
-        Business = 3,
-        NORMAL = 4,
-        None = 5,
-        Private = 6,
-        Without = 7,
+        // Other names the code uses for the members above.
+        Alone = PRIVATE,
+        Business = BUSINESS,
+        NORMAL = BUSINESS,
+        None = PRIVATE,
+        Private = PRIVATE,
+        Without = PRIVATE,
     }
 }

@@ -10,9 +10,9 @@ namespace Ixrazo.Control.InterfaceSIL
         en,
 
         de,
-        // Names used by the newer code, numbered after the existing members.
-        Czech,
-        English,
-        German,
+        // Other names the code uses for the members above.
+        Czech = cs,
+        English = en,
+        German = de,
     }
 }

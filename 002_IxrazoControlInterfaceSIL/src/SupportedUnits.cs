@@ -8,12 +8,12 @@ namespace Ixrazo.Control.InterfaceSIL
         SI = 0,
 
         IMPERIAL = 1,
-        // Names used by the newer code, numbered after the existing members.
-        Imperial = 2,
-        International = 3,
-        METRIC = 4,
-        Metric = 5,
-        USA = 6,
-        kmH = 7,
+        // Other names the code uses for the members above.
+        Imperial = IMPERIAL,
+        International = SI,
+        METRIC = SI,
+        Metric = SI,
+        USA = IMPERIAL,
+        kmH = SI,
     }
 }

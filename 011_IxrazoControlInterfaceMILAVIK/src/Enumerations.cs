@@ -60,13 +60,13 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		DISPATCH		= 4,
 		DEPOSIT			= 5,
 		SERVICE_TERMINATED	= 6,
-		// Names used by the newer code, numbered after the existing members.
-		Active = 7,
-		Enabled = 8,
-		ForService = 9,
-		InUse = 10,
-		USED = 11,
-		inUse = 12,
+		// Other names the code uses for the members above.
+		Active = ACTIVE,
+		Enabled = ACTIVE,
+		ForService = ACTIVE,
+		InUse = ACTIVE,
+		USED = ACTIVE,
+		inUse = ACTIVE,
 	}
 
 	public enum AutomaticExportItem_ExportDataType : byte
@@ -97,20 +97,21 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		COMMON_LITRES,
 		COMMON_PERCENT,
 		// Names used by the newer code, numbered after the existing members.
-		CAN_FMS_0_4_PERCENT,
-		CAN_PERCENT,
-		CAN_VW_255_DIV_2_5,
-		CAN_VW_FuelTankLevelToL,
 		Flowmeter_P_4P_1Out_VolumeTotalReset,
 		Flowmeter_P_4P_2Out_PouringReset,
-		FuelTankLevelInLiters,
-		FuelTankLevelInPercents,
-		L,
-		Litre,
-		PERCENT,
-		Percent,
-		eCAN_FuelTankLevelUnits_FMS_0_4PERCENT,
-		eCAN_FuelTankLevelUnits_VolskwagenPercent_0_0255,
+		// Other names the code uses for the members above.
+		CAN_FMS_0_4_PERCENT = FMS_0_4_PERCENT,
+		CAN_PERCENT = COMMON_PERCENT,
+		CAN_VW_255_DIV_2_5 = VW_1L_WITH_RESERVE,
+		CAN_VW_FuelTankLevelToL = VW_1L_WITH_RESERVE,
+		FuelTankLevelInLiters = COMMON_LITRES,
+		FuelTankLevelInPercents = COMMON_PERCENT,
+		L = COMMON_LITRES,
+		Litre = COMMON_LITRES,
+		PERCENT = COMMON_PERCENT,
+		Percent = COMMON_PERCENT,
+		eCAN_FuelTankLevelUnits_FMS_0_4PERCENT = FMS_0_4_PERCENT,
+		eCAN_FuelTankLevelUnits_VolskwagenPercent_0_0255 = VW_1L_WITH_RESERVE,
 	}
 
 	public enum Etloc50RxMsgType : byte
