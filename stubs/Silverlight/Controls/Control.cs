@@ -59,9 +59,16 @@ namespace System.Windows.Controls
 
         private static void OnContentChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            Detach(e.OldValue);
-            Attach(d, e.NewValue);
-            ((ContentControl)d).OnContentChanged(e.OldValue, e.NewValue);
+            var cc = (ContentControl)d;
+            cc.AttachContent(e.OldValue, e.NewValue);
+            cc.OnContentChanged(e.OldValue, e.NewValue);
+        }
+
+        /// <summary>Puts new content under this control (a tab item keeps the content of an unselected tab unloaded).</summary>
+        internal virtual void AttachContent(object oldContent, object newContent)
+        {
+            Detach(oldContent);
+            Attach(this, newContent);
         }
 
         protected virtual void OnContentChanged(object oldContent, object newContent) { }

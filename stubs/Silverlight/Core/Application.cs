@@ -44,6 +44,9 @@ namespace System.Windows
 
         public bool IsRunningOutOfBrowser { get; set; }
 
+        /// <summary>The out-of-browser window (title, state, Close); kept, not shown.</summary>
+        public Window MainWindow { get; } = new Window();
+
         public InstallState InstallState { get; set; }
 
         public event StartupEventHandler Startup;

@@ -91,6 +91,9 @@ namespace System.Windows
     {
         public PropertyPath(string path, params object[] pathParameters) { Path = path; }
         public PropertyPath(object parameter) { Path = parameter == null ? null : parameter.ToString(); }
+
+        /// <summary>XAML: a path written as attribute text (Storyboard.TargetProperty="...").</summary>
+        internal static PropertyPath Parse(string path) { return new PropertyPath(path); }
         public string Path { get; private set; }
     }
 }

@@ -68,14 +68,41 @@ namespace System.Windows
         internal Type PropertyType { get; private set; }
         internal Type OwnerType { get; private set; }
 
+        private static readonly List<DependencyProperty> registered = new List<DependencyProperty>();
+
         public static DependencyProperty Register(string name, Type propertyType, Type ownerType, PropertyMetadata typeMetadata)
         {
-            return new DependencyProperty(name, propertyType, ownerType, typeMetadata);
+            return Add(new DependencyProperty(name, propertyType, ownerType, typeMetadata));
         }
 
         public static DependencyProperty RegisterAttached(string name, Type propertyType, Type ownerType, PropertyMetadata defaultMetadata)
         {
-            return new DependencyProperty(name, propertyType, ownerType, defaultMetadata);
+            return Add(new DependencyProperty(name, propertyType, ownerType, defaultMetadata));
+        }
+
+        private static DependencyProperty Add(DependencyProperty dp)
+        {
+            lock (registered) registered.Add(dp);
+            return dp;
+        }
+
+        /// <summary>The property registered under the name by the owner type named (any owner when null),
+        /// preferring one whose owner is the target's type or a base of it (animations look properties up by name).</summary>
+        internal static DependencyProperty Find(Type targetType, string name, string ownerTypeName)
+        {
+            DependencyProperty other = null;
+            lock (registered)
+            {
+                for (int i = registered.Count - 1; i >= 0; i--)
+                {
+                    DependencyProperty dp = registered[i];
+                    if (dp.Name != name) continue;
+                    if (ownerTypeName != null && dp.OwnerType.Name != ownerTypeName) continue;
+                    if (dp.OwnerType.IsAssignableFrom(targetType)) return dp;
+                    if (other == null && ownerTypeName != null) other = dp;
+                }
+            }
+            return other;
         }
 
         public PropertyMetadata GetMetadata(Type forType) { return metadata; }

@@ -18,6 +18,10 @@ namespace System.Windows
         public double X { get; set; }
         public double Y { get; set; }
         public override string ToString() { return X.ToString(CultureInfo.InvariantCulture) + "," + Y.ToString(CultureInfo.InvariantCulture); }
+        public override bool Equals(object o) { return o is Point && this == (Point)o; }
+        public override int GetHashCode() { return X.GetHashCode() ^ Y.GetHashCode(); }
+        public static bool operator ==(Point a, Point b) { return a.X == b.X && a.Y == b.Y; }
+        public static bool operator !=(Point a, Point b) { return !(a == b); }
     }
 
     public struct Size

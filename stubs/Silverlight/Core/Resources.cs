@@ -14,6 +14,9 @@ namespace System.Windows
 
         public Uri Source { get; set; }
 
+        /// <summary>The element whose Resources this is: the name scope of the storyboards it holds.</summary>
+        internal FrameworkElement Owner { get; set; }
+
         public Collection<ResourceDictionary> MergedDictionaries { get { return merged; } }
 
         public int Count { get { return items.Count; } }
@@ -28,10 +31,16 @@ namespace System.Windows
                     if (merged[i].Contains(key)) return merged[i][key];
                 return null;
             }
-            set { items[key] = value; }
+            set { items[key] = value; Adopt(value); }
         }
 
-        public void Add(object key, object value) { items.Add(key, value); }
+        public void Add(object key, object value) { items.Add(key, value); Adopt(value); }
+
+        private void Adopt(object value)
+        {
+            var storyboard = value as System.Windows.Media.Animation.Storyboard;
+            if (storyboard != null) storyboard.Dictionary = this;
+        }
 
         public bool Contains(object key)
         {

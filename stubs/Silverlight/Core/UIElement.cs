@@ -45,6 +45,7 @@ namespace System.Windows
 
         public Geometry Clip { get; set; }
         public Transform RenderTransform { get; set; }
+        public Projection Projection { get; set; }
         public Point RenderTransformOrigin { get; set; }
         public Effect Effect { get; set; }
         public bool UseLayoutRounding { get; set; }
@@ -171,8 +172,8 @@ namespace System.Windows
 
         public ResourceDictionary Resources
         {
-            get { return resources ?? (resources = new ResourceDictionary()); }
-            set { resources = value; }
+            get { return resources ?? (resources = new ResourceDictionary { Owner = this }); }
+            set { resources = value; if (value != null) value.Owner = this; }
         }
 
         public DependencyObject Parent { get; internal set; }
