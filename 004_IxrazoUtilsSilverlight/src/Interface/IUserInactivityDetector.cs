@@ -1,5 +1,3 @@
-using Ixrazo.Utils.Shared.Interface;
-using FJ.Core.Messaging;
 using Ixrazo.Utils.Silverlight.Interface;
 
 namespace Ixrazo.Utils.Silverlight.Interface
