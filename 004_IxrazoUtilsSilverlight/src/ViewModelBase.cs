@@ -16,6 +16,14 @@ namespace Ixrazo.Utils.Silverlight
         private Boolean inactivityDetectionStarted = false;
         private Boolean alreadyDisposed = false;
 
+        /// <summary>
+        /// For the view models' design-mode constructors, which set up no services.
+        /// </summary>
+        protected ViewModelBase()
+            : base(new RuntimeUIDispatcher())
+        {
+        }
+
         public ViewModelBase(ISilverlightView extView,
                              IUIDispatcher extUIDispatcher,
                              IUserInactivityDetector extInactivityDetector,

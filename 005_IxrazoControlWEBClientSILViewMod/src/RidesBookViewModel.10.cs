@@ -17,10 +17,8 @@ using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Utils.Silverlight;
 using Ixrazo.Utils.Silverlight.Interface;
 using Ixrazo.Utils.SysSIL;
-using Ixrazo.Utils.Sys;
 using Ixrazo.Control.Interface;
 using Ixrazo.Control.InterfaceSIL;
-using Ixrazo.Control.WEB.ClientSIL.ReportsExporter.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources;
 using Ixrazo.Control.WEB.ClientSIL.View;
 // Logging
@@ -186,9 +184,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             try
             {
                 // With no subscriber, the page result is dropped without notice.
-                if (ev != null)
+                if (OnGetDataPageCompleted != null)
                 {
-                    ev(extResolver, extResultOK, extDataPage, extTotalItemsCount);
+                    OnGetDataPageCompleted(extResolver, extResultOK, extDataPage, extTotalItemsCount);
                 }
             }
 

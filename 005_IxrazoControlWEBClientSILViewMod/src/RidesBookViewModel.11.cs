@@ -6,15 +6,12 @@ using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
 using Ixrazo.Utils.Silverlight;
-using Ixrazo.Control.WEB.ClientSIL.Interface.ViewContract;
 using System.ComponentModel;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources;
 using DanielVaughan.Logging;
 using Ixrazo.Utils.Silverlight.Interface;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources.GUISettingsInfo;
 using Autofac;
 using Ixrazo.Control.Interface.SILBL.Interface;
-using ApplicationContracts = Ixrazo.Utils.SysSIL.ApplicationContracts;
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 {

@@ -6,14 +6,12 @@ using System; using System.Linq;
 using Ixrazo.Control.WEB.ClientSIL.Interface; using Ixrazo.Utils.Silverlight;
 using System.Collections.ObjectModel;
 using System.Windows.Data;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.ClientService;
 using System.Windows;
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Utils.Silverlight.Interface;
 using System.ComponentModel;
 using System.Collections.Specialized;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
-using Microsoft.Maps.MapControl.Common;
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 {

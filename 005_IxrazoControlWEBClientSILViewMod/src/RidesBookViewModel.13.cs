@@ -13,7 +13,7 @@ using Ixrazo.Control.WEB.ClientSIL.Interface;
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 {
 	public partial class RidesBookViewModel:
-		ViewModelBase<IRidesBookView>, 
+		ViewModelBase, 
 		IRidesBookControlViewModel,
 		IRidesBookDayDataInfoProvider,
 		IReinitializable

@@ -9,7 +9,6 @@ using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Utils.Silverlight;
 using Ixrazo.Utils.Silverlight.Interface;
 using Microsoft.Maps.MapControl;
-using Message = Ixrazo.Utils.Silverlight.Message;
 using System.ServiceModel.PollingDuplex;
 
 

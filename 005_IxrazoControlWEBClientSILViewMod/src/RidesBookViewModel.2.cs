@@ -9,7 +9,6 @@ using System.ServiceModel;
 using System.Windows;
 using Ixrazo.Control.Interface.MILAVIK.Interface;
 using Ixrazo.Control.InterfaceSIL;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface.AdHoc;
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 {

@@ -12,7 +12,6 @@ using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
 using Ixrazo.Utils.Silverlight;
 using Ixrazo.Utils.Silverlight.Interface;
 using DanielVaughan.Logging;
-using Microsoft.Maps.MapControl.Common;
 
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel

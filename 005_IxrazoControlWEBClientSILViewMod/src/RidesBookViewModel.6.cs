@@ -10,7 +10,6 @@ using Ixrazo.Control.WEB.ClientSIL.View;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
 using Ixrazo.Utils.Silverlight;
-using DanielVaughan.Logging.Silverlight;
 
 
 
@@ -105,7 +104,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 					sdvm.MultiSelectMode = false;
 					// Only devices with the device-level ViewRidesBook permission are offered. The
 					// single selection is handled when the view closes.
-					sdvm.RemoveDevicesWithoutThisPermissions(DevicePermision.ViewRidesBook);
+					sdvm.RemoveDevicesWithoutThisPermissions(new[] { DevicePermision.ViewRidesBook });
 					// This is a weak subscription, so the shared dialog view model does not keep
 					// this instance alive.
 					sdvm.OnViewClosed += openRidesBookFinishedWeakEvent.Event;

@@ -10,7 +10,6 @@ using Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources;
 using Ixrazo.Control.InterfaceSIL;
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.Events;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
 

@@ -1,18 +1,15 @@
 using System;
 using System.Linq;
 using System.Windows;
-using Ixrazo.Control.ActionsSIL;
 using Ixrazo.Control.Interface.SILBL.Interface;
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.InterfaceSIL;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Utils.Silverlight;
-using Ixrazo.Utils.Silverlight.Extensions;
 using Ixrazo.Utils.SilverlightMap;
 using Ixrazo.Utils.SysSIL;
 using DanielVaughan.Logging;
-using Microsoft.Maps.MapControl.Common;
 using Ixrazo.Control.Interface.SILBL;
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
