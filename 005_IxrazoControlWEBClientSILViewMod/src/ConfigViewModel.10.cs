@@ -9,8 +9,6 @@ using System.ServiceModel.Channels;
 using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
-using System.Windows.Documents;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Autofac;
 using Ixrazo.Control.Interface.MILAVIK;

@@ -3,29 +3,23 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
     using System;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Ink;
     using System.Windows.Media.Animation;
     using System.Collections.ObjectModel;
     using System.Collections.Specialized;
     using System.ServiceModel;
     using Autofac;
-    using Ixrazo;
-    using Ixrazo.Control;
     using Ixrazo.Control.Interface.MILAVIK;
     using Ixrazo.Control.InterfaceSIL;
     using Ixrazo.Control.WEB.ClientSIL.Interface;
     using Ixrazo.Control.WEB.ClientSIL.View;
     using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
     using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
-    using Ixrazo.Utils;
     using Ixrazo.Utils.Silverlight;
     using Ixrazo.Utils.SilverlightMap;
     using Ixrazo.Utils.Silverlight.Interface;
     using Ixrazo.Utils.SysSIL;
     using Ixrazo.Utils.SysSIL.Portable.Interface;
     using DanielVaughan.Logging;
-    using Microsoft.Maps.MapControl.Common;
-    using Ixrazo.Control.WEB.ClientSIL.Bootstrap;
 
 
     public partial class ConfigViewModel : ViewModelBase, IConfigViewModel, IViewModel<IConfigView>,

@@ -4,33 +4,15 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.InstructionSetsRemoteExecutionServiceRef;
 using Ixrazo.Control.Interface.MILAVIK;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.Managers;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.DeviceConfigurationServiceRef;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.GlobalDataAccessServiceRef;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.LocationLogsServiceRef;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.UserAdministrationServiceRef;
-using Ixrazo.Control.WEB.ClientSIL.Wrappers;
-using Ixrazo.Utils.COMMON;
-using Ixrazo.Utils.COMMON.ExceptionHandling;
 using Ixrazo.Utils.Silverlight;
 using Ixrazo.Utils.Silverlight.Interface;
-using System.ComponentModel.Composition;
-using Ixrazo.Utils.Silverlight.CRUD;
-using Ixrazo.Utils.Silverlight.FileTransfer;
 using System.Windows.Data;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.Mapping;
-using Ixrazo.Utils.SilverlightMap.Entities;
 using Ixrazo.Control.Interface.SILBL;
 using Ixrazo.Control.WEB.ClientSIL.View;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.VehicleDrivers;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.Devices;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.Users;
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 {

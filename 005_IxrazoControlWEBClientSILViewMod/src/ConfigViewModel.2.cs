@@ -5,15 +5,11 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
-using Ixrazo.Control.Interface.Coordinates;
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
-using Ixrazo.Control.WEB.ClientSIL.Resources;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
-using Ixrazo.Utils.Silverlight.Utils;
 using System.ServiceModel;
 using System.IO;
-using Ixrazo.Control.WEB.ClientSIL.ShowText;
 using Ixrazo.Control.InterfaceSIL;
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel

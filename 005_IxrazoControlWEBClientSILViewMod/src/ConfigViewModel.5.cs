@@ -9,14 +9,11 @@ using Ixrazo.Control.Interface.SILBL;
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
 using Ixrazo.Control.WEB.ClientSIL.View;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.Info;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
 using Ixrazo.Utils.Silverlight;
 using Ixrazo.Utils.Silverlight.Interface;
 using Ixrazo.Utils.SilverlightMap;
 using Ixrazo.Utils.SysSIL;
-using DanielVaughan;
-using DanielVaughan.Silverlight;
 
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel

@@ -10,11 +10,9 @@ using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
 using System.Windows;
 using System.ComponentModel;
 using System.Linq;
-using IxrazoWMS = Ixrazo.Control.WEB.ClientSIL.Interface.Map.SIL.ServiceSettingsAndData;
 
 using Microsoft.Maps.MapControl;
 using System.IO;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.ServiceSettingsAndData;
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 {

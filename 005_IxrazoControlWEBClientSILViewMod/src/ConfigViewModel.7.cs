@@ -6,7 +6,6 @@ using Ixrazo.Control.WEB.ClientSIL.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources;
 using Ixrazo.Utils.Silverlight;
 using Ixrazo.Utils.Silverlight.Interface;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.ClientServices;
 
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel

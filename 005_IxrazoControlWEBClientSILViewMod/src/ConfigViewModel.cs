@@ -231,39 +231,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         /// Place-name definition waiting on the save-changes question.
         /// </summary>
         private CustomPlaceNameDefinitionViewModelContainer _saveChangedCustomPlaceNameDefinitionQuestionInstance;
-        private RelayCommand _addUser;
-        private RelayCommand _editUser;
-        private RelayCommand _deleteUser;
-        private RelayCommand _changePasswordCommand;
-        private RelayCommand _setPasswordCommand;
-        private RelayCommand _showAllSentSMSRecordsCommand;
-        private RelayCommand _addDriverCommand;
-        private RelayCommand _editDriverCommand;
-        private RelayCommand _deleteDriverCommand;
-        private RelayCommand _editDeviceExtendedConfigCommand;
-        private RelayCommand _editDeviceFuelVolumePerOneTickCommand;
-        private RelayCommand _editDevicePermissionsCommand;
-        private RelayCommand _changeRidesBookSettingsCommand;
-        private RelayCommand _changeNewsletterSettingsCommand;
-        private RelayCommand _editDeviceSMSNotificationLimitCommand;
-        private RelayCommand _editEtloc50SMSNotificationCommand;
-        private RelayCommand _setDevicesCustomPlaceNamesCommand;
-        private RelayCommand _clearDevicesCustomPlaceNamesCommand;
-        private RelayCommand _editDeviceBasicConfigCommand;
-        private RelayCommand _editDeviceFMS_CAN_FuelTankVolumeCommand;
-        private object _selectedTabItem;
-        /// <summary>
-        /// Busy flags, one per settings area, so that each tab shows its own progress state.
-        /// </summary>
-        private bool _loadUsersConfigDataInProgress;
-        private bool _loadDriversConfigDataInProgress;
-        private ObservableCollection<WebUserInfoItem> _subordinateUsersInfo;
-        /// <summary>
-        /// Filtered view over _subordinateUsersInfo. The search text below drives its filter.
-        /// </summary>
-        private PagedCollectionView _subordinateUsersInfoView;
-        private WebUserInfoItem _selectedSubordinateUserInfo;
-        private string _subordinateUsersSearchAndFilterText;
         private RelayCommand _clearSubordinateUsersSearchAndFilterTextCommand;
         private RidesBookDriverInfoItem _selectedSubordinateDriverInfo;
         private ObservableCollection<RidesBookDriverInfoItem> _subordinateDriversInfo;

@@ -6,7 +6,6 @@ using System.Windows;
 using Ixrazo.Utils.Silverlight;
 using Ixrazo.Utils.Silverlight.Interface;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
-using Ixrazo.Control.InterfaceSIL.Messages;
 using Ixrazo.Control.Interface.SILBL;
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.InterfaceSIL;

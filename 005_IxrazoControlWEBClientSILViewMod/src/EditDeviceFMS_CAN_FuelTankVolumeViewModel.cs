@@ -2,41 +2,28 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using DanielVaughan.Logging;
-using Microsoft.Maps.MapControl.Common;
 using Autofac;
-using Ixrazo.Control.Interface.SIL;
 using Ixrazo.Control.Interface.MILAVIK;
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using Ixrazo.Control.Interface;
 using Ixrazo.Control.Interface.MILAVIK;
-using Ixrazo.Control.Interface.SIL;
-using Ixrazo.Utils;
 using System.Windows.Browser;
 using DanielVaughan.Logging;
 
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using DanielVaughan.Logging;
-using Microsoft.Maps.MapControl.Common;
 using Autofac;
-using Ixrazo.Control.Interface.MILAVIK.Implementation.HWIDS;
-using Ixrazo.Control.Interface.SIL;
-using Ixrazo.Utils;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using DanielVaughan.Logging;
 using Ixrazo.Utils.Silverlight;
 using Ixrazo.Utils.Silverlight.Interface;
-using Ixrazo.Utils.Silverlight.Interface.XmlSerialization;
 
-using Ixrazo.Control.Interface.SIL;
 
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel

@@ -10,25 +10,20 @@ using Autofac;
 
 using DanielVaughan.Logging;
 
-using Ixrazo.Utils;
 using Ixrazo.Utils.Silverlight;
 using Ixrazo.Utils.Silverlight.Interface;
-using Ixrazo.Utils.Sys;
 using Ixrazo.Utils.Silverlight.Controls;
 using Ixrazo.Utils.SilverlightMap;
 
-using Microsoft.Maps.MapControl.Common.Utility;
 
 using Resource = Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources;
 
-using ControlIServices = Ixrazo.Control.WEB.ClientSIL.Interface.Services;
 
 
 using ControlIView = Ixrazo.Control.WEB.ClientSIL.Interface;
 
 using BLO = Ixrazo.Control.Interface.MILAVIK;
 
-using ViewModelIService = Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface.Services;
 
 using UtilSilver = Ixrazo.Utils.Silverlight;
 

@@ -2,13 +2,10 @@ using System;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;
 using Ixrazo.Control.Interface.MILAVIK;
-using Ixrazo.Control.Interface.MILAVIK.Base;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Utils.Silverlight;
-using Ixrazo.Utils.Silverlight.Behaviors.Interface;
 using Ixrazo.Utils.Silverlight.Interface;
-using DanielVaughan;
 using DanielVaughan.Logging;
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Ixrazo.Control.Interface.MILAVIK;
-using Ixrazo.Control.Interface.MILAVIK.Base;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
 using Ixrazo.Utils.Silverlight;
 using Ixrazo.Utils.Silverlight.Interface;

@@ -11,7 +11,6 @@ using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Control.Interface.SILBL;
 using DanielVaughan.Logging;
 using Ixrazo.Utils.Silverlight.Interface;
-using Ixrazo.Utils.Silverlight.DispatchingCommand;
 using System.Windows.Data;
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel

@@ -4,7 +4,6 @@ using System.Threading;
 
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 
 using Ixrazo.Utils.Silverlight;                   
@@ -17,6 +16,7 @@ using Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources;
 using Ixrazo.Control.InterfaceSIL;
 using DanielVaughan.Logging;
 using Ixrazo.Control.WEB.ClientSIL.View.Resources;
+using Catalog = Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources.Catalog;
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 {

@@ -8,13 +8,8 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.WEB.ClientSIL.View;
-using Ixrazo.Control.WEB.ClientSIL.View.CustomControls;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.Abstracts;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.ChildVM;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.MapVMincludes;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
-using Ixrazo.Utils.Silverlight.Tools;
 using Ixrazo.Utils.SilverlightMap;
 using Ixrazo.Utils.SysSIL;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
@@ -464,11 +459,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 							// request, so one request is never both queued and pending.
 							this.requestsQueue.RemoveAt(0);
 							this.pendingRequest = dqFirstRequest;
-							this.clientServices.Server.GetDeviceStatesArchiveAsync(extDeviceID: extDeviceID
-																				 , extDateStart: dqFirstRequest.Item2.Item2.Date
-																				 , extDateEnd: dqFirstRequest.Item2.Item2.Date.Add(new TimeSpan(0, 23, 59, 59, 999))
+							this.clientServices.Server.GetDeviceStatesArchiveAsync(extDeviceId: extDeviceID
+																				 , extDataBegin: dqFirstRequest.Item2.Item2.Date
+																				 , extDataEnd: dqFirstRequest.Item2.Item2.Date.Add(new TimeSpan(0, 23, 59, 59, 999))
 																				 , extRequestID: dqFirstRequest.Item1
-																				 , extRequestIDsToCancel: requestsToCancelArr
+																				 , extRequestIDsForCancel: requestsToCancelArr
 																				 , extUserState: dqFirstRequest);
 						}
 						else
@@ -487,11 +482,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 						Tuple<Guid, Tuple<Guid, DateTime>> dqFirstRequest = this.requestsQueue[0];
 						this.requestsQueue.RemoveAt(0);
 						this.pendingRequest = dqFirstRequest;
-						this.clientServices.Server.GetDeviceStatesArchiveAsync(extDeviceID: extDeviceID
-																				, extDateStart: dqFirstRequest.Item2.Item2.Date
-																				, extDateEnd: dqFirstRequest.Item2.Item2.Date.Add(new TimeSpan(0, 23, 59, 59, 999))
+						this.clientServices.Server.GetDeviceStatesArchiveAsync(extDeviceId: extDeviceID
+																				, extDataBegin: dqFirstRequest.Item2.Item2.Date
+																				, extDataEnd: dqFirstRequest.Item2.Item2.Date.Add(new TimeSpan(0, 23, 59, 59, 999))
 																				, extRequestID: dqFirstRequest.Item1
-																				, extRequestIDsToCancel: new Guid[0]
+																				, extRequestIDsForCancel: new Guid[0]
 																				, extUserState: dqFirstRequest);
 					}
 				}
@@ -533,11 +528,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 							Tuple<Guid, Tuple<Guid, DateTime>> dqFirstRequest = this.requestsQueue[0];
 							this.requestsQueue.RemoveAt(0);
 							this.pendingRequest = dqFirstRequest;
-							this.clientServices.Server.GetDeviceStatesArchiveAsync(extDeviceID: dqFirstRequest.Item2.Item1
-																				 , extDateStart: dqFirstRequest.Item2.Item2.Date
-																				 , extDateEnd: dqFirstRequest.Item2.Item2.Date.Add(new TimeSpan(0, 23, 59, 59, 999))
+							this.clientServices.Server.GetDeviceStatesArchiveAsync(extDeviceId: dqFirstRequest.Item2.Item1
+																				 , extDataBegin: dqFirstRequest.Item2.Item2.Date
+																				 , extDataEnd: dqFirstRequest.Item2.Item2.Date.Add(new TimeSpan(0, 23, 59, 59, 999))
 																				 , extRequestID: dqFirstRequest.Item1
-																				 , extRequestIDsToCancel: new Guid[0]
+																				 , extRequestIDsForCancel: new Guid[0]
 																				 , extUserState: dqFirstRequest);
 						}
 

@@ -12,7 +12,6 @@ using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
 using Ixrazo.Utils.Silverlight;
 using Ixrazo.Utils.Silverlight.Interface;
-using Ixrazo.Utils.Silverlight.MapDevicesList;
 using Ixrazo.Utils.SysSIL.Portable;
 using DanielVaughan.Logging;
 using System.Windows.Browser;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Windows;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Windows.Controls;
 
@@ -11,18 +10,14 @@ using Ixrazo.Control.WEB.ClientSIL.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
 using Ixrazo.Control.InterfaceSIL;
-using Ixrazo.Control.InterfaceSIL.Permisions;
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Utils.Silverlight;
 using Ixrazo.Utils.Silverlight.Interface;
-using Ixrazo.Utils.Profiling;
-using Ixrazo.Utils.Collections;
 using Ixrazo.Utils.SysSIL.Portable;
 using Ixrazo.Utils.SilverlightMap;
 
 using Autofac;
 using Microsoft.Maps.MapControl;
-using Microsoft.Maps.MapControl.Common;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 
 
@@ -328,7 +323,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         if (device != null)
           deviceId = device.DeviceID;
         else
-          deviceId = selectedDeviceInfo.DeviceID;
+          deviceId = SelectedDeviceInfo.DeviceID;
 
         IsBusy = true;
         BusyMessage = Catalog.BusyIndicator_Monitoring_ReadingUsers;

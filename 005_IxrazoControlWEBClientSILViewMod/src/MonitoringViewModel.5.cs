@@ -397,7 +397,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 // array of image sources.
                 return this.pushpinImageFactory.MakeImageSourceArray
                     (
-                        this.pushpinImageFactory.GetDeviceExtendedStateIcon_BackUpAcuError()
+                        new[] { this.pushpinImageFactory.GetDeviceExtendedStateIcon_BackUpAcuError() }
                     );
             }
         }
@@ -411,7 +411,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             {
                 return this.pushpinImageFactory.MakeImageSourceArray
                     (
-                        this.pushpinImageFactory.GetDeviceExtendedStateIcon_MainAcuError()
+                        new[] { this.pushpinImageFactory.GetDeviceExtendedStateIcon_MainAcuError() }
                     );
             }
         }

@@ -28,6 +28,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         /// Maximum number of track points kept per device trace.
         /// </summary>
         public const int MAX_DEVICE_TRACK_POINTS = 1000;
+        /// <summary>
+        /// Height in m of a centred point whose device reports no height.
+        /// </summary>
+        public const short DEFAULT_DEVICE_POSITION_HIGHT = 0;
 
         private IRideTypeDetector rideTypeDetector;
         private IGuardedRoutesDataProvider routesDataProvider;

@@ -734,9 +734,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                 // Every subscription made on clientServices must be removed here. Otherwise the
                 // long-lived service keeps delivering events to a disposed view model.
-                clientServices.DeviceChanged.UnSubscribeLongTermWeakReferenceEventHandler(deviceChangedWeakEvent);
-                clientServices.DeviceListChange.UnSubscribeLongTermWeakReferenceEventHandler(devicesListChangedWeakEventHandler);
-                clientServices.OnWatchedDeviceExtendedConfigChanged -= deviceExtendedConfigChangedWeakEvent.Event;
+                clientServices.OnWatchedDeviceChanged -= deviceChangedWeakEvent.Event;
+                clientServices.OnWatchedDevicesListChange -= devicesListChangedWeakEventHandler.EventHandler;
+                clientServices.WatchedDeviceExtendedConfigProvider.OnWatchedDeviceExtendedConfigChanged -= deviceExtendedConfigChangedWeakEvent.Event;
                 clientServices.OnNewWatchedDeviceRxEventReceived -= newWatchedDeviceRxEventReceivedWeakEvent.Event;
 
                 positionRequestTimeoutsCheckThread.Dispose();

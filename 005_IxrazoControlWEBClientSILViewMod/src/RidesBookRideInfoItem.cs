@@ -85,7 +85,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             DriverCardID = extRide.DriverID;
             // The driver name is looked up by ID. A null result is shown as the "not logged in"
             // caption through the DriverName getter.
-            DriverName = extDriversCfg.GetDriverNameWait(extRide.DriverID);
+            DriverName = extDriversCfg.GetDriverNameWait(extRide.DriverID, null);
             EndPlace = extRide.EndPlace;
             EndTime = extRide.EndTime;
             FuelConsumptionAverageL100km = extRide.FuelConsumptionAverageL100km;

@@ -320,13 +320,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 // Sort member and direction are copied as separate pairs for the rides, days and
                 // months tables. A null sort member is accepted and stored as is.
                 RidesView_SortMember = extGUISettings.RidesView_SortMember;    
-                RidesView_SortDirection = extGUISettings.RidesView_SortDirection;
+                RidesView_SortDirection = (ListSortDirection)extGUISettings.RidesView_SortDirection;
 
                 DaysView_SortMember = extGUISettings.DaysView_SortMember;
-                DaysView_SortDirection = extGUISettings.DaysView_SortDirection;
+                DaysView_SortDirection = (ListSortDirection)extGUISettings.DaysView_SortDirection;
 
                 MonthsView_SortMember = extGUISettings.MonthsView_SortMember;
-                MonthsView_SortDirection = extGUISettings.MonthsView_SortDirection;
+                MonthsView_SortDirection = (ListSortDirection)extGUISettings.MonthsView_SortDirection;
 
                 ShowRouteAlarmOnWeb = extGUISettings.ShowRouteAlarmOnWeb;
                 AutoShowActiveRouteInMap = extGUISettings.AutoShowActiveRouteInMap;

@@ -3,6 +3,7 @@ using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Utils.Silverlight.Interface;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
 using Ixrazo.Control.Interface.MILAVIK;
+using Ixrazo.Utils.SysSIL.Portable;
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 {
@@ -191,11 +192,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             // Each table keeps its own sort member and direction. Copying only one of a pair would
             // restore a column with the wrong direction.
             extUserGuiSettingsForUpdate.RidesView_SortMember = extSourceGUISettingsInfo.RidesView_SortMember;
-            extUserGuiSettingsForUpdate.RidesView_SortDirection = extSourceGUISettingsInfo.RidesView_SortDirection;
+            extUserGuiSettingsForUpdate.RidesView_SortDirection = (SortDirection)extSourceGUISettingsInfo.RidesView_SortDirection;
             extUserGuiSettingsForUpdate.DaysView_SortMember = extSourceGUISettingsInfo.DaysView_SortMember;
-            extUserGuiSettingsForUpdate.DaysView_SortDirection = extSourceGUISettingsInfo.DaysView_SortDirection;
+            extUserGuiSettingsForUpdate.DaysView_SortDirection = (SortDirection)extSourceGUISettingsInfo.DaysView_SortDirection;
             extUserGuiSettingsForUpdate.MonthsView_SortMember = extSourceGUISettingsInfo.MonthsView_SortMember;
-            extUserGuiSettingsForUpdate.MonthsView_SortDirection = extSourceGUISettingsInfo.MonthsView_SortDirection;
+            extUserGuiSettingsForUpdate.MonthsView_SortDirection = (SortDirection)extSourceGUISettingsInfo.MonthsView_SortDirection;
 
             extUserGuiSettingsForUpdate.ShowRouteAlarmOnWeb = extSourceGUISettingsInfo.ShowRouteAlarmOnWeb;
 

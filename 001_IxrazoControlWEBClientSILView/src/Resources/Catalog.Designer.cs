@@ -627,5 +627,41 @@ namespace Ixrazo.Control.WEB.ClientSIL.View.Resources {
                 return ResourceManager.GetString("NotAvailable", resourceCulture);
             }
         }
+
+        public static string GridColumn_MonitoringDevicesList_Description {
+            get {
+                return ResourceManager.GetString("GridColumn.MonitoringDevicesList.Description", resourceCulture);
+            }
+        }
+
+        public static string GridColumn_MonitoringDevicesList_PlaceName {
+            get {
+                return ResourceManager.GetString("GridColumn.MonitoringDevicesList.PlaceName", resourceCulture);
+            }
+        }
+
+        public static string GridColumn_MonitoringDevicesList_ModemID {
+            get {
+                return ResourceManager.GetString("GridColumn.MonitoringDevicesList.ModemID", resourceCulture);
+            }
+        }
+
+        public static string TabItem_Header_Setting {
+            get {
+                return ResourceManager.GetString("TabItem.Header.Setting", resourceCulture);
+            }
+        }
+
+        public static string TabItem_Header_Config_AutomaticExports {
+            get {
+                return ResourceManager.GetString("TabItem.Header.Config.AutomaticExports", resourceCulture);
+            }
+        }
+
+        public static string GroupBox_Config_AutomaticExports_Downloads {
+            get {
+                return ResourceManager.GetString("GroupBox.Config.AutomaticExports.Downloads", resourceCulture);
+            }
+        }
     }
 }

@@ -3,6 +3,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface
   public enum TrackItemEvent
   {
     NONE = 0,
+    /// <summary>
+    /// The same kind as NONE, under the name the map view model reads.
+    /// </summary>
+    None = NONE,
 
     /// <summary>
     /// Reci 1, prvni BEGIN a posledni END
