@@ -11,6 +11,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.Interface
 	{
 		NONE,
 		CHANGE_ROUTE_SETTINGS,
+		// the dialog reports OKRoutesSettings and the monitoring view model acts on CHANGE: both
+		// mean the route settings were changed
+		CHANGE = CHANGE_ROUTE_SETTINGS,
+		OKRoutesSettings = CHANGE_ROUTE_SETTINGS,
 	}
 
 	public interface IEditDeviceSettingsViewModel

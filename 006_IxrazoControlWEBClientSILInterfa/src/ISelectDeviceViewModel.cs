@@ -7,7 +7,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Interface
     /// <summary>
     /// Device picker dialog, able to return a single selection or many.
     /// </summary>
-    public interface ISelectDeviceViewModel : IDialogViewModel<ISelectDeviceView, ISelectDeviceViewModel>
+    public interface ISelectDeviceViewModel : IDialogViewModel<ISelectDeviceView, ISelectDeviceViewModel>, System.IDisposable
     {
         string ViewCaption { get; set; }
         /// <summary>

@@ -6,7 +6,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Interface
     /// Route picker. The caller fills AvailableRoutes, and SelectedRoutes returns the choice; it
     /// holds one route unless MultiSelectMode is set.
     /// </summary>
-    public interface ISelectRouteViewModel : IDialogViewModel<ISelectRouteView, ISelectRouteViewModel>
+    public interface ISelectRouteViewModel : IDialogViewModel<ISelectRouteView, ISelectRouteViewModel>, System.IDisposable
     {
         string ViewCaption { get; set; }
         GuardedRouteDataInfoItem[] AvailableRoutes { get; set; }

@@ -8,7 +8,14 @@ namespace Ixrazo.Control.WEB.ClientSIL.Interface
     public enum LoginModes
     {
         DEFAULT,
-        CLIENTINACTIVE
+        CLIENTINACTIVE,
+        LogOut,
+        // the same modes under the names that the code uses: a reload after the inactivity
+        // logout asks for AUTOLOGOUT, and the login page looks for AutomaticByInactivity
+        Standard = DEFAULT,
+        STANDARD = DEFAULT,
+        AUTOLOGOUT = CLIENTINACTIVE,
+        AutomaticByInactivity = CLIENTINACTIVE
     }
 
     public interface IWorkspacePageViewModel : IViewModel<IWorkspacePageView>, IGeneralViewModel

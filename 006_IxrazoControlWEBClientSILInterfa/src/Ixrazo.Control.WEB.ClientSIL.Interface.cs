@@ -12,6 +12,26 @@ namespace Ixrazo.Control.WEB.ClientSIL.Interface
         CYTEDOREN,
         CYTEDORCS,
         SYVANIA,
+        WEB,
+        Ixrazo,
+        Cytedor,
+        Pelbefen,
+        Travel,
+        TelvoLia,
+        Demo,
+        Test,
+        Training,
+        Truck_Logistics,
+        BankCashDispenser,
+        ETerminalCashRecycler,
+        ETerminalPayment,
+        // the same modes as above under the names that the start-up code and the view models use:
+        // one main page each (App: Soldemex, Cytedor_EN, Cytedor_CS, Cytedor_DE, default)
+        Standard = DEFAULT,
+        Soldemex = BRAVETIX,
+        Cytedor_EN = CYTEDOREN,
+        Cytedor_CS = CYTEDORCS,
+        Cytedor_DE = SYVANIA,
     }
     public sealed class Common
     {

@@ -1,0 +1,9 @@
+namespace Ixrazo.Control.WEB.ClientSIL.Interface
+{
+    /// <summary>
+    /// The map detail of one device for Level devices; the device type comes from the base view.
+    /// </summary>
+    public interface IDeviceDetailInMapViewLevel : IDeviceDetailInMapView
+    {
+    }
+}

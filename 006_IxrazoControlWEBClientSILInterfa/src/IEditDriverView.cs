@@ -1,0 +1,11 @@
+using Ixrazo.Utils.Silverlight.Interface;
+
+namespace Ixrazo.Control.WEB.ClientSIL.Interface
+{
+    /// <summary>
+    /// The window that adds or edits a driver; its view model closes it and listens to Closed.
+    /// </summary>
+    public interface IEditDriverView : ISilverlightChildWindowView
+    {
+    }
+}

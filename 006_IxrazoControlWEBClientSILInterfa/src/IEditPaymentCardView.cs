@@ -1,0 +1,11 @@
+using Ixrazo.Utils.Silverlight.Interface;
+
+namespace Ixrazo.Control.WEB.ClientSIL.Interface
+{
+    /// <summary>
+    /// The window that adds or edits a payment card.
+    /// </summary>
+    public interface IEditPaymentCardView : ISilverlightChildWindowView
+    {
+    }
+}
