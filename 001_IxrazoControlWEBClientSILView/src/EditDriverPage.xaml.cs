@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Ixrazo.Utils.Silverlight.Interface;
-using Ixrazo.Control.Interface.MILAVIK.ResourceStrings;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
 
 namespace Ixrazo.Control.WEB.ClientSIL.View

@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
-using Ixrazo.Control.Interface.MILAVIK.ResourceStrings;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
 using Ixrazo.Utils.Silverlight.Interface;
 

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
 
-using Ixrazo.Utils.Silverlight.Localize;
 using Ixrazo.Utils.Silverlight;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
 

@@ -2,7 +2,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.View.DeviceDetailInMapView
 {
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Ink;
     using System.Windows.Media.Animation;
     using Ixrazo.Control.WEB.ClientSIL.Interface;
     using Ixrazo.Utils.Silverlight.Interface;
