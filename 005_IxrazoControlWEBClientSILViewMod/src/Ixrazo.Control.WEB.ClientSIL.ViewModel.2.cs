@@ -4,7 +4,6 @@ using System.Windows;
 using System.ServiceModel;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.ObjectModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.PollingDuplex;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Comm;
@@ -12,7 +11,6 @@ using Ixrazo.Control.InterfaceSIL;
 using Ixrazo.Control.Interface.SILBL;
 using Ixrazo.Control.Interface.MILAVIK;
 using Autofac;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.DAL;
 using System.Windows.Resources;
 using System.Windows.Threading;
 using Ixrazo.Utils.SysSIL;
@@ -129,7 +127,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     // The endpoint behaviour is added while the client is still unopened. Endpoint
                     // behaviours are applied when the channel is built, so adding one later would
                     // not take effect on this channel.
-                    lWS.Endpoint.Behaviors.Add(new CultureTransferClientEndpointBehaviour());
+                    lWS.Endpoint.EndpointBehaviors.Add(new CultureTransferClientEndpointBehaviour());
 
                     // Handlers are attached to the local instance before it becomes visible. The
                     // completion events are raised on this client, so an operation started on it

@@ -8,7 +8,6 @@ using System.Windows;
 using DanielVaughan.Logging;
 
 // MANDATORY FOR TILEMAIN
-using System.Net.PollingDuplex;
 
 // NEEDED FOR REFLECTION TO CONVERT STRING TO CLASS
 

@@ -5,7 +5,6 @@ using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
-using Ixrazo.Control.WEB.ClientSIL.Interface.UtilsResLogMsg;
 using DanielVaughan.Logging;
 using Autofac;
 using Ixrazo.Control.InterfaceSIL;

@@ -6,7 +6,6 @@ using System.Windows;
 
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.Debugging;
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 {
@@ -75,7 +74,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 }
                 #endregion
                 // The copy keeps the null check and the call on the same delegate instance.
-                EventHandler<GetRidesBookDataCompletedEventArgs> lGetRidesBookDataCompletedEventHandler = this.GetRidesBookDataCompleted;
+                EventHandler<GetRidesBookDataCompletedEventArgs> lGetRidesBookDataCompletedEventHandler = this.getRidesBookDataCompleted;
                 if (lGetRidesBookDataCompletedEventHandler != null)
                     lGetRidesBookDataCompletedEventHandler(sender, e);
             }
@@ -107,7 +106,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     log.Error(String.Format("_getRidesBookAvailableMonthsCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
                 #endregion
-                EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs> lGetRidesBookAvailableMonthsCompletedEventHandler = this.GetRidesBookAvailableMonthsCompleted;
+                EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs> lGetRidesBookAvailableMonthsCompletedEventHandler = this.getRidesBookAvailableMonthsCompleted;
                 if (lGetRidesBookAvailableMonthsCompletedEventHandler != null)
                     lGetRidesBookAvailableMonthsCompletedEventHandler(sender, e);
             }
@@ -798,9 +797,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     log.Error(String.Format("_getDeviceExtendedConfigCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
                 #endregion
-                EventHandler<GetDeviceExtendedConfigCompletedEventArgs> lGetDeviceExtendedConfigCompletedEventHandler = this.GetDeviceExtendedConfigCompleted;
+                EventHandler<GetDeviceExtendedConfigCompletedEventArgs> lGetDeviceExtendedConfigCompletedEventHandler = this.GetDeviceExtendedConfigCompleted_DirectServer;
                 if (lGetDeviceExtendedConfigCompletedEventHandler != null)
-                    this.GetDeviceExtendedConfigCompleted(sender, e);
+                    this.GetDeviceExtendedConfigCompleted_DirectServer(sender, e);
             }
             catch (Exception x)
             {

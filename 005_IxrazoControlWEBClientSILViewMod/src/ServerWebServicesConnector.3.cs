@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
 using System.Windows.Browser;   //  For ApplicationWebService
@@ -14,7 +13,6 @@ using Ixrazo.Utils.SilverlightMap;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using DanielVaughan;
 using DanielVaughan.Logging;
-using Ixrazo.Control.IntfSIL;
 using System.IO;  //  for MemoryStream class
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
@@ -48,9 +46,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 }
                 // The subscriber is called after the error handling, so by the time it runs, a
                 // transport failure has already disposed the service instance.
-                if (iy != null)
+                if (UpdateDeviceBasicConfigCompleted != null)
                 {
-                    iy(sender, e);
+                    UpdateDeviceBasicConfigCompleted(sender, e);
                 }
 
 
@@ -85,9 +83,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_getAllReportedAppointmentsForCurrentUserCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (iz != null)
+                if (GetAllReportedAppointmentsForCurrentUserCompleted != null)
                 {
-                    iz(sender, e);
+                    GetAllReportedAppointmentsForCurrentUserCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -114,9 +112,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_getReportedAppointmentCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (ja != null)
+                if (GetReportedAppointmentCompleted != null)
                 {
-                    ja(sender, e);
+                    GetReportedAppointmentCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -143,9 +141,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_createNewReportedAppointmentCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jb != null)
+                if (CreateNewReportedAppointmentCompleted != null)
                 {
-                    jb(sender, e);
+                    CreateNewReportedAppointmentCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -168,9 +166,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_updateReportedAppointmentCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jc != null)
+                if (UpdateReportedAppointmentCompleted != null)
                 {
-                    jc(sender, e);
+                    UpdateReportedAppointmentCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -197,9 +195,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_deleteReportedAppointmentCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jd != null)
+                if (DeleteReportedAppointmentCompleted != null)
                 {
-                    jd(sender, e);
+                    DeleteReportedAppointmentCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -222,9 +220,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_updateReportedAppointmentUserNoticeDateGMTCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (je != null)
+                if (UpdateReportedAppointmentUserNoticeDateGMTCompleted != null)
                 {
-                    je(sender, e);
+                    UpdateReportedAppointmentUserNoticeDateGMTCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -250,9 +248,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_updateNewFunctionUserNoticeTimeGMTCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jf != null)
+                if (UpdateNewFunctionUserNoticeTimeGMTCompleted != null)
                 {
-                    jf(sender, e);
+                    UpdateNewFunctionUserNoticeTimeGMTCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -276,9 +274,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_updatUserHelpViewedLastTimeGMTCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jg != null)
+                if (UpdatUserHelpViewedLastTimeGMTCompleted != null)
                 {
-                    jg(sender, e);
+                    UpdatUserHelpViewedLastTimeGMTCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -302,9 +300,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_changeNewsletterSettingsCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jh != null)
+                if (ChangeNewsletterSettingsCompleted != null)
                 {
-                    jh(sender, e);
+                    ChangeNewsletterSettingsCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -333,9 +331,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_prepareRidesBookRideDetailDataOnExternalWEBasKMLCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (ji != null)
+                if (PrepareRidesBookRideDetailDataOnExternalWEBasKMLCompleted != null)
                 {
-                    ji(sender, e);
+                    PrepareRidesBookRideDetailDataOnExternalWEBasKMLCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -364,9 +362,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_updateDeviceEngineCounterCalibration_4ECInputsCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jj != null)
+                if (UpdateDeviceEngineCounterCalibration_4ECInputsCompleted != null)
                 {
-                    jj(sender, e);
+                    UpdateDeviceEngineCounterCalibration_4ECInputsCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -389,9 +387,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_updateDeviceEngineCounterCalibration_5ECInputsCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jk != null)
+                if (UpdateDeviceEngineCounterCalibration_5ECInputsCompleted != null)
                 {
-                    jk(sender, e);
+                    UpdateDeviceEngineCounterCalibration_5ECInputsCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -416,9 +414,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_postponeUserNewsletterSettingsReminderCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jl != null)
+                if (PostponeUserNewsletterSettingsReminderCompleted != null)
                 {
-                    jl(sender, e);
+                    PostponeUserNewsletterSettingsReminderCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -441,9 +439,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_cancelUserNewsletterSettingsReminderCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jm != null)
+                if (CancelUserNewsletterSettingsReminderCompleted != null)
                 {
-                    jm(sender, e);
+                    CancelUserNewsletterSettingsReminderCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -466,9 +464,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_updateSlGuiDoYouKnowAllFunctionsNoticeTimeGMTCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jn != null)
+                if (UpdateSlGuiDoYouKnowAllFunctionsNoticeTimeGMTCompleted != null)
                 {
-                    jn(sender, e);
+                    UpdateSlGuiDoYouKnowAllFunctionsNoticeTimeGMTCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -497,9 +495,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_updateUpdateDeviceFMS_CAN_FuelTankVolumeCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jo != null)
+                if (UpdateUpdateDeviceFMS_CAN_FuelTankVolumeCompleted != null)
                 {
-                    jo(sender, e);
+                    UpdateUpdateDeviceFMS_CAN_FuelTankVolumeCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -524,9 +522,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_setNewWebNotificationNoticeConfirmationTimeGMTCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jp != null)
+                if (SetNewWebNotificationNoticeConfirmationTimeGMTCompleted != null)
                 {
-                    jp(sender, e);
+                    SetNewWebNotificationNoticeConfirmationTimeGMTCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -552,9 +550,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_readRidesBookDeviceAccountingReceiptsCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jq != null)
+                if (ReadRidesBookDeviceAccountingReceiptsCompleted != null)
                 {
-                    jq(sender, e);
+                    ReadRidesBookDeviceAccountingReceiptsCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -577,9 +575,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_addRidesBookDeviceAccountingReceiptCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jr != null)
+                if (AddRidesBookDeviceAccountingReceiptCompleted != null)
                 {
-                    jr(sender, e);
+                    AddRidesBookDeviceAccountingReceiptCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -602,9 +600,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_updateRidesBookDeviceAccountingReceiptCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (js != null)
+                if (UpdateRidesBookDeviceAccountingReceiptCompleted != null)
                 {
-                    js(sender, e);
+                    UpdateRidesBookDeviceAccountingReceiptCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -630,9 +628,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     // the text written here.
                     log.Error(String.Format("_deleteRidesBookDeviceAccountingReceiptCompletedtry ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jt != null)
+                if (DeleteRidesBookDeviceAccountingReceiptCompleted != null)
                 {
-                    jt(sender, e);
+                    DeleteRidesBookDeviceAccountingReceiptCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -658,9 +656,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_readRidesBookDeviceMonthlyFuelTankRestsCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (ju != null)
+                if (ReadRidesBookDeviceMonthlyFuelTankRestsCompleted != null)
                 {
-                    ju(sender, e);
+                    ReadRidesBookDeviceMonthlyFuelTankRestsCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -683,9 +681,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_addRidesBookDeviceMonthlyFuelTankRestCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jv != null)
+                if (AddRidesBookDeviceMonthlyFuelTankRestCompleted != null)
                 {
-                    jv(sender, e);
+                    AddRidesBookDeviceMonthlyFuelTankRestCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -708,9 +706,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_updateRidesBookDeviceMonthlyFuelTankRestCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jw != null)
+                if (UpdateRidesBookDeviceMonthlyFuelTankRestCompleted != null)
                 {
-                    jw(sender, e);
+                    UpdateRidesBookDeviceMonthlyFuelTankRestCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -733,9 +731,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_deleteRidesBookDeviceMonthlyFuelTankRestCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jx != null)
+                if (DeleteRidesBookDeviceMonthlyFuelTankRestCompleted != null)
                 {
-                    jx(sender, e);
+                    DeleteRidesBookDeviceMonthlyFuelTankRestCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -765,9 +763,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_setRidesReasonCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jy != null)
+                if (SetRidesReasonCompleted != null)
                 {
-                    jy(sender, e);
+                    SetRidesReasonCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -796,9 +794,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_getCANTelemetricDataReportCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (jz != null)
+                if (GetCANTelemetricDataReportCompleted != null)
                 {
-                    jz(sender, e);
+                    GetCANTelemetricDataReportCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -828,9 +826,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_getLevelWatchedDeviceStateArchivePagedCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (ka != null)
+                if (GetLevelWatchedDeviceStateArchivePagedCompleted != null)
                 {
-                    ka(sender, e);
+                    GetLevelWatchedDeviceStateArchivePagedCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -859,9 +857,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_preprocessPaymentCardDataCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (kb != null)
+                if (PreprocessPaymentCardDataCompleted != null)
                 {
-                    kb(sender, e);
+                    PreprocessPaymentCardDataCompleted(sender, e);
                 }
             }
             catch (Exception ex)
@@ -888,9 +886,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     }
                     log.Error(String.Format("_importPaymentCardDataCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
-                if (kc != null)
+                if (ImportPaymentCardDataCompleted != null)
                 {
-                    kc(sender, e);
+                    ImportPaymentCardDataCompleted(sender, e);
                 }
             }
             catch (Exception ex)

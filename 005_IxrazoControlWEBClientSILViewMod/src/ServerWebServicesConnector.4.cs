@@ -10,10 +10,7 @@ using DanielVaughan.Logging;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 
 
-using Ixrazo.Control.Interface.BaseObjects;
-using Ixrazo.Control.Interface.BusinessObjects;
 
-using Ixrazo.Control.WEB.ClientSIL.ViewModel.Helpers;
 
 
 using System.ServiceModel.Dispatcher;

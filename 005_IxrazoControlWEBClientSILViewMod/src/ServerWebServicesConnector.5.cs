@@ -19,8 +19,6 @@ using DanielVaughan.Logging;
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 {
-    using RidesBookSummary = Ixrazo.Control.InterfaceSIL.RidesBookSummary;
-    using RideFuelStateAdjustmentResult = Ixrazo.Control.InterfaceSIL.RideFuelStateAdjustmentResult;
 
     public partial class ServerWebServicesConnector : IServerServices
     {
@@ -340,7 +338,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         /// Starts a chunked upload and returns before it finishes. Progress and the final result
         /// arrive through the two handlers passed in.
         /// </summary>
-        public void UploadPaymentCardDataAsync(Tuple<FileStream, PaymentCardType> extPaymentCardDataInfo, UploadProgressChangedEventHandler extUploadProgressHandler, UploadPaymentCardDataCompletedHandler extUploadCompletedHandler)
+        public void UploadPaymentCardDataAsync(Tuple<FileStream, PaymentCardType> extPaymentCardDataInfo, Interface.UploadProgressChangedEventHandler extUploadProgressHandler, UploadPaymentCardDataCompletedHandler extUploadCompletedHandler)
         {
             try
             {

@@ -16,6 +16,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
     {
         #region Properties
 
+        Action<object> he;
+
         /// <summary>
         /// Subscription to BeforeLogin, which LoginAsync signals through CheckAndCallBeforeLogin
         /// just before a new login request is sent. Add and remove are lock-free, so subscribers
@@ -192,26 +194,26 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             [CompilerGenerated]
             add
             {
-                EventHandler<LoginCompletedEventArgs> handler = this.hf;
+                EventHandler<LoginCompletedEventArgs> handler = this.loginCompleted;
                 EventHandler<LoginCompletedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<LoginCompletedEventArgs> value2 = (EventHandler<LoginCompletedEventArgs>)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<LoginCompletedEventArgs>>(ref this.hf, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<LoginCompletedEventArgs>>(ref this.loginCompleted, value2, comparand);
                 }
                 while (handler != comparand);
             }
             [CompilerGenerated]
             remove
             {
-                EventHandler<LoginCompletedEventArgs> handler = this.hf;
+                EventHandler<LoginCompletedEventArgs> handler = this.loginCompleted;
                 EventHandler<LoginCompletedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<LoginCompletedEventArgs> value2 = (EventHandler<LoginCompletedEventArgs>)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<LoginCompletedEventArgs>>(ref this.hf, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<LoginCompletedEventArgs>>(ref this.loginCompleted, value2, comparand);
                 }
                 while (handler != comparand);
             }
@@ -226,26 +228,26 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             [CompilerGenerated]
             add
             {
-                EventHandler<LogoutCompletedEventArgs> handler = this.hg;
+                EventHandler<LogoutCompletedEventArgs> handler = this.logoutCompleted;
                 EventHandler<LogoutCompletedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<LogoutCompletedEventArgs> value2 = (EventHandler<LogoutCompletedEventArgs>)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<LogoutCompletedEventArgs>>(ref this.hg, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<LogoutCompletedEventArgs>>(ref this.logoutCompleted, value2, comparand);
                 }
                 while (handler != comparand);
             }
             [CompilerGenerated]
             remove
             {
-                EventHandler<LogoutCompletedEventArgs> handler = this.hg;
+                EventHandler<LogoutCompletedEventArgs> handler = this.logoutCompleted;
                 EventHandler<LogoutCompletedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<LogoutCompletedEventArgs> value2 = (EventHandler<LogoutCompletedEventArgs>)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<LogoutCompletedEventArgs>>(ref this.hg, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<LogoutCompletedEventArgs>>(ref this.logoutCompleted, value2, comparand);
                 }
                 while (handler != comparand);
             }
@@ -259,26 +261,26 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             [CompilerGenerated]
             add
             {
-                EventHandler<GetSubordinateUsersCompletedEventArgs> handler = this.hh;
+                EventHandler<GetSubordinateUsersCompletedEventArgs> handler = this.getSubordinateUsersCompleted;
                 EventHandler<GetSubordinateUsersCompletedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<GetSubordinateUsersCompletedEventArgs> value2 = (EventHandler<GetSubordinateUsersCompletedEventArgs>)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetSubordinateUsersCompletedEventArgs>>(ref this.hh, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetSubordinateUsersCompletedEventArgs>>(ref this.getSubordinateUsersCompleted, value2, comparand);
                 }
                 while (handler != comparand);
             }
             [CompilerGenerated]
             remove
             {
-                EventHandler<GetSubordinateUsersCompletedEventArgs> handler = this.hh;
+                EventHandler<GetSubordinateUsersCompletedEventArgs> handler = this.getSubordinateUsersCompleted;
                 EventHandler<GetSubordinateUsersCompletedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<GetSubordinateUsersCompletedEventArgs> value2 = (EventHandler<GetSubordinateUsersCompletedEventArgs>)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetSubordinateUsersCompletedEventArgs>>(ref this.hh, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetSubordinateUsersCompletedEventArgs>>(ref this.getSubordinateUsersCompleted, value2, comparand);
                 }
                 while (handler != comparand);
             }
@@ -292,26 +294,26 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             [CompilerGenerated]
             add
             {
-                EventHandler<GetSubordinateUserCompletedEventArgs> handler = this.hi;
+                EventHandler<GetSubordinateUserCompletedEventArgs> handler = this.getSubordinateUserCompleted;
                 EventHandler<GetSubordinateUserCompletedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<GetSubordinateUserCompletedEventArgs> value2 = (EventHandler<GetSubordinateUserCompletedEventArgs>)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetSubordinateUserCompletedEventArgs>>(ref this.hi, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetSubordinateUserCompletedEventArgs>>(ref this.getSubordinateUserCompleted, value2, comparand);
                 }
                 while (handler != comparand);
             }
             [CompilerGenerated]
             remove
             {
-                EventHandler<GetSubordinateUserCompletedEventArgs> handler = this.hi;
+                EventHandler<GetSubordinateUserCompletedEventArgs> handler = this.getSubordinateUserCompleted;
                 EventHandler<GetSubordinateUserCompletedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<GetSubordinateUserCompletedEventArgs> value2 = (EventHandler<GetSubordinateUserCompletedEventArgs>)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetSubordinateUserCompletedEventArgs>>(ref this.hi, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetSubordinateUserCompletedEventArgs>>(ref this.getSubordinateUserCompleted, value2, comparand);
                 }
                 while (handler != comparand);
             }
@@ -326,26 +328,26 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             [CompilerGenerated]
             add
             {
-                EventHandler<AsyncCompletedEventArgs> handler = this.hj;
+                EventHandler<AsyncCompletedEventArgs> handler = this.connectionTestReceived;
                 EventHandler<AsyncCompletedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<AsyncCompletedEventArgs> value2 = (EventHandler<AsyncCompletedEventArgs>)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<AsyncCompletedEventArgs>>(ref this.hj, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<AsyncCompletedEventArgs>>(ref this.connectionTestReceived, value2, comparand);
                 }
                 while (handler != comparand);
             }
             [CompilerGenerated]
             remove
             {
-                EventHandler<AsyncCompletedEventArgs> handler = this.hj;
+                EventHandler<AsyncCompletedEventArgs> handler = this.connectionTestReceived;
                 EventHandler<AsyncCompletedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<AsyncCompletedEventArgs> value2 = (EventHandler<AsyncCompletedEventArgs>)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<AsyncCompletedEventArgs>>(ref this.hj, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<AsyncCompletedEventArgs>>(ref this.connectionTestReceived, value2, comparand);
                 }
                 while (handler != comparand);
             }
@@ -361,26 +363,26 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             [CompilerGenerated]
             add
             {
-                EventHandler<DeviceChangedReceivedEventArgs> handler = this.hk;
+                EventHandler<DeviceChangedReceivedEventArgs> handler = this.deviceChangedReceived;
                 EventHandler<DeviceChangedReceivedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<DeviceChangedReceivedEventArgs> value2 = (EventHandler<DeviceChangedReceivedEventArgs>)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<DeviceChangedReceivedEventArgs>>(ref this.hk, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<DeviceChangedReceivedEventArgs>>(ref this.deviceChangedReceived, value2, comparand);
                 }
                 while (handler != comparand);
             }
             [CompilerGenerated]
             remove
             {
-                EventHandler<DeviceChangedReceivedEventArgs> handler = this.hk;
+                EventHandler<DeviceChangedReceivedEventArgs> handler = this.deviceChangedReceived;
                 EventHandler<DeviceChangedReceivedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<DeviceChangedReceivedEventArgs> value2 = (EventHandler<DeviceChangedReceivedEventArgs>)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<DeviceChangedReceivedEventArgs>>(ref this.hk, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<DeviceChangedReceivedEventArgs>>(ref this.deviceChangedReceived, value2, comparand);
                 }
                 while (handler != comparand);
             }
@@ -394,26 +396,26 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             [CompilerGenerated]
             add
             {
-                EventHandler<DeviceExtendedConfigChangedReceivedEventArgs> handler = this.hl;
+                EventHandler<DeviceExtendedConfigChangedReceivedEventArgs> handler = this.deviceExtendedConfigChangedReceived;
                 EventHandler<DeviceExtendedConfigChangedReceivedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<DeviceExtendedConfigChangedReceivedEventArgs> value2 = (EventHandler<DeviceExtendedConfigChangedReceivedEventArgs>)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<DeviceExtendedConfigChangedReceivedEventArgs>>(ref this.hl, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<DeviceExtendedConfigChangedReceivedEventArgs>>(ref this.deviceExtendedConfigChangedReceived, value2, comparand);
                 }
                 while (handler != comparand);
             }
             [CompilerGenerated]
             remove
             {
-                EventHandler<DeviceExtendedConfigChangedReceivedEventArgs> handler = this.hl;
+                EventHandler<DeviceExtendedConfigChangedReceivedEventArgs> handler = this.deviceExtendedConfigChangedReceived;
                 EventHandler<DeviceExtendedConfigChangedReceivedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<DeviceExtendedConfigChangedReceivedEventArgs> value2 = (EventHandler<DeviceExtendedConfigChangedReceivedEventArgs>)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<DeviceExtendedConfigChangedReceivedEventArgs>>(ref this.hl, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<DeviceExtendedConfigChangedReceivedEventArgs>>(ref this.deviceExtendedConfigChangedReceived, value2, comparand);
                 }
                 while (handler != comparand);
             }
@@ -427,26 +429,26 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             [CompilerGenerated]
             add
             {
-                EventHandler<NewWatchedDeviceRxEventReceivedEventArgs> handler = this.hm;
+                EventHandler<NewWatchedDeviceRxEventReceivedEventArgs> handler = this.newWatchedDeviceRxEventReceived;
                 EventHandler<NewWatchedDeviceRxEventReceivedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<NewWatchedDeviceRxEventReceivedEventArgs> value2 = (EventHandler<NewWatchedDeviceRxEventReceivedEventArgs>)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<NewWatchedDeviceRxEventReceivedEventArgs>>(ref this.hm, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<NewWatchedDeviceRxEventReceivedEventArgs>>(ref this.newWatchedDeviceRxEventReceived, value2, comparand);
                 }
                 while (handler != comparand);
             }
             [CompilerGenerated]
             remove
             {
-                EventHandler<NewWatchedDeviceRxEventReceivedEventArgs> handler = this.hm;
+                EventHandler<NewWatchedDeviceRxEventReceivedEventArgs> handler = this.newWatchedDeviceRxEventReceived;
                 EventHandler<NewWatchedDeviceRxEventReceivedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<NewWatchedDeviceRxEventReceivedEventArgs> value2 = (EventHandler<NewWatchedDeviceRxEventReceivedEventArgs>)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<NewWatchedDeviceRxEventReceivedEventArgs>>(ref this.hm, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<NewWatchedDeviceRxEventReceivedEventArgs>>(ref this.newWatchedDeviceRxEventReceived, value2, comparand);
                 }
                 while (handler != comparand);
             }
@@ -460,26 +462,26 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             [CompilerGenerated]
             add
             {
-                EventHandler<WebUserChangedReceivedEventArgs> handler = this.hn;
+                EventHandler<WebUserChangedReceivedEventArgs> handler = this.webUserChangedReceived;
                 EventHandler<WebUserChangedReceivedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<WebUserChangedReceivedEventArgs> value2 = (EventHandler<WebUserChangedReceivedEventArgs>)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<WebUserChangedReceivedEventArgs>>(ref this.hn, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<WebUserChangedReceivedEventArgs>>(ref this.webUserChangedReceived, value2, comparand);
                 }
                 while (handler != comparand);
             }
             [CompilerGenerated]
             remove
             {
-                EventHandler<WebUserChangedReceivedEventArgs> handler = this.hn;
+                EventHandler<WebUserChangedReceivedEventArgs> handler = this.webUserChangedReceived;
                 EventHandler<WebUserChangedReceivedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<WebUserChangedReceivedEventArgs> value2 = (EventHandler<WebUserChangedReceivedEventArgs>)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<WebUserChangedReceivedEventArgs>>(ref this.hn, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<WebUserChangedReceivedEventArgs>>(ref this.webUserChangedReceived, value2, comparand);
                 }
                 while (handler != comparand);
             }
@@ -493,26 +495,26 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             [CompilerGenerated]
             add
             {
-                EventHandler<GuardedRouteChangedReceivedEventArgs> handler = this.ho;
+                EventHandler<GuardedRouteChangedReceivedEventArgs> handler = this.guardedRouteChangedReceived;
                 EventHandler<GuardedRouteChangedReceivedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<GuardedRouteChangedReceivedEventArgs> value2 = (EventHandler<GuardedRouteChangedReceivedEventArgs>)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GuardedRouteChangedReceivedEventArgs>>(ref this.ho, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GuardedRouteChangedReceivedEventArgs>>(ref this.guardedRouteChangedReceived, value2, comparand);
                 }
                 while (handler != comparand);
             }
             [CompilerGenerated]
             remove
             {
-                EventHandler<GuardedRouteChangedReceivedEventArgs> handler = this.ho;
+                EventHandler<GuardedRouteChangedReceivedEventArgs> handler = this.guardedRouteChangedReceived;
                 EventHandler<GuardedRouteChangedReceivedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<GuardedRouteChangedReceivedEventArgs> value2 = (EventHandler<GuardedRouteChangedReceivedEventArgs>)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GuardedRouteChangedReceivedEventArgs>>(ref this.ho, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GuardedRouteChangedReceivedEventArgs>>(ref this.guardedRouteChangedReceived, value2, comparand);
                 }
                 while (handler != comparand);
             }
@@ -527,26 +529,26 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             [CompilerGenerated]
             add
             {
-                EventHandler<AllGuardedRoutesForUserReceivedEventArgs> handler = this.hp;
+                EventHandler<AllGuardedRoutesForUserReceivedEventArgs> handler = this.allGuardedRoutesForUserReceived;
                 EventHandler<AllGuardedRoutesForUserReceivedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<AllGuardedRoutesForUserReceivedEventArgs> value2 = (EventHandler<AllGuardedRoutesForUserReceivedEventArgs>)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<AllGuardedRoutesForUserReceivedEventArgs>>(ref this.hp, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<AllGuardedRoutesForUserReceivedEventArgs>>(ref this.allGuardedRoutesForUserReceived, value2, comparand);
                 }
                 while (handler != comparand);
             }
             [CompilerGenerated]
             remove
             {
-                EventHandler<AllGuardedRoutesForUserReceivedEventArgs> handler = this.hp;
+                EventHandler<AllGuardedRoutesForUserReceivedEventArgs> handler = this.allGuardedRoutesForUserReceived;
                 EventHandler<AllGuardedRoutesForUserReceivedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<AllGuardedRoutesForUserReceivedEventArgs> value2 = (EventHandler<AllGuardedRoutesForUserReceivedEventArgs>)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<AllGuardedRoutesForUserReceivedEventArgs>>(ref this.hp, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<AllGuardedRoutesForUserReceivedEventArgs>>(ref this.allGuardedRoutesForUserReceived, value2, comparand);
                 }
                 while (handler != comparand);
             }
@@ -578,27 +580,27 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             [CompilerGenerated]
             add
             {
-                EventHandler<GetRidesBookDataCompletedEventArgs> handler = this.hq;
+                EventHandler<GetRidesBookDataCompletedEventArgs> handler = this.getRidesBookDataCompleted;
                 EventHandler<GetRidesBookDataCompletedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<GetRidesBookDataCompletedEventArgs> value2 = (EventHandler<GetRidesBookDataCompletedEventArgs>)Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetRidesBookDataCompletedEventArgs>>(ref this.hq, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetRidesBookDataCompletedEventArgs>>(ref this.getRidesBookDataCompleted, value2, comparand);
                 }
                 while (handler != comparand);
             }
             [CompilerGenerated]
             remove
             {
-                EventHandler<GetRidesBookDataCompletedEventArgs> handler = this.hq;
+                EventHandler<GetRidesBookDataCompletedEventArgs> handler = this.getRidesBookDataCompleted;
                 EventHandler<GetRidesBookDataCompletedEventArgs> comparand;
                 do
                 {
                     comparand = handler;
                     EventHandler<GetRidesBookDataCompletedEventArgs> value2 =
                         (EventHandler<GetRidesBookDataCompletedEventArgs>) Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetRidesBookDataCompletedEventArgs>>(ref this.hq, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetRidesBookDataCompletedEventArgs>>(ref this.getRidesBookDataCompleted, value2, comparand);
                 }
                 while (handler != comparand);
             }
@@ -629,7 +631,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             [CompilerGenerated]
             add
             {
-                EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs> handler = this.hr;
+                EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs> handler = this.getRidesBookAvailableMonthsCompleted;
                 EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs> comparand;
                 do
                 {
@@ -637,14 +639,14 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs> value2 =
                         (EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs>)
                         Delegate.Combine(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs>>(ref this.hr, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs>>(ref this.getRidesBookAvailableMonthsCompleted, value2, comparand);
                 }
                 while (handler != comparand);
             }
             [CompilerGenerated]
             remove
             {
-                EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs> handler = this.hr;
+                EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs> handler = this.getRidesBookAvailableMonthsCompleted;
                 EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs> comparand;
                 do
                 {
@@ -652,7 +654,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs> value2 =
                         (EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs>)
                         Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs>>(ref this.hr, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<EventHandler<GetRidesBookAvailableMonthsCompletedEventArgs>>(ref this.getRidesBookAvailableMonthsCompleted, value2, comparand);
                 }
                 while (handler != comparand);
             }

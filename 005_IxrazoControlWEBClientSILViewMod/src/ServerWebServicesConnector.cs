@@ -6,7 +6,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
 #if SILVERLIGHT
  	using System.Windows.Controls;
  	using System.Windows;
- 	using System.Windows.Ink;
  	using System.Windows.Media.Animation;
  	using System.Windows.Shapes;
 	using System.Windows.Browser;
@@ -19,7 +18,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
 	using Ixrazo.Control.WEB.ClientSIL.ViewModel;
 	using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 	using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
-	using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices.MyWebIncludes;
 	using Ixrazo.Control.Interface.MILAVIK;
 
 	public partial class ServerWebServicesConnector : IServerServices {
@@ -50,7 +48,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
 				}
 				webServerRootUri = new UriBuilder("https", Application.Current.Host.Source.Host) {
 					Path = sbWebUIServicePath + "WebUIServices.svc",
-				};
+				}.Uri;
 				strWebServiceUri = webServerRootUri.ToString();
 			}
 			else

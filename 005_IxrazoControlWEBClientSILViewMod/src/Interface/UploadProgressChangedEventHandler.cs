@@ -5,7 +5,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface
     using System.Windows;
     using System.Windows.Browser;
     using System.Windows.Controls;
-    using System.Windows.Ink;
     using System.Windows.Markup;
     using System.Windows.Media.Animation;
 

@@ -2,8 +2,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices {
     using System;
     
     
-    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class WebUIServicesClient : System.ServiceModel.DuplexClientBase<WebUIServices>, WebUIServices {
         /// <summary>
         /// The explicit userState lets a handler tie each completion to its device when several

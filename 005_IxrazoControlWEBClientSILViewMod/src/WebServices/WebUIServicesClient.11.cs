@@ -2,8 +2,6 @@
 
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices
 {
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class WebUIServicesClient : System.ServiceModel.DuplexClientBase<WebUIServices>, WebUIServices {
 
         public void GetAllDriversAsync(object userState) {

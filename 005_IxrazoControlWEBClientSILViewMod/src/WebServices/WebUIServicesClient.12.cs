@@ -2,8 +2,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices {
     using System.ServiceModel;
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class WebUIServicesClient : System.ServiceModel.DuplexClientBase<Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices.WebUIServices>, Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices.WebUIServices {
         
         public void ExportDaysAsync(Ixrazo.Control.Interface.MILAVIK.ExportFormat extRequestedFormat, System.Guid extDeviceId, System.DateTime extIntervalBegin, System.DateTime extIntervalEnd, object userState) {

@@ -1,7 +1,5 @@
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices {
     /// <remarks/>
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class WebUIServicesClient : System.ServiceModel.DuplexClientBase<WebUIServices>, WebUIServices {
         
         public void BulkExportRidesAllVehiclesToOneFileAsync(System.Guid[] extDeviceIDs, System.DateTime extIntervalBegin, System.DateTime extIntervalEnd, object userState) {

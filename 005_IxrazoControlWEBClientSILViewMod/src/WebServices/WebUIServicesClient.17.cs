@@ -4,7 +4,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices {
     using System.Windows;
     using System.Windows.Browser;
     using System.Windows.Controls;
-    using System.Windows.Ink;
     using System.Windows.Media.Animation;
     using System.ServiceModel;
     

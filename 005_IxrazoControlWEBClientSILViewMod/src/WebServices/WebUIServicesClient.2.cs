@@ -13,18 +13,18 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices {
         }
         
         public WebUIServicesClient(System.ServiceModel.InstanceContext callbackInstance, string endpointConfigurationName) : 
-                base(callbackInstance, endpointConfigurationName) {
+                base(callbackInstance) {
         }
         
         public WebUIServicesClient(System.ServiceModel.InstanceContext callbackInstance, string endpointConfigurationName, string remoteAddress) : 
-                base(callbackInstance, endpointConfigurationName, remoteAddress) {
+                base(callbackInstance) {
         }
         
         public WebUIServicesClient(
                 System.ServiceModel.InstanceContext callbackInstance, 
                 string endpointConfigurationName, 
                 System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(callbackInstance, endpointConfigurationName, remoteAddress) {
+                base(callbackInstance) {
         }
         
         public WebUIServicesClient(System.ServiceModel.InstanceContext callbackInstance, System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
@@ -111,95 +111,5 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices {
                 }
             }
         }
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<GetDeviceStatesArchiveAndOnLineByBaseStationLeavingCompletedEventArgs> GetDeviceStatesArchiveAndOnLineByBaseStationLeavingCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<GetDeviceStatesArchiveByBaseStationForDateCompletedEventArgs> GetDeviceStatesArchiveByBaseStationForDateCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> AddAutomaticExportItemCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateAutomaticExportItemCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeleteAutomaticExportItemCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<ReadAllAutomaticExportItemsCompletedEventArgs> ReadAllAutomaticExportItemsCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<GetAutomaticExportItemCompletedEventArgs> GetAutomaticExportItemCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<GetAutomaticallyExportedFilesInfoCompletedEventArgs> GetAutomaticallyExportedFilesInfoCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateNewAutoExportedDataForDownloadReminderTimeGMTCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> ChangeCustomEmailSenderAddressCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdateDeviceSMSNotificationLimitCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<ReadOwnedAndSharedRoutesCompletedEventArgs> ReadOwnedAndSharedRoutesCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<CreateRoutesAndGetAllRoutesForUserCompletedEventArgs> CreateRoutesAndGetAllRoutesForUserCompleted;
-
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<CreateRouteByExistingRidesBookArchiveDataAndGetAllRoutesForUserCompletedEventArgs> CreateRouteByExistingRidesBookArchiveDataAndGetAllRoutesForUserCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> ChangeDeviceRoutesConfigurationCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<ReadRouteCompletedEventArgs> ReadRouteCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<UpdateRouteCompletedEventArgs> UpdateRouteCompleted;
-        
-        /// <summary>
-        /// event for async finished
-        /// </summary>
-        public event System.EventHandler<DeleteRouteCompletedEventArgs> DeleteRouteCompleted;
     }
 }

@@ -4,52 +4,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices {
     public partial class WebUIServicesClient : System.ServiceModel.DuplexClientBase<WebUIServices>, WebUIServices {
         
         /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> UpdatePaymentCardCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> DeletePaymentCardCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<ReadAllPaymentCardsCompletedEventArgs> ReadAllPaymentCardsCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<GetDeviceStatesOfInProgressRideCompletedEventArgs> GetDeviceStatesOfInProgressRideCompleted;
-        
-        /// <remarks/>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> ConnectionTestReceived;
-        
-        /// <remarks/>
-        public event System.EventHandler<DeviceChangedReceivedEventArgs> DeviceChangedReceived;
-        
-        /// <remarks/>
-        public event System.EventHandler<DeviceExtendedConfigChangedReceivedEventArgs> DeviceExtendedConfigChangedReceived;
-        
-        /// <remarks/>
-        public event System.EventHandler<NewWatchedDeviceRxEventReceivedEventArgs> NewWatchedDeviceRxEventReceived;
-        
-        /// <remarks/>
-        public event System.EventHandler<WebUserChangedReceivedEventArgs> WebUserChangedReceived;
-        
-        /// <remarks/>
-        public event System.EventHandler<AllGuardedRoutesForUserReceivedEventArgs> AllGuardedRoutesForUserReceived;
-        
-        /// <remarks/>
-        public event System.EventHandler<GuardedRouteChangedReceivedEventArgs> GuardedRouteChangedReceived;
-        
-        /// <remarks/>
-        public event System.EventHandler<CustomPlaceNameDefinitionsReplacedReceivedEventArgs> CustomPlaceNameDefinitionsReplacedReceived;
-        
-        /// <remarks/>
-        public event System.EventHandler<CustomPlaceNameDefinitionChangedReceivedEventArgs> CustomPlaceNameDefinitionChangedReceived;
-        
-        /// <remarks/>
-        public event System.EventHandler<CustomPlaceNameDefinitionDeletedReceivedEventArgs> CustomPlaceNameDefinitionDeletedReceived;
-        
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> OpenCompleted;
-        
-        /// <remarks/>
-        public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CloseCompleted;
     
         /// <summary>
         /// Explicit interface implementation, hidden from IntelliSense. Callers should use the

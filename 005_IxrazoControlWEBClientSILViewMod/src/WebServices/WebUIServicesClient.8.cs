@@ -1,8 +1,6 @@
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices {
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class WebUIServicesClient : System.ServiceModel.DuplexClientBase<WebUIServices>, WebUIServices {
         
         public void GetDeviceStatesArchiveByBaseStationForDateAsync(System.Guid extDeviceID, System.DateTime extDate, System.Guid extRequestID, System.Guid[] extRequestIDsForCancel, object userState) {
