@@ -17,6 +17,7 @@ namespace System.Windows
         {
             Current = this;
             Host = new SilverlightHost();
+            IsRunningOutOfBrowser = StartsOutOfBrowser;
         }
 
         public static Application Current { get; private set; }
@@ -43,6 +44,9 @@ namespace System.Windows
         }
 
         public bool IsRunningOutOfBrowser { get; set; }
+
+        /// <summary>Host: whether the next application created runs out of browser.</summary>
+        public static bool StartsOutOfBrowser { get; set; }
 
         /// <summary>The out-of-browser window (title, state, Close); kept, not shown.</summary>
         public Window MainWindow { get; } = new Window();

@@ -16,6 +16,18 @@ namespace System.Windows.Media
             return result;
         }
 
+        /// <summary>The number of elements directly below the given one (the host walks the tree with it).</summary>
+        public static int GetChildrenCount(DependencyObject reference)
+        {
+            var ui = reference as UIElement;
+            return ui == null ? 0 : new List<UIElement>(ui.GetVisualChildren()).Count;
+        }
+
+        public static DependencyObject GetChild(DependencyObject reference, int childIndex)
+        {
+            return new List<UIElement>(((UIElement)reference).GetVisualChildren())[childIndex];
+        }
+
         private static void Collect(UIElement element, List<UIElement> result)
         {
             if (element.Visibility != Visibility.Visible) return;
