@@ -13,23 +13,15 @@ namespace Ixrazo.Utils.Silverlight
     /// </summary>
     public class GeneralPolygonPoint : NotifyPropertyChangedBase
     {
-        #region Fields
-
-        private int _latitudeMS;
-        private int _longitudeMS;
-        private int _heightM;
-
-        #endregion
-
         #region Constructors
 
         public GeneralPolygonPoint(IUIDispatcher extUIDispatcher, Guid extID, int extLatitudeMS, int extLongitudeMS, int extHeightM)
             : base(extUIDispatcher)
         {
             ID = extID;
-            _latitudeMS = extLatitudeMS;
-            _longitudeMS = extLongitudeMS;
-            _heightM = extHeightM;
+            LatitudeMS = extLatitudeMS;
+            LongitudeMS = extLongitudeMS;
+            HeightM = extHeightM;
         }
 
         #endregion
@@ -38,44 +30,11 @@ namespace Ixrazo.Utils.Silverlight
 
         public Guid ID { get; private set; }
 
-        public virtual int LatitudeMS
-        {
-            get { return _latitudeMS; }
-            set
-            {
-                if (value != _latitudeMS)
-                {
-                    _latitudeMS = value;
-                    CallPropertyChanged("LatitudeMS");
-                }
-            }
-        }
+        public int LatitudeMS { get; private set; }
 
-        public virtual int LongitudeMS
-        {
-            get { return _longitudeMS; }
-            set
-            {
-                if (value != _longitudeMS)
-                {
-                    _longitudeMS = value;
-                    CallPropertyChanged("LongitudeMS");
-                }
-            }
-        }
+        public int LongitudeMS { get; private set; }
 
-        public virtual int HeightM
-        {
-            get { return _heightM; }
-            set
-            {
-                if (value != _heightM)
-                {
-                    _heightM = value;
-                    CallPropertyChanged("HeightM");
-                }
-            }
-        }
+        public int HeightM { get; private set; }
 
         #endregion
     }

@@ -280,7 +280,7 @@ namespace Ixrazo.Utils.SilverlightMap
 				var lat1 = Conversion.DegToRad(CircleData.Center.LatitudeMS.MsToStDecimal());
 				var lon1 = Conversion.DegToRad(CircleData.Center.LongitudeMS.MsToStDecimal());
 				// Angular radius in radians: for example, 6367 m gives 6367/1000/6367 = 0.001 rad.
-				var d = CircleData.RadiusM/1000/R;
+				var d = CircleData.RadiusM/1000.0/R;
 
 				// The existing collection is reused when present, so the polygon keeps the same
 				// Locations object across updates.

@@ -8,7 +8,6 @@ using Ixrazo.Utils.Silverlight;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.ComponentModel;
-using Ixrazo.Utils.Common;
 using System.Collections.ObjectModel;
 using Ixrazo.Utils.SysSIL.Portable;
 using System.Collections.Specialized;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Ixrazo.Utils.Silverlight.MapObjects;
 using Microsoft.Maps.MapControl;
 using System;
 
