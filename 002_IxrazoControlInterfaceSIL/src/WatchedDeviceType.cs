@@ -46,7 +46,6 @@ namespace Ixrazo.Control.InterfaceSIL
         FLS,
         FUTURE2,
         FUTURE3,
-        Galileo,
         Galt_MiniFlex_xt,
         Galt_MultiFlex_jt_GPS,
         Galt_MultiFlex_jt_RudimentarGPS,
@@ -71,7 +70,6 @@ namespace Ixrazo.Control.InterfaceSIL
         SXNB,
         ServiceStick,
         SilOBDon,
-        Symbian,
         TELTONIKA,
         TELTONIKA_FM1XXX,
         TELTONIKA_FMBXXX,
@@ -102,5 +100,7 @@ namespace Ixrazo.Control.InterfaceSIL
         Sxm = SXMxx,
         UNIVERSAL = Universal,
         level = LevelGC_072,
+        Symbian = SXMxx,
+        Galileo = LevelGC_072,
     }
 }

@@ -26,7 +26,7 @@ namespace Ixrazo.Utils.Silverlight
         private int _longitudeMS;
         private int _heightM;
         private short _speedKmPerH;
-        private bool _ignitionOn;
+        private bool? _ignitionOn;
         private double? _canFuelConsumptionAverageL100km;
         private object _pushpinImage;
         private string _flagText;
@@ -145,7 +145,7 @@ namespace Ixrazo.Utils.Silverlight
             }
         }
 
-        public virtual bool IgnitionOn
+        public virtual bool? IgnitionOn
         {
             get { return _ignitionOn; }
             set

@@ -15,6 +15,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
     /// </summary>
     public class ChangePasswordViewModel : ViewModelBase, IChangePasswordViewModel
     {
+        public static event Action<IChangePasswordViewModel, MessageBoxResult> EditPasswordFinishedEvent;
         private Object syncObj = new Object();
         private DanielVaughan.Logging.ILog log;
 
@@ -78,6 +79,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             // Any close that does not come through CloseOk, such as the window's own close button,
             // reports Cancel, the value set in the constructor.
             if (OnViewClosed != null) OnViewClosed(this, dialogResult);
+            if (EditPasswordFinishedEvent != null) EditPasswordFinishedEvent(this, dialogResult);
         }
 
 

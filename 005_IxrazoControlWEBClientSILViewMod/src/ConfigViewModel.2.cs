@@ -44,6 +44,28 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         }
 
         /// <summary>
+        /// Sets up the devices list for the 11-parameter constructor before it subscribes to list
+        /// changes: the multiple selection starts empty and UserDevices gets the devices in active
+        /// use (Wi-Fi routers left out), as the 16-parameter constructor does.
+        /// </summary>
+        private void EditUsersDeviceListView()
+        {
+            MultipleSelectedUserDevices = new System.Collections.ObjectModel.ObservableCollection<SelectedDeviceInfoItem>();
+
+            var allDevices = clientServices.GetDevices();
+            if (allDevices != null)
+            {
+                foreach (WatchedDevice device in allDevices)
+                {
+                    if (device.Config.UseState == DeviceUseState.Active && device.DeviceType != WatchedDeviceType.WiFiRouter)
+                    {
+                        UserDevices.Add(new SelectedDeviceInfoItem(this.UIDispatcher, device, clientServices.Server.CurrentUser));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Mirrors changes of the watched device list into UserDevices. Only devices in the
         /// ForService use state are kept, and for Add destination devices are skipped too. Calls
         /// from a worker thread are re-posted to the UI dispatcher because UserDevices is bound to

@@ -339,31 +339,31 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
             // The asynchronous server result for the subordinate users list arrives through this
             // static ServiceCommander event, not through a callback on the call itself.
-            getSubordinateUsersFinishedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetSubordinateUsersCompletedEventArgs>(OnGetSubordinateUsersCompleted);
+            getSubordinateUsersFinishedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetSubordinateUsersCompletedEventArgs>(GetSubordinateUsersFinished);
             getSubordinateUsersFinishedWeakEvent = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetSubordinateUsersCompletedEventArgs>(getSubordinateUsersFinishedReference);
             ClientSIL.WebServices.ServiceCommander.CommandGetSubordinateUsersCompleted += getSubordinateUsersFinishedWeakEvent.EventHandler;
 
-            editWebUserFinishedReference = new Action<IEditWebUserViewModel, MessageBoxResult>(OnEditWebUserFinished);
+            editWebUserFinishedReference = new Action<IEditWebUserViewModel, MessageBoxResult>(EditWebUserFinished);
             editWebUserFinishedWeakEvent = new WeakReferenceEvent<IEditWebUserViewModel, MessageBoxResult>(editWebUserFinishedReference);
             // The edit and add web user dialogs raise separate events, so each result goes to its
             // own handler.
-            EditWebUserViewModel.EditWebUserFinishedEvent += editWebUserFinishedWeakEvent.EventHandler;
+            EditWebUserViewModel.EditWebUserFinishedEvent += editWebUserFinishedWeakEvent.Event;
 
-            addWebUserFinishedReference = new Action<IEditWebUserViewModel, MessageBoxResult>(OnAddWebUserFinished);
+            addWebUserFinishedReference = new Action<IEditWebUserViewModel, MessageBoxResult>(AddWebUserFinished);
             addWebUserFinishedWeakEvent = new WeakReferenceEvent<IEditWebUserViewModel, MessageBoxResult>(addWebUserFinishedReference);
-            EditWebUserViewModel.AddWebUserFinishedEvent += addWebUserFinishedWeakEvent.EventHandler;
+            EditWebUserViewModel.AddWebUserFinishedEvent += addWebUserFinishedWeakEvent.Event;
 
-            serverAddUserCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.AddUserCompletedEventArgs>(OnAddUserCompleted);
+            serverAddUserCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.AddUserCompletedEventArgs>(ServerAddUserCompleted);
             serverAddUserCompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.AddUserCompletedEventArgs>(serverAddUserCompletedReference);
             ClientSIL.WebServices.ServiceCommander.CommandAddUserCompleted += serverAddUserCompletedWeakEventHandler.EventHandler;
 
 
-            serverDeleteUserCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnDeleteUserCompleted);
+            serverDeleteUserCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(ServerDeleteUserCompleted);
             serverDeleteUserCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverDeleteUserCompletedReference);
             ClientSIL.WebServices.ServiceCommander.CommandDeleteUserCompleted += serverDeleteUserCompletedWeakEventHandler.EventHandler;
 
 
-            serverUpdateUserCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnUpdateUserCompleted);
+            serverUpdateUserCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(ServerUpdateUserCompleted);
             serverUpdateUserCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateUserCompletedReference);
             ClientSIL.WebServices.ServiceCommander.CommandUpdateUserCompleted += serverUpdateUserCompletedWeakEventHandler.EventHandler;
 
@@ -373,7 +373,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
             #region Subscription - Drivers
 
-            getSubordinateDriversFinishedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetSubordinateDriversCompletedEventArgs>(OnGetSubordinateDriversCompleted);
+            getSubordinateDriversFinishedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetSubordinateDriversCompletedEventArgs>(getSubordinateDriversFinished);
             // The subordinate drivers list arrives through its own completion event, apart from
             // the users list.
             getSubordinateDriversFinishedWeakEvent = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetSubordinateDriversCompletedEventArgs>(getSubordinateDriversFinishedReference);
@@ -382,45 +382,45 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
             // This handler, named for the driver edit, is attached to
             // CommandGetSubordinateUserCompleted.
-            serverkGetSubordinateUserForEditCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetSubordinateUserCompletedEventArgs>(OnGetSubordinateDriverForEditCompleted);
+            serverkGetSubordinateUserForEditCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetSubordinateUserCompletedEventArgs>(serverkGetSubordinateUserForEditCompleted);
             serverkGetSubordinateUserForEditCompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetSubordinateUserCompletedEventArgs>(serverkGetSubordinateUserForEditCompletedReference);
             ClientSIL.WebServices.ServiceCommander.CommandGetSubordinateUserCompleted += serverkGetSubordinateUserForEditCompletedWeakEventHandler.EventHandler;
 
-            serverDeleteDriverCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnDeleteDriverCompleted);
+            serverDeleteDriverCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverDeleteDriverCompleted);
             serverDeleteDriverCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverDeleteDriverCompletedReference);
             // Driver deletion reports through CommandDeleteUserDriverCompleted, one of the
             // "UserDriver" commands.
             ClientSIL.WebServices.ServiceCommander.CommandDeleteUserDriverCompleted += serverDeleteDriverCompletedWeakEventHandler.EventHandler;
 
 
-            addDriverFinishedReference = new Action<Control.WEB.ClientSIL.Interface.IEditDriverViewModel, MessageBoxResult>(OnAddDriverFinished);
+            addDriverFinishedReference = new Action<Control.WEB.ClientSIL.Interface.IEditDriverViewModel, MessageBoxResult>(addDriverFinished);
             addDriverFinishedWeakEvent = new WeakReferenceEvent<Control.WEB.ClientSIL.Interface.IEditDriverViewModel, MessageBoxResult>(addDriverFinishedReference);
             // This is the same static event that the edit handler is attached to further down.
             // OnAddDriverFinished also runs when an edit dialog closes, so each handler must work
             // out for itself whether the result belongs to it.
-            EditDriverViewModel.EditDriverFinishedEvent += addDriverFinishedWeakEvent.EventHandler;
+            EditDriverViewModel.EditDriverFinishedEvent += addDriverFinishedWeakEvent.Event;
 
 
-            serverAddDriverCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnAddDriverCompleted);
+            serverAddDriverCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverAddDriverCompleted);
             serverAddDriverCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverAddDriverCompletedReference);
             ClientSIL.WebServices.ServiceCommander.CommandAddUserDriverCompleted += serverAddDriverCompletedWeakEventHandler.EventHandler;
 
 
-            serverAddDriverFictiousDriverCardIDCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnAddDriverFictiousDriverCardIDCompleted);
+            serverAddDriverFictiousDriverCardIDCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverAddDriverFictiousDriverCardIDCompleted);
             serverAddDriverFictiousDriverCardIDCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverAddDriverFictiousDriverCardIDCompletedReference);
             // Adding a driver with a fictitious card ID completes through its own event, separate
             // from the normal add.
             ClientSIL.WebServices.ServiceCommander.CommandAddUserDriverFictiousDriverCardIDCompleted += serverAddDriverFictiousDriverCardIDCompletedWeakEventHandler.EventHandler;
 
 
-            editDriverFinishedReference = new Action<Control.WEB.ClientSIL.Interface.IEditDriverViewModel, MessageBoxResult>(OnEditDriverFinished);
+            editDriverFinishedReference = new Action<Control.WEB.ClientSIL.Interface.IEditDriverViewModel, MessageBoxResult>(editDriverFinished);
             editDriverFinishedWeakEvent = new WeakReferenceEvent<Control.WEB.ClientSIL.Interface.IEditDriverViewModel, MessageBoxResult>(editDriverFinishedReference);
             // Second subscriber on EditDriverFinishedEvent. See the note on the add subscription
             // above.
-            EditDriverViewModel.EditDriverFinishedEvent += editDriverFinishedWeakEvent.EventHandler;
+            EditDriverViewModel.EditDriverFinishedEvent += editDriverFinishedWeakEvent.Event;
 
 
-            serverUpdateDriverCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnUpdateDriverCompleted);
+            serverUpdateDriverCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateDriverCompleted);
             serverUpdateDriverCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateDriverCompletedReference);
             ClientSIL.WebServices.ServiceCommander.CommandUpdateUserDriverCompleted += serverUpdateDriverCompletedWeakEventHandler.EventHandler;
             //////////////
@@ -429,24 +429,24 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
             #region Subscription - PasswordChange/Set
 
-            editPasswordForChangeFinishedReference = new Action<IChangePasswordViewModel, MessageBoxResult>(OnEditPasswordForChangeFinished);
+            editPasswordForChangeFinishedReference = new Action<IChangePasswordViewModel, MessageBoxResult>(editPasswordForChangeFinished);
             // Changing the user's own password and setting a subordinate's password come from
             // different dialogs and different server commands. Each pair is wired separately.
             editPasswordForChangeFinishedWeakEvent = new WeakReferenceEvent<IChangePasswordViewModel, MessageBoxResult>(editPasswordForChangeFinishedReference);
-            ChangePasswordViewModel.EditPasswordFinishedEvent += editPasswordForChangeFinishedWeakEvent.EventHandler;
+            ChangePasswordViewModel.EditPasswordFinishedEvent += editPasswordForChangeFinishedWeakEvent.Event;
 
-            editPasswordForSetFinishedReference = new Action<ISetWebUserPasswordViewModel, MessageBoxResult>(OnEditPasswordForSetFinished);
+            editPasswordForSetFinishedReference = new Action<ISetWebUserPasswordViewModel, MessageBoxResult>(editPasswordForSetFinished);
             editPasswordForSetFinishedWeakEvent = new WeakReferenceEvent<ISetWebUserPasswordViewModel, MessageBoxResult>(editPasswordForSetFinishedReference);
-            SetWebUserPasswordViewModel.SetPasswordFinishedEvent += editPasswordForSetFinishedWeakEvent.EventHandler;
+            SetWebUserPasswordViewModel.SetPasswordFinishedEvent += editPasswordForSetFinishedWeakEvent.Event;
 
 
-            serverChangeUserPasswordCompletedReference = new EventHandler<AsyncCompletedEventArgs>(OnChangeUserPasswordCompleted);
+            serverChangeUserPasswordCompletedReference = new EventHandler<AsyncCompletedEventArgs>(serverChangeUserPasswordCompleted);
             serverChangeUserPasswordCompletedWeakEventHandler = new WeakReferenceEventHandler<AsyncCompletedEventArgs>(serverChangeUserPasswordCompletedReference);
             // Completion of the server call started after the change-password dialog is confirmed.
             ClientSIL.WebServices.ServiceCommander.CommandChangeUserPasswordCompleted += serverChangeUserPasswordCompletedWeakEventHandler.EventHandler;
 
 
-            serverSetUserPasswordCompletedReference = new EventHandler<AsyncCompletedEventArgs>(OnSetUserPasswordCompleted);
+            serverSetUserPasswordCompletedReference = new EventHandler<AsyncCompletedEventArgs>(serverSetUserPasswordCompleted);
             serverSetUserPasswordCompletedWeakEventHandler = new WeakReferenceEventHandler<AsyncCompletedEventArgs>(serverSetUserPasswordCompletedReference);
             ClientSIL.WebServices.ServiceCommander.CommandSetUserPasswordCompleted += serverSetUserPasswordCompletedWeakEventHandler.EventHandler;
             //////////////
@@ -459,58 +459,58 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
             // Attached after EditUsersDeviceListView has run. That call sets up the devices view
             // first, so change notifications arrive only after the view exists.
-            devicesListChangedReference = new EventHandler<System.Collections.Specialized.NotifyCollectionChangedEventArgs>(OnDevicesListObservationCollectionChanged);
+            devicesListChangedReference = new EventHandler<System.Collections.Specialized.NotifyCollectionChangedEventArgs>(devicesListChanged);
             devicesListChangedWeakEventHandler = new WeakReferenceEventHandler<System.Collections.Specialized.NotifyCollectionChangedEventArgs>(devicesListChangedReference);
 
             // The device list is shared through ClientViewModelServices. Changes to it are pushed
             // here rather than reloaded by this view model.
-            ClientViewModelServices.DevicesListCollectionChanged += devicesListChangedWeakEventHandler.EventHandler;
+            clientServices.OnWatchedDevicesListChange += devicesListChangedWeakEventHandler.EventHandler;
 
 
-            editDeviceExtendedConfigFinishedReference = new Action<IEditDeviceExtendedConfigViewModel, MessageBoxResult>(OnEditDeviceExtendedConfigFinished);
+            editDeviceExtendedConfigFinishedReference = new Action<IEditDeviceExtendedConfigViewModel, MessageBoxResult>(editDeviceExtendedConfigFinished);
             editDeviceExtendedConfigFinishedWeakEvent = new WeakReferenceEvent<IEditDeviceExtendedConfigViewModel, MessageBoxResult>(editDeviceExtendedConfigFinishedReference);
-            EditDeviceExtendedConfig_General_ViewModel.EditDeviceExtendedConfigFinishedEvent += editDeviceExtendedConfigFinishedWeakEvent.EventHandler;
+            EditDeviceExtendedConfig_General_ViewModel.EditDeviceExtendedConfigFinishedEvent += editDeviceExtendedConfigFinishedWeakEvent.Event;
 
-            deviceChangedReference = new Action<WatchedDevice>(OnDeviceChanged);
+            deviceChangedReference = new Action<WatchedDevice>(deviceChanged);
             deviceChangedWeakEvent = new WeakReferenceEvent<WatchedDevice>(deviceChangedReference);
 
-            // Static event raised by WatchedDevice. It reaches this view model for any watched
+            // Event of the client services. It reaches this view model for any watched
             // device that changes.
-            WatchedDevice.DeviceChangedEvent += deviceChangedWeakEvent.EventHandler;
+            clientServices.OnWatchedDeviceChanged += deviceChangedWeakEvent.Event;
 
-            editDeviceFuelVolumePerOneTickFinishedReference = new Action<IEditDeviceFuelVolumePerOneTickViewModel, MessageBoxResult>(OnEditDeviceFuelVolumePerOneTickFinished);
+            editDeviceFuelVolumePerOneTickFinishedReference = new Action<IEditDeviceFuelVolumePerOneTickViewModel, MessageBoxResult>(editDeviceFuelVolumePerOneTickFinished);
             editDeviceFuelVolumePerOneTickFinishedWeakEvent = new WeakReferenceEvent<IEditDeviceFuelVolumePerOneTickViewModel, MessageBoxResult>(editDeviceFuelVolumePerOneTickFinishedReference);
-            EditDeviceFuelVolumePerOneTickViewModel.EditDeviceFuelVolumePerOneTickFinishedEvent += editDeviceFuelVolumePerOneTickFinishedWeakEvent.EventHandler;
+            EditDeviceFuelVolumePerOneTickViewModel.EditDeviceFuelVolumePerOneTickFinishedEvent += editDeviceFuelVolumePerOneTickFinishedWeakEvent.Event;
 
-            editDevicePermissionsFinishedReference = new Action<IEditDevicePermissionsViewModel, MessageBoxResult>(OnEditDevicePermissionsFinished);
+            editDevicePermissionsFinishedReference = new Action<IEditDevicePermissionsViewModel, MessageBoxResult>(editDevicePermissionsFinished);
             editDevicePermissionsFinishedWeakEvent = new WeakReferenceEvent<IEditDevicePermissionsViewModel, MessageBoxResult>(editDevicePermissionsFinishedReference);
-            EditDevicePermissionsViewModel.EditDevicePermissionsFinishedEvent += editDevicePermissionsFinishedWeakEvent.EventHandler;
+            EditDevicePermissionsViewModel.EditDevicePermissionsFinishedEvent += editDevicePermissionsFinishedWeakEvent.Event;
 
-            editRidesBookCommonSettingsFinishedReference = new Action<IEditRidesBookCommonSettingsViewModel, MessageBoxResult>(OnEditRidesBookCommonSettingsFinished);
+            editRidesBookCommonSettingsFinishedReference = new Action<IEditRidesBookCommonSettingsViewModel, MessageBoxResult>(editRidesBookCommonSettingsFinished);
             editRidesBookCommonSettingsFinishedWeakEvent = new WeakReferenceEvent<IEditRidesBookCommonSettingsViewModel, MessageBoxResult>(editRidesBookCommonSettingsFinishedReference);
-            EditRidesBookCommonSettingsViewModel.EditRidesBookCommonSettingsFinishedEvent += editRidesBookCommonSettingsFinishedWeakEvent.EventHandler;
+            EditRidesBookCommonSettingsViewModel.EditRidesBookCommonSettingsFinishedEvent += editRidesBookCommonSettingsFinishedWeakEvent.Event;
 
 
-            editNewsletterSettingsFinishedReference = new Action<INewsletterSettingsViewModel, MessageBoxResult>(OnEditNewsletterSettingsFinished);
+            editNewsletterSettingsFinishedReference = new Action<INewsletterSettingsViewModel, MessageBoxResult>(editNewsletterSettingsFinished);
             editNewsletterSettingsFinishedWeakEvent = new WeakReferenceEvent<INewsletterSettingsViewModel, MessageBoxResult>(editNewsletterSettingsFinishedReference);
-            NewsletterSettingsViewModel.EditNewsletterSettingsFinishedEvent += editNewsletterSettingsFinishedWeakEvent.EventHandler;
+            NewsletterSettingsViewModel.EditNewsletterSettingsFinishedEvent += editNewsletterSettingsFinishedWeakEvent.Event;
 
-            editDeviceBasicConfigFinishedReference = new Action<IEditDeviceBasicConfigViewModel, MessageBoxResult>(OnEditDeviceBasicConfigFinished);
+            editDeviceBasicConfigFinishedReference = new Action<IEditDeviceBasicConfigViewModel, MessageBoxResult>(editDeviceBasicConfigFinished);
             editDeviceBasicConfigFinishedWeakEvent = new WeakReferenceEvent<IEditDeviceBasicConfigViewModel, MessageBoxResult>(editDeviceBasicConfigFinishedReference);
-            EditDeviceBasicConfigViewModel.EditDeviceBasicConfigFinishedEvent += editDeviceBasicConfigFinishedWeakEvent.EventHandler;
+            EditDeviceBasicConfigViewModel.EditDeviceBasicConfigFinishedEvent += editDeviceBasicConfigFinishedWeakEvent.Event;
 
             #endregion
 
             #region Subscription - ReportedAppointment's control
 
             // Loads the reported appointments that belong to the current user.
-            serverGetUserReportedAppointmentsCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetAllReportedAppointmentsForCurrentUserCompletedEventArgs>(OnGetReportedAppointmentsForCurrentUserCompleted);
+            serverGetUserReportedAppointmentsCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetAllReportedAppointmentsForCurrentUserCompletedEventArgs>(serverGetUserReportedAppointmentsCompleted);
             serverGetUserReportedAppointmentsCompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetAllReportedAppointmentsForCurrentUserCompletedEventArgs>(serverGetUserReportedAppointmentsCompletedReference);
             ClientSIL.WebServices.ServiceCommander.CommandGetAllReportedAppointmentsForCurrentUserCompleted += serverGetUserReportedAppointmentsCompletedWeakEventHandler.EventHandler;
 
 
             // copy app.
-            serverGetReportedAppointment_ForCopy_CompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetReportedAppointmentCompletedEventArgs>(OnGetReportedAppointment_ForCopy_Completed);
+            serverGetReportedAppointment_ForCopy_CompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetReportedAppointmentCompletedEventArgs>(serverGetReportedAppointment_ForCopy_Completed);
             // The copy and edit loads both return GetReportedAppointmentCompletedEventArgs. They
             // come through separate ServiceCommander events so that a copy response is never taken
             // for an edit response, or the other way round.
@@ -518,41 +518,41 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             ClientSIL.WebServices.ServiceCommander.CommandGetReportedAppointment_ForCopy_Completed += serverGetReportedAppointment_ForCopy_CompletedWeakEventHandler.EventHandler;
 
             // edit app.
-            serverGetReportedAppointment_ForEdit_CompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetReportedAppointmentCompletedEventArgs>(OnGetReportedAppointment_ForEdit_Completed);
+            serverGetReportedAppointment_ForEdit_CompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetReportedAppointmentCompletedEventArgs>(serverGetReportedAppointment_ForEdit_Completed);
             serverGetReportedAppointment_ForEdit_CompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetReportedAppointmentCompletedEventArgs>(serverGetReportedAppointment_ForEdit_CompletedReference);
             ClientSIL.WebServices.ServiceCommander.CommandGetReportedAppointment_ForEdit_Completed += serverGetReportedAppointment_ForEdit_CompletedWeakEventHandler.EventHandler;
 
             // add app. (for new or copied)
-            serverCreateNewReportedAppointmentCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnNewReportedAppointmentCompleted);
+            serverCreateNewReportedAppointmentCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverCreateNewReportedAppointmentCompleted);
             // A single completion event serves both new and copied appointments, since both are
             // created as new records.
             serverCreateNewReportedAppointmentCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverCreateNewReportedAppointmentCompletedReference);
             ClientSIL.WebServices.ServiceCommander.CommandCreateNewReportedAppointmentCompleted += serverCreateNewReportedAppointmentCompletedWeakEventHandler.EventHandler;
 
             // edit (update) app.
-            serverUpdateReportedAppointmentCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnUpdateReportedAppointmentCompleted);
+            serverUpdateReportedAppointmentCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateReportedAppointmentCompleted);
             serverUpdateReportedAppointmentCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateReportedAppointmentCompletedReference);
             ClientSIL.WebServices.ServiceCommander.CommandUpdateReportedAppointmentCompleted += serverUpdateReportedAppointmentCompletedWeakEventHandler.EventHandler;
 
 
             // delete app.
-            serverDeleteReportedAppointmentCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnDeleteReportedAppointmentCompleted);
+            serverDeleteReportedAppointmentCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverDeleteReportedAppointmentCompleted);
             serverDeleteReportedAppointmentCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverDeleteReportedAppointmentCompletedReference);
             ClientSIL.WebServices.ServiceCommander.CommandDeleteReportedAppointmentCompleted += serverDeleteReportedAppointmentCompletedWeakEventHandler.EventHandler;
 
 
             // event handling
-            addReportedAppointmentFinishedReference = new Action<IEditReportedAppointmentViewModel, MessageBoxResult>(OnAddReportedAppointmentFinished);
+            addReportedAppointmentFinishedReference = new Action<IEditReportedAppointmentViewModel, MessageBoxResult>(addReportedAppointmentFinished);
             addReportedAppointmentFinishedWeakEvent = new WeakReferenceEvent<IEditReportedAppointmentViewModel, MessageBoxResult>(addReportedAppointmentFinishedReference);
             // The add and edit appointment dialogs raise different static events, so the handler
             // knows which server command to start.
-            EditReportedAppointmentViewModel.AddReportedAppointmentFinishedEvent += addReportedAppointmentFinishedWeakEvent.EventHandler;
+            EditReportedAppointmentViewModel.AddReportedAppointmentFinishedEvent += addReportedAppointmentFinishedWeakEvent.Event;
 
-            editReportedAppointmentFinishedReference = new Action<IEditReportedAppointmentViewModel, MessageBoxResult>(OnEditReportedAppointmentFinished);
+            editReportedAppointmentFinishedReference = new Action<IEditReportedAppointmentViewModel, MessageBoxResult>(editReportedAppointmentFinished);
             editReportedAppointmentFinishedWeakEvent = new WeakReferenceEvent<IEditReportedAppointmentViewModel, MessageBoxResult>(editReportedAppointmentFinishedReference);
-            EditReportedAppointmentViewModel.EditReportedAppointmentFinishedEvent += editReportedAppointmentFinishedWeakEvent.EventHandler;
+            EditReportedAppointmentViewModel.EditReportedAppointmentFinishedEvent += editReportedAppointmentFinishedWeakEvent.Event;
 
-            serverChangeNewsletterSettingsCompletedReference = new EventHandler<AsyncCompletedEventArgs>(OnChangeNewsletterSettingsCompleted);
+            serverChangeNewsletterSettingsCompletedReference = new EventHandler<AsyncCompletedEventArgs>(serverChangeNewsletterSettingsCompleted);
             serverChangeNewsletterSettingsCompletedWeakEventHandler = new WeakReferenceEventHandler<AsyncCompletedEventArgs>(serverChangeNewsletterSettingsCompletedReference);
             // The newsletter completion is attached in this region, while the newsletter dialog
             // subscription sits with the device settings.
@@ -563,98 +563,98 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             #region EnvironmentSettings
 
                 // 4 Engine Counter Calibration ("odometer hints")
-                editDeviceEngineCounterCalibration_4ECInputsFinishedReference = new Action<IEditDeviceEngineCounterCalibration_4ECInputsViewModel, MessageBoxResult>(OnEditDeviceEngineCounterCalibration_4ECInputsFinished);
+                editDeviceEngineCounterCalibration_4ECInputsFinishedReference = new Action<IEditDeviceEngineCounterCalibration_4ECInputsViewModel, MessageBoxResult>(editDeviceEngineCounterCalibration_4ECInputsFinished);
                 // Calibration dialogs for 4 and 5 inputs each have their own dialog event and
                 // server command. The two variants are never mixed.
                 editDeviceEngineCounterCalibration_4ECInputsFinishedWeakEvent = new WeakReferenceEvent<IEditDeviceEngineCounterCalibration_4ECInputsViewModel, MessageBoxResult>(editDeviceEngineCounterCalibration_4ECInputsFinishedReference);
-                EditDeviceEngineCounterCalibration_4ECInputsViewModel.EditDeviceEngineCounterCalibration_4ECInputsFinishedEvent += editDeviceEngineCounterCalibration_4ECInputsFinishedWeakEvent.EventHandler;
+                EditDeviceEngineCounterCalibration_4ECInputsViewModel.EditDeviceEngineCounterCalibration_4ECInputsFinishedEvent += editDeviceEngineCounterCalibration_4ECInputsFinishedWeakEvent.Event;
 
-                editDeviceEngineCounterCalibration_5ECInputsFinishedReference = new Action<IEditDeviceEngineCounterCalibration_5ECInputsViewModel, MessageBoxResult>(OnEditDeviceEngineCounterCalibration_5ECInputsFinished);
+                editDeviceEngineCounterCalibration_5ECInputsFinishedReference = new Action<IEditDeviceEngineCounterCalibration_5ECInputsViewModel, MessageBoxResult>(editDeviceEngineCounterCalibration_5ECInputsFinished);
                 editDeviceEngineCounterCalibration_5ECInputsFinishedWeakEvent = new WeakReferenceEvent<IEditDeviceEngineCounterCalibration_5ECInputsViewModel, MessageBoxResult>(editDeviceEngineCounterCalibration_5ECInputsFinishedReference);
-                EditDeviceEngineCounterCalibration_5ECInputsViewModel.EditDeviceEngineCounterCalibration_5ECInputsFinishedEvent += editDeviceEngineCounterCalibration_5ECInputsFinishedWeakEvent.EventHandler;
+                EditDeviceEngineCounterCalibration_5ECInputsViewModel.EditDeviceEngineCounterCalibration_5ECInputsFinishedEvent += editDeviceEngineCounterCalibration_5ECInputsFinishedWeakEvent.Event;
 
-                serverUpdateDeviceEngineCounterCalibration_4ECInputsCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnUpdateDeviceEngineCounterCalibration_4ECInputsCompleted);
+                serverUpdateDeviceEngineCounterCalibration_4ECInputsCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateDeviceEngineCounterCalibration_4ECInputsCompleted);
                 serverUpdateDeviceEngineCounterCalibration_4ECInputsCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateDeviceEngineCounterCalibration_4ECInputsCompletedReference);
                 ClientSIL.WebServices.ServiceCommander.CommandUpdateDeviceEngineCounterCalibration_4ECInputsCompleted += serverUpdateDeviceEngineCounterCalibration_4ECInputsCompletedWeakEventHandler.EventHandler;
 
-                serverUpdateDeviceEngineCounterCalibration_5ECInputsCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnUpdateDeviceEngineCounterCalibration_5ECInputsCompleted);
+                serverUpdateDeviceEngineCounterCalibration_5ECInputsCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateDeviceEngineCounterCalibration_5ECInputsCompleted);
                 serverUpdateDeviceEngineCounterCalibration_5ECInputsCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateDeviceEngineCounterCalibration_5ECInputsCompletedReference);
                 ClientSIL.WebServices.ServiceCommander.CommandUpdateDeviceEngineCounterCalibration_5ECInputsCompleted += serverUpdateDeviceEngineCounterCalibration_5ECInputsCompletedWeakEventHandler.EventHandler;
 
 
                 // Fuel tank volume (FMS, CAN)
-                editDeviceFMS_CAN_FuelTankVolumeFinishedReference = new Action<IEditDeviceFMS_CAN_FuelTankVolumeViewModel, MessageBoxResult>(OnEditDeviceFMS_CAN_FuelTankVolumeFinished);
+                editDeviceFMS_CAN_FuelTankVolumeFinishedReference = new Action<IEditDeviceFMS_CAN_FuelTankVolumeViewModel, MessageBoxResult>(editDeviceFMS_CAN_FuelTankVolumeFinished);
                 // Fuel tank volume for FMS/CAN devices follows the same pattern: a dialog-finished
                 // event, then a server completion.
                 editDeviceFMS_CAN_FuelTankVolumeFinishedWeakEvent = new WeakReferenceEvent<IEditDeviceFMS_CAN_FuelTankVolumeViewModel, MessageBoxResult>(editDeviceFMS_CAN_FuelTankVolumeFinishedReference);
-                EditDeviceFMS_CAN_FuelTankVolumeViewModel.EditDeviceFMS_CAN_FuelTankVolumeFinishedEvent += editDeviceFMS_CAN_FuelTankVolumeFinishedWeakEvent.EventHandler;
+                EditDeviceFMS_CAN_FuelTankVolumeViewModel.EditDeviceFMS_CAN_FuelTankVolumeFinishedEvent += editDeviceFMS_CAN_FuelTankVolumeFinishedWeakEvent.Event;
 
-                serverUpdateDeviceFMS_CAN_FuelTankVolumeCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnUpdateDeviceFMS_CAN_FuelTankVolumeCompleted);
+                serverUpdateDeviceFMS_CAN_FuelTankVolumeCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateDeviceFMS_CAN_FuelTankVolumeCompleted);
                 serverUpdateDeviceFMS_CAN_FuelTankVolumeCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateDeviceFMS_CAN_FuelTankVolumeCompletedReference);
                 ClientSIL.WebServices.ServiceCommander.CommandUpdateDeviceFMS_CAN_FuelTankVolumeCompleted += serverUpdateDeviceFMS_CAN_FuelTankVolumeCompletedWeakEventHandler.EventHandler;
 
-                serverChangeCustomEmailSenderAddressCompletedReference = new EventHandler<AsyncCompletedEventArgs>(OnChangeCustomEmailSenderAddressCompleted);
+                serverChangeCustomEmailSenderAddressCompletedReference = new EventHandler<AsyncCompletedEventArgs>(serverChangeCustomEmailSenderAddressCompleted);
                 serverChangeCustomEmailSenderAddressCompletedWeakEventHandler = new WeakReferenceEventHandler<AsyncCompletedEventArgs>(serverChangeCustomEmailSenderAddressCompletedReference);
                 ClientSIL.WebServices.ServiceCommander.CommandChangeCustomEmailSenderAddressCompleted += serverChangeCustomEmailSenderAddressCompletedWeakEventHandler.EventHandler;
 
                 #region Sent SMS records
-                serverReadAllSentSMSRecordsCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.ReadAllSentSMSRecordsCompletedEventArgs>(OnReadAllSentSMSRecordsCompleted);
+                serverReadAllSentSMSRecordsCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.ReadAllSentSMSRecordsCompletedEventArgs>(serverReadAllSentSMSRecordsCompleted);
                 serverReadAllSentSMSRecordsCompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.ReadAllSentSMSRecordsCompletedEventArgs>(serverReadAllSentSMSRecordsCompletedReference);
                 // The sent SMS records list is read in full in one call. Its result arrives
                 // through this event.
                 ClientSIL.WebServices.ServiceCommander.CommandReadAllSentSMSRecordsCompleted += serverReadAllSentSMSRecordsCompletedWeakEventHandler.EventHandler;
                 #endregion
 
-                editDeviceSMSNotificationLimitFinishedReference = new Action<IEditDeviceSMSNotificationLimitViewModel, MessageBoxResult>(OnEditDeviceSMSNotificationLimitFinished);
+                editDeviceSMSNotificationLimitFinishedReference = new Action<IEditDeviceSMSNotificationLimitViewModel, MessageBoxResult>(editDeviceSMSNotificationLimitFinished);
                 editDeviceSMSNotificationLimitFinishedWeakEvent = new WeakReferenceEvent<IEditDeviceSMSNotificationLimitViewModel, MessageBoxResult>(editDeviceSMSNotificationLimitFinishedReference);
-                EditDeviceSMSNotificationLimitViewModel.EditDeviceSMSNotificationLimitFinishedEvent += editDeviceSMSNotificationLimitFinishedWeakEvent.EventHandler;
+                EditDeviceSMSNotificationLimitViewModel.EditDeviceSMSNotificationLimitFinishedEvent += editDeviceSMSNotificationLimitFinishedWeakEvent.Event;
 
-                serverUpdateDeviceSMSNotificationLimitCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnUpdateDeviceSMSNotificationLimitCompleted);
+                serverUpdateDeviceSMSNotificationLimitCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateDeviceSMSNotificationLimitCompleted);
                 serverUpdateDeviceSMSNotificationLimitCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateDeviceSMSNotificationLimitCompletedReference);
                 ClientSIL.WebServices.ServiceCommander.CommandUpdateDeviceSMSNotificationLimitCompleted += serverUpdateDeviceSMSNotificationLimitCompletedWeakEventHandler.EventHandler;
 
 
-                editEtloc50SMSNotificationFinishedReference = new Action<IEditEtloc50SMSNotificationViewModel, MessageBoxResult>(OnEditEtloc50SMSNotificationFinished);
+                editEtloc50SMSNotificationFinishedReference = new Action<IEditEtloc50SMSNotificationViewModel, MessageBoxResult>(editEtloc50SMSNotificationFinished);
                 editEtloc50SMSNotificationFinishedWeakEvent = new WeakReferenceEvent<IEditEtloc50SMSNotificationViewModel, MessageBoxResult>(editEtloc50SMSNotificationFinishedReference);
                 // The Etloc50 SMS dialog is attached here without a server completion subscription
                 // of its own.
-                EditEtloc50SMSNotificationViewModel.EditEtloc50SMSNotificationFinishedEvent += editEtloc50SMSNotificationFinishedWeakEvent.EventHandler;
+                EditEtloc50SMSNotificationViewModel.EditEtloc50SMSNotificationFinishedEvent += editEtloc50SMSNotificationFinishedWeakEvent.Event;
 
                 #region Automatic export
 
                 #region Automatic export items
-                serverReadAllAutomaticExportItemsCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.ReadAllAutomaticExportItemsCompletedEventArgs>(OnReadAllAutomaticExportItemsCompleted);
+                serverReadAllAutomaticExportItemsCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.ReadAllAutomaticExportItemsCompletedEventArgs>(serverReadAllAutomaticExportItemsCompleted);
                 serverReadAllAutomaticExportItemsCompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.ReadAllAutomaticExportItemsCompletedEventArgs>(serverReadAllAutomaticExportItemsCompletedReference);
                 // Reads every automatic export item at once. This list feeds
                 // _autoExportsSettingsList.
                 ClientSIL.WebServices.ServiceCommander.CommandReadAllAutomaticExportItemsCompleted += serverReadAllAutomaticExportItemsCompletedWeakEventHandler.EventHandler;
 
-                serverGetAutomaticallyExportedFilesInfoCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetAutomaticallyExportedFilesInfoCompletedEventArgs>(OnGetAutomaticallyExportedFilesInfoCompleted);
+                serverGetAutomaticallyExportedFilesInfoCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetAutomaticallyExportedFilesInfoCompletedEventArgs>(serverGetAutomaticallyExportedFilesInfoCompleted);
                 serverGetAutomaticallyExportedFilesInfoCompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetAutomaticallyExportedFilesInfoCompletedEventArgs>(serverGetAutomaticallyExportedFilesInfoCompletedReference);
                 // Information on files that have already been exported, used for the download
                 // list.
                 ClientSIL.WebServices.ServiceCommander.CommandGetAutomaticallyExportedFilesInfoCompleted += serverGetAutomaticallyExportedFilesInfoCompletedWeakEventHandler.EventHandler;
 
                 // edit app.
-                serverGetAutomaticExportItem_ForEdit_CompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetAutomaticExportItemCompletedEventArgs>(OnGetAutomaticExportItem_ForEdit_Completed);
+                serverGetAutomaticExportItem_ForEdit_CompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetAutomaticExportItemCompletedEventArgs>(serverGetAutomaticExportItem_ForEdit_Completed);
                 serverGetAutomaticExportItem_ForEdit_CompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.GetAutomaticExportItemCompletedEventArgs>(serverGetAutomaticExportItem_ForEdit_CompletedReference);
                 // An export item is fetched fresh from the server before the edit dialog opens,
                 // rather than the list copy being edited.
                 ClientSIL.WebServices.ServiceCommander.CommandGetAutomaticExportItem_ForEdit_Completed += serverGetAutomaticExportItem_ForEdit_CompletedWeakEventHandler.EventHandler;
 
                 // add app. (for new or copied)
-                serverAddAutomaticExportItemCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnNewAutomaticExportItemCompleted);
+                serverAddAutomaticExportItemCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverAddAutomaticExportItemCompleted);
                 serverAddAutomaticExportItemCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverAddAutomaticExportItemCompletedReference);
                 ClientSIL.WebServices.ServiceCommander.CommandAddAutomaticExportItemCompleted += serverAddAutomaticExportItemCompletedWeakEventHandler.EventHandler;
 
                 // edit (update) app.
-                serverUpdateAutomaticExportItemCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnUpdateAutomaticExportItemCompleted);
+                serverUpdateAutomaticExportItemCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateAutomaticExportItemCompleted);
                 serverUpdateAutomaticExportItemCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverUpdateAutomaticExportItemCompletedReference);
                 ClientSIL.WebServices.ServiceCommander.CommandUpdateAutomaticExportItemCompleted += serverUpdateAutomaticExportItemCompletedWeakEventHandler.EventHandler;
 
 
                 // delete app.
-                serverDeleteAutomaticExportItemCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(OnDeleteAutomaticExportItemCompleted);
+                serverDeleteAutomaticExportItemCompletedReference = new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverDeleteAutomaticExportItemCompleted);
                 serverDeleteAutomaticExportItemCompletedWeakEventHandler = new WeakReferenceEventHandler<System.ComponentModel.AsyncCompletedEventArgs>(serverDeleteAutomaticExportItemCompletedReference);
                 ClientSIL.WebServices.ServiceCommander.CommandDeleteAutomaticExportItemCompleted += serverDeleteAutomaticExportItemCompletedWeakEventHandler.EventHandler;
 
@@ -665,35 +665,35 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 #region Route editor
 
                 // Both read buttons (on right and left since recent version)
-                dataProviderReadOwnedAndSharedRoutesCompletedReference = new Action<Control.Interface.MILAVIK.GuardedRouteData[]>(RoutesDataProvider_ReadOwnedAndSharedRoutesCompleted);
+                dataProviderReadOwnedAndSharedRoutesCompletedReference = new Action<Control.Interface.MILAVIK.GuardedRouteData[]>(dataProviderReadOwnedAndSharedRoutesCompleted);
                 dataProviderReadOwnedAndSharedRoutesCompletedWeakEventHandler = new WeakReferenceEvent<Control.Interface.MILAVIK.GuardedRouteData[]>(dataProviderReadOwnedAndSharedRoutesCompletedReference);
-                // Static provider event used by both route read buttons. A single handler serves
+                // Provider event used by both route read buttons. A single handler serves
                 // both of them.
-                RoutesDataProvider.ReadOwnedAndSharedRoutesCompletedEvent += dataProviderReadOwnedAndSharedRoutesCompletedWeakEventHandler.EventHandler;
+                routesDataProvider.ReadOwnedAndSharedRoutesCompleted += dataProviderReadOwnedAndSharedRoutesCompletedWeakEventHandler.Event;
 
-                selectRouteViewClosed_EditRoutesBeforeImportRoutesData_Reference = new Action<ISelectRouteViewModel, MessageBoxResult>(OnSelectRouteViewClosed_EditRoutesBeforeImportRoutesData);
+                selectRouteViewClosed_EditRoutesBeforeImportRoutesData_Reference = new Action<ISelectRouteViewModel, MessageBoxResult>(selectRouteViewClosed_EditRoutesBeforeImportRoutesData);
                 selectRouteViewClosed_EditRoutesBeforeImportRoutesData_WeakEvent = new WeakReferenceEvent<ISelectRouteViewModel, MessageBoxResult>(selectRouteViewClosed_EditRoutesBeforeImportRoutesData_Reference);
                 // The route selection dialog closing starts the edit-before-import flow over
                 // routesForImport.
-                SelectRouteViewModel.SelectRouteViewClosedEvent += selectRouteViewClosed_EditRoutesBeforeImportRoutesData_WeakEvent.EventHandler;
+                SelectRouteViewModel.SelectRouteViewClosedEvent += selectRouteViewClosed_EditRoutesBeforeImportRoutesData_WeakEvent.Event;
 
                 // #region Within the EditRouteView - 'edit data' and routes editing (need to work with route's data - user is deleting)
-                editNewRouteBeforeImportFinishedReference = new Action<IEditRouteViewModel, MessageBoxResult>(OnEditNewRouteBeforeImportFinished);
+                editNewRouteBeforeImportFinishedReference = new Action<IEditRouteViewModel, MessageBoxResult>(editNewRouteBeforeImportFinished);
                 editNewRouteBeforeImportFinishedWeakEvent = new WeakReferenceEvent<IEditRouteViewModel, MessageBoxResult>(editNewRouteBeforeImportFinishedReference);
                 // Each route is edited before import. This event moves on to the next entry in
                 // routesForImport.
-                EditRouteViewModel.EditNewRouteBeforeImportFinishedEvent += editNewRouteBeforeImportFinishedWeakEvent.EventHandler;
+                EditRouteViewModel.EditNewRouteBeforeImportFinishedEvent += editNewRouteBeforeImportFinishedWeakEvent.Event;
 
                 // #region After storing data on server we need refresh and display single item - this results into "EditExsitingRouteFinished_Event"
 
-                serverCreateRoutesCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.CreateRoutesAndGetAllRoutesForUserCompletedEventArgs>(OnCreateRoutesForUserCompleted);
+                serverCreateRoutesCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.CreateRoutesAndGetAllRoutesForUserCompletedEventArgs>(serverCreateRoutesCompleted);
                 serverCreateRoutesCompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.CreateRoutesAndGetAllRoutesForUserCompletedEventArgs>(serverCreateRoutesCompletedReference);
                 // Creating routes returns the full route list for the user, so the list is
                 // refreshed from the server's response.
                 ClientSIL.WebServices.ServiceCommander.CommandCreateRoutesAndGetAllRoutesForUserCompleted += serverCreateRoutesCompletedWeakEventHandler.EventHandler;
 
                 // refresh
-                serverReadRoute_ForEdit_CompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.ReadRouteCompletedEventArgs>(OnReadRoute_ForEdit_Completed);
+                serverReadRoute_ForEdit_CompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.ReadRouteCompletedEventArgs>(serverReadRoute_ForEdit_Completed);
                 serverReadRoute_ForEdit_CompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.ReadRouteCompletedEventArgs>(serverReadRoute_ForEdit_CompletedReference);
                 // A single route is read again before it is edited, so that the dialog shows the
                 // server's current data.
@@ -701,13 +701,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
 
                 // #region after update (edit and event)
-                editExistingRouteFinishedReference = new Action<IEditRouteViewModel, MessageBoxResult>(OnEditExistingRouteFinished);
+                editExistingRouteFinishedReference = new Action<IEditRouteViewModel, MessageBoxResult>(editExistingRouteFinished);
                 editExistingRouteFinishedWeakEvent = new WeakReferenceEvent<IEditRouteViewModel, MessageBoxResult>(editExistingRouteFinishedReference);
                 // The event name is spelled "Exsiting" in EditRouteViewModel and must be used
                 // exactly as it is spelled.
-                EditRouteViewModel.EditExsitingRouteFinishedEvent += editExistingRouteFinishedWeakEvent.EventHandler;
+                EditRouteViewModel.EditExsitingRouteFinishedEvent += editExistingRouteFinishedWeakEvent.Event;
 
-                serverUpdateRouteCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.UpdateRouteCompletedEventArgs>(OnUpdateRouteCompleted);
+                serverUpdateRouteCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.UpdateRouteCompletedEventArgs>(serverUpdateRouteCompleted);
                 serverUpdateRouteCompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.UpdateRouteCompletedEventArgs>(serverUpdateRouteCompletedReference);
                 ClientSIL.WebServices.ServiceCommander.CommandUpdateRouteCompleted += serverUpdateRouteCompletedWeakEventHandler.EventHandler;
 
@@ -715,7 +715,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 // #region after delete
 
 
-                serverDeleteRouteCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.DeleteRouteCompletedEventArgs>(OnDeleteRouteCompleted);
+                serverDeleteRouteCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.DeleteRouteCompletedEventArgs>(serverDeleteRouteCompleted);
                 serverDeleteRouteCompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.DeleteRouteCompletedEventArgs>(serverDeleteRouteCompletedReference);
                 // The delete completion carries its own args type, DeleteRouteCompletedEventArgs,
                 // rather than AsyncCompletedEventArgs.
@@ -724,11 +724,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                 // #region route data editing
 
-                guardedRouteFromArchiveDataViewViewClosedReference = new Action<IGuardedRouteFromArchiveDataViewModel, MessageBoxResult>(OnGuardedRouteFromArchiveDataViewViewClosed);
+                guardedRouteFromArchiveDataViewViewClosedReference = new Action<IGuardedRouteFromArchiveDataViewModel, MessageBoxResult>(guardedRouteFromArchiveDataViewViewClosed);
                 guardedRouteFromArchiveDataViewViewClosedWeakEvent = new WeakReferenceEvent<IGuardedRouteFromArchiveDataViewModel, MessageBoxResult>(guardedRouteFromArchiveDataViewViewClosedReference);
-                GuardedRouteFromArchiveDataViewModel.GuardedRouteFromArchiveDataViewClosedEvent += guardedRouteFromArchiveDataViewViewClosedWeakEvent.EventHandler;
+                GuardedRouteFromArchiveDataViewModel.GuardedRouteFromArchiveDataViewClosedEvent += guardedRouteFromArchiveDataViewViewClosedWeakEvent.Event;
 
-                serverCreateRouteByExistingRidesBookArchiveDataAndGetAllRoutesForUserCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.CreateRouteByExistingRidesBookArchiveDataAndGetAllRoutesForUserCompletedEventArgs>(OnCreateRouteByExistingRidesBookArchiveDataAndGetAllRoutesForUserCompleted);
+                serverCreateRouteByExistingRidesBookArchiveDataAndGetAllRoutesForUserCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.CreateRouteByExistingRidesBookArchiveDataAndGetAllRoutesForUserCompletedEventArgs>(serverCreateRouteByExistingRidesBookArchiveDataAndGetAllRoutesForUserCompleted);
                 serverCreateRouteByExistingRidesBookArchiveDataAndGetAllRoutesForUserCompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.CreateRouteByExistingRidesBookArchiveDataAndGetAllRoutesForUserCompletedEventArgs>(serverCreateRouteByExistingRidesBookArchiveDataAndGetAllRoutesForUserCompletedReference);
                 // A route built from trip log archive data. The server returns every route for the
                 // user with the result.
@@ -743,25 +743,25 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                 #region CustomPlaceNameDefinitions data
 
-                serverReadCustomPlaceNameDefinitionsCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.ReadCustomPlaceNameDefinitionsCompletedEventArgs>(OnReadCustomPlaceNameDefinitionsCompleted);
+                serverReadCustomPlaceNameDefinitionsCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.ReadCustomPlaceNameDefinitionsCompletedEventArgs>(serverReadCustomPlaceNameDefinitionsCompleted);
                 serverReadCustomPlaceNameDefinitionsCompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.ReadCustomPlaceNameDefinitionsCompletedEventArgs>(serverReadCustomPlaceNameDefinitionsCompletedReference);
                 // Reads the named map places shown as circles on the spatial map.
                 ClientSIL.WebServices.ServiceCommander.CommandReadCustomPlaceNameDefinitionsCompleted += serverReadCustomPlaceNameDefinitionsCompletedWeakEventHandler.EventHandler;
 
                 #region serverUpdateCustomPlaceNameDefinitionCompletedReference
-                updateCustomPlaceNameDefinitionCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.UpdateCustomPlaceNameDefinitionCompletedEventArgs>(OnUpdateCustomPlaceNameDefinitionCompleted);
+                updateCustomPlaceNameDefinitionCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.UpdateCustomPlaceNameDefinitionCompletedEventArgs>(updateCustomPlaceNameDefinitionCompleted);
                 updateCustomPlaceNameDefinitionCompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.UpdateCustomPlaceNameDefinitionCompletedEventArgs>(updateCustomPlaceNameDefinitionCompletedReference);
                 // Update and create have their own completion types, and their results change the
                 // circle list in different ways.
                 ClientSIL.WebServices.ServiceCommander.CommandUpdateCustomPlaceNameDefinitionCompleted += updateCustomPlaceNameDefinitionCompletedWeakEventHandler.EventHandler;
                 #endregion
                 #region serverCreateCustomPlaceNameDefinitionCompletedReference
-                createCustomPlaceNameDefinitionCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.CreateCustomPlaceNameDefinitionCompletedEventArgs>(OnCreateCustomPlaceNameDefinitionCompleted);
+                createCustomPlaceNameDefinitionCompletedReference = new EventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.CreateCustomPlaceNameDefinitionCompletedEventArgs>(createCustomPlaceNameDefinitionCompleted);
                 createCustomPlaceNameDefinitionCompletedWeakEventHandler = new WeakReferenceEventHandler<Control.WEB.ClientSIL.ViewModel.WebServices.CreateCustomPlaceNameDefinitionCompletedEventArgs>(createCustomPlaceNameDefinitionCompletedReference);
                 ClientSIL.WebServices.ServiceCommander.CommandCreateCustomPlaceNameDefinitionCompleted += createCustomPlaceNameDefinitionCompletedWeakEventHandler.EventHandler;
                 #endregion
                 #region serverDeleteCustomPlaceNameDefinitionCompletedReference
-                deleteCustomPlaceNameDefinitionCompletedReference = new EventHandler<AsyncCompletedEventArgs>(OnDeleteCustomPlaceNameDefinitionCompleted);
+                deleteCustomPlaceNameDefinitionCompletedReference = new EventHandler<AsyncCompletedEventArgs>(deleteCustomPlaceNameDefinitionCompleted);
                 deleteCustomPlaceNameDefinitionCompletedWeakEventHandler = new WeakReferenceEventHandler<AsyncCompletedEventArgs>(deleteCustomPlaceNameDefinitionCompletedReference);
                 // Delete completes with plain AsyncCompletedEventArgs, so no data comes back with
                 // it.

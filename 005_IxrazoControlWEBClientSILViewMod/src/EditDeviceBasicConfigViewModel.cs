@@ -14,6 +14,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
     /// </summary>
     public class EditDeviceBasicConfigViewModel: DialogViewModelBaseWithValidation<IEditDeviceBasicConfigView, IEditDeviceBasicConfigViewModel>, IEditDeviceBasicConfigViewModel
     {
+        public static event Action<IEditDeviceBasicConfigViewModel, MessageBoxResult> EditDeviceBasicConfigFinishedEvent;
         private String _description;
         private String _regNo;
         private Boolean _regNoEnabledForUser;

@@ -13,6 +13,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
     /// </summary>
     public class EditDeviceEngineCounterCalibration_4ECInputsViewModel: DialogViewModelBaseWithValidation<IEditDeviceEngineCounterCalibration_4ECInputsView, IEditDeviceEngineCounterCalibration_4ECInputsViewModel>, IEditDeviceEngineCounterCalibration_4ECInputsViewModel
     {
+        public static event Action<IEditDeviceEngineCounterCalibration_4ECInputsViewModel, MessageBoxResult> EditDeviceEngineCounterCalibration_4ECInputsFinishedEvent;
         #region Fields
 
         private Guid _deviceID;

@@ -13,6 +13,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
     /// </summary>
     public class EditDeviceEngineCounterCalibration_5ECInputsViewModel : DialogViewModelBaseWithValidation<IEditDeviceEngineCounterCalibration_5ECInputsView, IEditDeviceEngineCounterCalibration_5ECInputsViewModel>, IEditDeviceEngineCounterCalibration_5ECInputsViewModel
     {
+        public static event Action<IEditDeviceEngineCounterCalibration_5ECInputsViewModel, MessageBoxResult> EditDeviceEngineCounterCalibration_5ECInputsFinishedEvent;
         #region Fields
 
         private Guid _deviceID;

@@ -36,6 +36,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         DialogViewModelBaseWithValidation<IEditDeviceFMS_CAN_FuelTankVolumeView, IEditDeviceFMS_CAN_FuelTankVolumeViewModel>,
         IEditDeviceFMS_CAN_FuelTankVolumeViewModel
     {
+        public static event Action<IEditDeviceFMS_CAN_FuelTankVolumeViewModel, MessageBoxResult> EditDeviceFMS_CAN_FuelTankVolumeFinishedEvent;
         #region Fields
 
 

@@ -35,6 +35,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         DialogViewModelBaseWithValidation<IEditDeviceFuelVolumePerOneTickView, IEditDeviceFuelVolumePerOneTickViewModel>,
         IEditDeviceFuelVolumePerOneTickViewModel
     {
+        public static event Action<IEditDeviceFuelVolumePerOneTickViewModel, MessageBoxResult> EditDeviceFuelVolumePerOneTickFinishedEvent;
 
 
         #region Fields

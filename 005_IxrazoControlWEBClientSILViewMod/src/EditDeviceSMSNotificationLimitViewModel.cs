@@ -9,6 +9,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
     public partial class EditDeviceSMSNotificationLimitViewModel : DialogViewModelBase<IEditDeviceSMSNotificationLimitView, IEditDeviceSMSNotificationLimitViewModel>, IEditDeviceSMSNotificationLimitViewModel
     {
+        public static event System.Action<IEditDeviceSMSNotificationLimitViewModel, System.Windows.MessageBoxResult> EditDeviceSMSNotificationLimitFinishedEvent;
         /// <summary>
         /// No extra dependencies; all dialog behaviour comes from the base class.
         /// </summary>

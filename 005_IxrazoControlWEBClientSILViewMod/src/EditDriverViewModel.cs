@@ -27,6 +27,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 	/// </summary>
 	public class EditDriverViewModel:ViewModelBase, IEditDriverViewModel
 	{
+		public static event Action<IEditDriverViewModel, MessageBoxResult> EditDriverFinishedEvent;
 		#region Common Fields
 
 		/// <summary>
@@ -129,6 +130,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 			{
 				this.OnViewClosed(this, dialogResult);
 			}
+			if(EditDriverFinishedEvent != null) EditDriverFinishedEvent(this, dialogResult);
 		}
 
 		/// <summary>

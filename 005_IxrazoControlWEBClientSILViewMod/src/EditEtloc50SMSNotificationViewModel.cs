@@ -18,6 +18,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
     public class EditEtloc50SMSNotificationViewModel : DialogViewModelBaseWithValidation<IEditEtloc50SMSNotificationView,
                                                            IEditEtloc50SMSNotificationViewModel>, IEditEtloc50SMSNotificationViewModel
     {
+        public static event Action<IEditEtloc50SMSNotificationViewModel, MessageBoxResult> EditEtloc50SMSNotificationFinishedEvent;
         private ILog log;
         private Guid _deviceID;
 

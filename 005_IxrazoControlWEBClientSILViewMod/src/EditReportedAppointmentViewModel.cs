@@ -19,6 +19,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
     /// </summary>
     public class EditReportedAppointmentViewModel : DialogViewModelBaseWithValidation<IEditReportedAppointmentView, IEditReportedAppointmentViewModel>, IEditReportedAppointmentViewModel
     {
+        public static event Action<IEditReportedAppointmentViewModel, MessageBoxResult> AddReportedAppointmentFinishedEvent;
+        public static event Action<IEditReportedAppointmentViewModel, MessageBoxResult> EditReportedAppointmentFinishedEvent;
         private IClientViewModelServices viewModelServices;
         private ILog log;
         private ObservableCollection<SelectedDeviceInfoItem> _availableDevicesInfo;

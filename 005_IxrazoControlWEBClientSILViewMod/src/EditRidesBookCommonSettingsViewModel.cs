@@ -16,6 +16,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
 	public class EditRidesBookCommonSettingsViewModel : DialogViewModelBase< IEditRidesBookCommonSettingsView, IEditRidesBookCommonSettingsViewModel >
 	                                                  , IEditRidesBookCommonSettingsViewModel
 	{
+		public static event Action<IEditRidesBookCommonSettingsViewModel, System.Windows.MessageBoxResult> EditRidesBookCommonSettingsFinishedEvent;
 		private ILog log;
 		private IClientViewModelServices clientServices;
 		#region viewmodel settings

@@ -14,6 +14,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
 	public class EditRouteViewModel : DialogViewModelBaseWithValidation< IEditRouteView, IEditRouteViewModel >
 	                                , IEditRouteViewModel
 	{
+		public static event Action<IEditRouteViewModel, MessageBoxResult> EditNewRouteBeforeImportFinishedEvent;
+		public static event Action<IEditRouteViewModel, MessageBoxResult> EditExsitingRouteFinishedEvent;
 		private ILog log;
 		public EditRouteViewModel( IEditRouteView               extView
 		                         , IUIDispatcher                extDispatcher

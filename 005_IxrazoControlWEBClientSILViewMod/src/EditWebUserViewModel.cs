@@ -22,6 +22,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 	/// </summary>
 	public class EditWebUserViewModel : ViewModelBase, IEditWebUserViewModel
 	{
+		public static event Action<IEditWebUserViewModel, MessageBoxResult> EditWebUserFinishedEvent;
+		public static event Action<IEditWebUserViewModel, MessageBoxResult> AddWebUserFinishedEvent;
 		private object syncObj;
 		DanielVaughan.Logging.ILog log;
 		IClientViewModelServices clientServices;

@@ -12,6 +12,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
     /// </summary>
     public class GuardedRouteFromArchiveDataViewModel : DialogViewModelBase<IGuardedRouteFromArchiveDataView, IGuardedRouteFromArchiveDataViewModel>, IGuardedRouteFromArchiveDataViewModel
     {
+        public static event Action<IGuardedRouteFromArchiveDataViewModel, MessageBoxResult> GuardedRouteFromArchiveDataViewClosedEvent;
         private ILog log;
 
         #region Properties

@@ -13,6 +13,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
     /// </summary>
     public class NewsletterSettingsViewModel : DialogViewModelBaseWithValidation<INewsletterSettingsView, INewsletterSettingsViewModel>, INewsletterSettingsViewModel
     {
+        public static event Action<INewsletterSettingsViewModel, MessageBoxResult> EditNewsletterSettingsFinishedEvent;
         #region Attributes
 
         private readonly ILog log;

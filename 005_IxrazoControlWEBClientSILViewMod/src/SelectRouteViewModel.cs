@@ -18,6 +18,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
     public class SelectRouteViewModel : DialogViewModelBase<ISelectRouteView, ISelectRouteViewModel>,
         ISelectRouteViewModel
     {
+        public static event Action<ISelectRouteViewModel, System.Windows.MessageBoxResult> SelectRouteViewClosedEvent;
         ILog log;
 
         private string _viewCaption;

@@ -6,6 +6,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
     /// </summary>
     public class SetWebUserPasswordViewModel : Ixrazo.Utils.Silverlight.ViewModelBase, Ixrazo.Control.WEB.ClientSIL.Interface.ISetWebUserPasswordViewModel, Ixrazo.Utils.Silverlight.Interface.IViewModel<Ixrazo.Control.WEB.ClientSIL.Interface.ISetWebUserPasswordView>, Ixrazo.Utils.Silverlight.Interface.IGeneralViewModel, System.IDisposable {
         
+        public static event System.Action<Ixrazo.Control.WEB.ClientSIL.Interface.ISetWebUserPasswordViewModel, System.Windows.MessageBoxResult> SetPasswordFinishedEvent;
+        
         private object syncObj;
         
         private DanielVaughan.Logging.ILog log;
@@ -86,6 +88,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
             if ((this.OnViewClosed != null)) {
                 this.OnViewClosed(this, this.dialogResult);
             }
+            if ((SetPasswordFinishedEvent != null)) SetPasswordFinishedEvent(this, this.dialogResult);
         }
         
         /// <summary>

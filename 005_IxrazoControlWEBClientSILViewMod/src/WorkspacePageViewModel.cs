@@ -17,7 +17,7 @@ using LBO = Ixrazo.Control.Interface.MILAVIK;
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 {
   [System.Diagnostics.CodeAnalysis.SuppressMessage( "Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling" )]
-  public class WorkspacePageViewModel : ViewModelBase, IWorkspacePageViewModel
+  public class WorkspacePageViewModel : ViewModelBase, IWorkspacePageViewModel, IReinitializable
   {
     private Object syncObj = new Object();
 

@@ -57,8 +57,8 @@ namespace DanielVaughan.Logging
             private void Write(string level, object message, Exception exception)
             {
                 string line = DateTime.Now.ToString("HH:mm:ss.fff", CultureInfo.InvariantCulture) + " " + level + " " + name + ": " + Convert.ToString(message, CultureInfo.InvariantCulture);
-                if (exception != null)
-                    line += " | " + exception.GetType().FullName + ": " + exception.Message.Replace(Environment.NewLine, " ");
+                for (Exception e = exception; e != null; e = e.InnerException)
+                    line += " | " + e.GetType().FullName + ": " + e.Message.Replace(Environment.NewLine, " ");
                 Console.Error.WriteLine(line);
             }
         }
