@@ -24,7 +24,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         {
             try
             {
-                if (extResult == MessageBoxResult.Yes)
+                if (extResult == MessageBoxResult.OK)
                 {
                     if (actRouteForEditBeforeImportIndex < routesForImport.Count)
                     {
@@ -183,7 +183,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         {
             try
             {
-                if (extResult == MessageBoxResult.Yes)
+                if (extResult == MessageBoxResult.OK)
                 {
                     clientServices.Server.UpdateRouteCompleted += serverUpdateRouteCompletedWeakEventHandler.EventHandler;
                     RoutesEditorBusy = true;

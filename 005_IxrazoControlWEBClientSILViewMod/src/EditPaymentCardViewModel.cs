@@ -201,6 +201,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 // user's, not the loaded card's.
                 this.Card = new PaymentCard()
                 {
+                    // An edited card keeps its identity and vehicles (UpdatePaymentCard finds it by ID).
+                    ID = (_card != null) ? _card.ID : Guid.Empty,
+                    DeviceIDs = (_card != null) ? _card.DeviceIDs : null,
                     UserID = viewModelServices.Server.CurrentUser.ID,
                     CardNumber = this.CardNumber,
                     Identifier = this.Identifier,

@@ -408,6 +408,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         // The scan runs on the calling thread, but the list is changed only on the UI thread. The
         // lock is taken again there because this callback runs after the outer lock has already
         // been released.
+        if (itemsForRemove.Count > 0) // nothing to remove: post nothing (a post each second kept the UI loop from ever being idle)
         UIDispatcher.BeginInvoke(() =>
           {
           lock (syncObj)

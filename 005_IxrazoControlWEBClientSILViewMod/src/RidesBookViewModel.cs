@@ -159,6 +159,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                                 EngineCounter6.InUse = false;
                             break;
                             }
+                        case WatchedDeviceType.Universal: // the Universal units of the server's data are UniversalWatchedDevice like TeltonikaFM1000
                         case WatchedDeviceType.TeltonikaFM1000:
                             {
                                 UniversalWatchedDevice univVehPos = extDevice as UniversalWatchedDevice;
@@ -226,6 +227,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                         case WatchedDeviceType.LevelGC_072:                            
                         case WatchedDeviceType.SXM710:
                         case WatchedDeviceType.Cytedor:
+                        case WatchedDeviceType.Universal:
                         case WatchedDeviceType.TeltonikaFM1000:
                         case WatchedDeviceType.ServiceStick:
                         {

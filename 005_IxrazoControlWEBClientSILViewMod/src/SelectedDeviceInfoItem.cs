@@ -174,6 +174,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                     break;
 
+                case WatchedDeviceType.Level_GT06:
                 case WatchedDeviceType.Universal:
                     // Stores the device's own type, which equals Universal in this branch.
                     DeviceType = extWatchedDevice.DeviceType;
@@ -231,6 +232,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     FuelTankLevelUnits = null;
                     ModemID = universalES.UniversalConfig.RedistributionModemID;
 
+                    break;
+
+                // A KKM unit has no engine counter calibration, CAN or modem here.
+                case WatchedDeviceType.KKMicro:
+                    DeviceType = WatchedDeviceType.KKMicro;
+                    EngineCounterEnabled = false;
+                    FuelTankLevelUnits = null;
                     break;
 
                 case WatchedDeviceType.ITSAssistant:

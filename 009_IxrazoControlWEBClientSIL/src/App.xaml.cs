@@ -137,6 +137,7 @@ namespace Ixrazo.Control.WEB.ClientSIL
         builder.Register<DeviceDetailInMapViewModelCytedor>().As<IDeviceDetailInMapViewModel<IDeviceDetailInMapViewCytedor>>().OnActivated(ActivatedHandler.InjectUnsetProperties).FactoryScoped();
 
         builder.Register<DeviceDetailInMapViewKKM>().As<IDeviceDetailInMapViewKKM>().OnActivated(ActivatedHandler.InjectUnsetProperties).FactoryScoped();
+        builder.Register<DeviceDetailInMapViewModelKKM>().As<IDeviceDetailInMapViewModel<IDeviceDetailInMapViewKKM>>().OnActivated(ActivatedHandler.InjectUnsetProperties).FactoryScoped();
 
         builder.Register<EditDeviceFuelVolumePerOneTickView>().As<IEditDeviceFuelVolumePerOneTickView>().OnActivated(ActivatedHandler.InjectUnsetProperties).FactoryScoped();
         builder.Register<EditDeviceFuelVolumePerOneTickViewModel>().As<IEditDeviceFuelVolumePerOneTickViewModel>().OnActivated(ActivatedHandler.InjectUnsetProperties).FactoryScoped();

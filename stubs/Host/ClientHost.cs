@@ -239,10 +239,20 @@ namespace Ixrazo.Host
             App.RaiseStartup(new StartupEventArgs(new Dictionary<string, string>()));
         }
 
+        /// <summary>The page's connections to the server end with the page.</summary>
+        private static void CloseSessions()
+        {
+            foreach (var session in InProcessServiceHost.Sessions.ToArray())
+            {
+                try { session.Close(); } catch (Exception ex) { Console.Error.WriteLine("Host: " + ex.Message); }
+            }
+        }
+
         private void ReloadPage(Uri address)
         {
             lock (gate) pendingNavigation = null;
             try { App.RaiseExit(); } catch (Exception ex) { Console.Error.WriteLine("Host: " + ex.Message); }
+            CloseSessions();
             PageAddress = address;
             Application.StartsOutOfBrowser = false;
             StartPage();
@@ -270,6 +280,7 @@ namespace Ixrazo.Host
             stopping = true;
             Dispatcher.Main.BeginInvoke(new Action(() => { }));
             if (Thread.CurrentThread != uiThread && uiThread.IsAlive) uiThread.Join(5000);
+            CloseSessions();
             ServerStandIn.Unregister(PageAddress);
         }
     }

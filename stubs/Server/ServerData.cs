@@ -1,6 +1,6 @@
 // Stand-in for the server's database: the in-memory data that the server stand-in answers from
 // and changes (users with their passwords, vehicles with configs, extended configs and states,
-// drivers, guarded routes, positions, rides, service appointments, automatic exports, exported
+// drivers, guarded routes, positions, rides, service appointments, automatic exports, payment cards, exported
 // files). Read from ServerData.json
 // (ServerDataFile); every access from the server takes SyncRoot.
 using System;
@@ -26,6 +26,13 @@ namespace Ixrazo.Server.StandIn
             ReportedAppointments = new List<ReportedAppointment>();
             AutomaticExportItems = new List<AutomaticExportItem>();
             ExportedFiles = new List<ExportedFile>();
+            CustomPlaceNameDefinitions = new List<CustomPlaceNameDefinition>();
+            Mileages = new List<RidesBookDeviceMileage>();
+            AccountingReceipts = new List<RidesBookDeviceAccountingReceipt>();
+            MonthlyFuelTankRests = new List<RidesBookDeviceMonthlyFuelTankRest>();
+            UploadedFiles = new Dictionary<string, byte[]>();
+            SentSMSRecords = new List<SentSMSRecord>();
+            PaymentCards = new List<PaymentCard>();
         }
 
         /// <summary>Taken by the server around every read and write of the data.</summary>
@@ -63,6 +70,27 @@ namespace Ixrazo.Server.StandIn
 
         /// <summary>Files that exports wrote, served by Download.ashx.</summary>
         public List<ExportedFile> ExportedFiles { get; private set; }
+
+        /// <summary>The place names that users defined on the map (UserID).</summary>
+        public List<CustomPlaceNameDefinition> CustomPlaceNameDefinitions { get; private set; }
+
+        /// <summary>The odometer readings of the rides book (DeviceID; a deleted reading is marked IsDeleted).</summary>
+        public List<RidesBookDeviceMileage> Mileages { get; private set; }
+
+        /// <summary>The accounting (fuel) receipts of the rides book (DeviceID).</summary>
+        public List<RidesBookDeviceAccountingReceipt> AccountingReceipts { get; private set; }
+
+        /// <summary>The monthly fuel-tank rests of the rides book (DeviceID, Year, Month).</summary>
+        public List<RidesBookDeviceMonthlyFuelTankRest> MonthlyFuelTankRests { get; private set; }
+
+        /// <summary>Files uploaded to the server (payment-card transactions), by the name the server gave them.</summary>
+        public Dictionary<string, byte[]> UploadedFiles { get; private set; }
+
+        /// <summary>The SMS sent for each user, one record per user and month (UserID).</summary>
+        public List<SentSMSRecord> SentSMSRecords { get; private set; }
+
+        /// <summary>The fuel payment cards; UserID is the user who owns the card (a deleted card is marked IsDeleted).</summary>
+        public List<PaymentCard> PaymentCards { get; private set; }
 
         public IEnumerable<WebUser> Users
         {

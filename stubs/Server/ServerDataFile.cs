@@ -79,6 +79,8 @@ namespace Ixrazo.Server.StandIn
             data.Rides.AddRange(List<RidesBookRide>(serializer, root, "Rides", loaded));
             data.ReportedAppointments.AddRange(List<ReportedAppointment>(serializer, root, "ReportedAppointments", loaded));
             data.AutomaticExportItems.AddRange(List<AutomaticExportItem>(serializer, root, "AutomaticExportItems", loaded));
+            data.SentSMSRecords.AddRange(List<SentSMSRecord>(serializer, root, "SentSMSRecords", loaded));
+            data.PaymentCards.AddRange(List<PaymentCard>(serializer, root, "PaymentCards", loaded));
             foreach (JObject item in Items(root, "Positions"))
                 data.Positions.Add(item.ToObject<PositionRecord>(serializer));
             data.Positions.Sort((a, b) => a.TimeGMT.CompareTo(b.TimeGMT));

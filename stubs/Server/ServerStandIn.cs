@@ -5,6 +5,7 @@
 // handler beside them. The data is read from ServerData.json once per process and kept across
 // page reloads, so a reload after logout talks to the same server; ResetData reads it again.
 using System;
+using System.Linq;
 using System.ServiceModel.PollingDuplex;
 
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServicesFree;
@@ -57,6 +58,10 @@ namespace Ixrazo.Host
                 InProcessServiceHost.Unregister(new Uri(root, FREE_SERVICE_NAME));
             }
             DownloadHandler.Unregister(DownloadAddress(pageAddress));
+            // The page is gone: end its sessions, else pushes to its user queue up on a channel nobody reads.
+            var roots = Roots(pageAddress).Select(r => new Uri(r, SERVICE_NAME)).ToList();
+            foreach (InProcessClientSession session in InProcessServiceHost.Sessions.Where(s => roots.Contains(s.Address)))
+                session.Close();
         }
 
         /// <summary>Reads the data file again (tests start from the same data).</summary>

@@ -1,0 +1,330 @@
+using System;
+using System.Linq;
+using System.Windows.Controls;
+using Ixrazo.Control.Interface.MILAVIK;
+using Ixrazo.Control.InterfaceSIL;
+using Ixrazo.Control.WEB.ClientSIL.ViewModel;
+using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
+using Ixrazo.Host;
+using Ixrazo.Control.WEB.ClientSIL.Interface;
+using Ixrazo.Utils.Silverlight.Interface;
+using Xunit;
+using XC = Ixrazo.Control.WEB.ClientSIL.ViewModel.EditDeviceExtendedConfigViewModel;
+using Catalog = Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources.Catalog;
+
+namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
+{
+    /// <summary>Jobs C12-C24: the user's vehicles and their settings in the configuration tab.</summary>
+    public class ConfigVehiclesTests : ClientTest
+    {
+        static readonly Guid OCTAVIA = new Guid("20000000-0000-0000-0000-000000000001");
+        static readonly Guid IVECO = new Guid("20000000-0000-0000-0000-000000000002");
+        static readonly Guid TATRA = new Guid("20000000-0000-0000-0000-000000000003");
+        static readonly Guid CYTEDOR = new Guid("20000000-0000-0000-0000-000000000004");
+        static readonly Guid ZETOR = new Guid("20000000-0000-0000-0000-000000000005");
+
+        ConfigViewModel Config { get { return (ConfigViewModel)Resolve<IConfigViewModel>(); } }
+
+        /// <summary>Starts as anna, with extra permissions given to her first.</summary>
+        ConfigViewModel StartAnna(params UserPermision[] extra)
+        {
+            ServerStandIn.ResetData();
+            var anna = ServerStandIn.Data.FindUserByName("anna");
+            foreach (var p in extra)
+                anna.Permisions.Add(p);
+            Start(ANNA, freshData: false);
+            return Config;
+        }
+
+        /// <summary>Selects the vehicle in the config list as a click on its row does.</summary>
+        void Select(ConfigViewModel config, Guid device)
+        {
+            Do(() => config.SelectedUserDevice = config.UserDevices.Single(d => d.DeviceID == device));
+        }
+
+        /// <summary>The view model of the topmost dialog, which must be of type T.</summary>
+        T Dialog<T>()
+        {
+            return Get(() => (T)TopWindow().DataContext);
+        }
+
+        string Message()
+        {
+            return Get(() => TopWindow() == null ? null : ((TextBlock)TopWindow().FindName("_msg")).Text);
+        }
+
+        WatchedDevice ServerDevice(Guid id)
+        {
+            lock (ServerStandIn.Data.SyncRoot) return ServerStandIn.Data.FindDevice(id);
+        }
+
+        [Fact]
+        public void C12_TheConfigListShowsAllOwnVehiclesAndFilters()
+        {
+            var config = StartAnna();
+            Assert.Equal(5, Get(() => config.UserDevices.Count));
+            Assert.Contains(ZETOR, Get(() => config.UserDevices.Select(d => d.DeviceID).ToArray()));
+            Do(() => config.UserDevicesSearchAndFilterText = "tatra");
+            Assert.Equal(new[] { TATRA }, Get(() => config.UserDevicesView.Cast<SelectedDeviceInfoItem>().Select(d => d.DeviceID).ToArray()));
+            Do(() => config.ClearUserDevicesSearchAndFilterTextCommand.Execute(null));
+            Assert.Equal(5, Get(() => config.UserDevicesView.Cast<object>().Count()));
+        }
+
+        [Fact]
+        public void C13_EditingTheBasicConfigStoresItAndTheListFollows()
+        {
+            var config = StartAnna(UserPermision.Limited_EditRegNo);
+            Select(config, IVECO);
+            Do(() => config.EditDeviceBasicConfigCommand.Execute(null));
+            var vm = Dialog<EditDeviceBasicConfigViewModel>();
+            Do(() =>
+            {
+                vm.Description = "Iveco Daily 2";
+                vm.RegNo = "9X9 9999";
+                vm.UserAlarmNotificationEmailEnabled = true;
+                vm.UserAlarmNotificationEmail1 = "alarm@example.cz";
+                vm.SpeedLimitKmH = 110;
+                ((IDialogViewModel<IEditDeviceBasicConfigView, IEditDeviceBasicConfigViewModel>)vm).CloseOkCommand.Execute(null);
+            });
+            Assert.Equal(Catalog.Msg_ServerUpdateDeviceBasicConfigCompletedOK, Message());
+            var c = ServerDevice(IVECO).Config;
+            Assert.Equal("Iveco Daily 2", c.Description);
+            Assert.Equal("9X9 9999", c.RegNo);
+            Assert.True(c.UserAlarmNotificationEmailEnabled);
+            Assert.Equal(110, c.SpeedLimitKmH);
+            Assert.Equal("9X9 9999", Get(() => config.UserDevices.Single(d => d.DeviceID == IVECO).RegNo));
+        }
+            /// <summary>Closes the topmost dialog with OK as its OK button does.</summary>
+        void Ok()
+        {
+            Do(() => ((System.Windows.Input.ICommand)TopWindow().DataContext.GetType().GetProperties().First(p => p.Name == "CloseOkCommand").GetValue(TopWindow().DataContext)).Execute(null));
+        }
+
+        /// <summary>A PNG of the size (only its header is read for the size).</summary>
+        static string Png(int width, int height)
+        {
+            var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cv_" + Guid.NewGuid().ToString("N") + ".png");
+            var bytes = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52,
+                (byte)(width >> 24), (byte)(width >> 16), (byte)(width >> 8), (byte)width,
+                (byte)(height >> 24), (byte)(height >> 16), (byte)(height >> 8), (byte)height, 8, 6, 0, 0, 0, 0, 0, 0, 0 };
+            System.IO.File.WriteAllBytes(path, bytes);
+            return path;
+        }
+
+        [Fact]
+        public void C14_TheExtendedConfigTakesAnIconImage_AnImageOver600pxIsRefused()
+        {
+            var config = StartAnna();
+            var dialogs = new[] { Tuple.Create(OCTAVIA, typeof(XC.EditDeviceExtendedConfigSXMViewModel)), Tuple.Create(TATRA, typeof(XC.EditDeviceExtendedConfigUniversalViewModel)), Tuple.Create(CYTEDOR, typeof(XC.EditDeviceExtendedConfigCytedorViewModel)) };
+            foreach (var d in dialogs)
+            {
+                Select(config, d.Item1);
+                Do(() => config.EditDeviceExtendedConfigCommand.Execute(null));
+                Assert.IsType(d.Item2, Dialog<XC.EditDeviceExtendedConfigViewModel>());
+                Do(() => TopWindow().DialogResult = false);
+            }
+
+            Select(config, IVECO);
+            Do(() => config.EditDeviceExtendedConfigCommand.Execute(null));
+            var vm = Dialog<XC.EditDeviceExtendedConfigViewModel>();
+            Assert.IsType<XC.EditDeviceExtendedConfigLevelViewModel>(vm);
+
+            OpenFileDialog.ChooseFiles = d => new[] { Png(800, 500) };
+            Do(() => vm.LoadVehicleImageCommand.Execute(null));
+            Assert.Equal(Catalog.Msg_ErrorLoadDeviceImage, Message());
+            Do(() => TopWindow().DialogResult = true);
+
+            OpenFileDialog.ChooseFiles = d => new[] { Png(64, 48) };
+            Do(() => vm.LoadVehicleImageCommand.Execute(null));
+            Ok();
+            Assert.Equal(Catalog.Msg_ServerUpdateDeviceExtendedConfigCompletedOK, Message());
+            lock (ServerStandIn.Data.SyncRoot)
+                Assert.NotEmpty(ServerStandIn.Data.FindExtendedConfig(IVECO).VehicleImageData);
+        }
+
+        [Fact]
+        public void C15_TheFuelVolumePerTickIsStored()
+        {
+            var config = StartAnna();
+            Select(config, OCTAVIA);
+            Do(() => config.EditDeviceFuelVolumePerOneTickCommand.Execute(null));
+            Do(() => Dialog<EditDeviceFuelVolumePerOneTickViewModel>().FuelVolumePerOneTickCm3 = 2.5f);
+            Ok();
+            Assert.Equal(Catalog.Msg_ServerUpdateDeviceFuelVolumePerOneTickCompletedOK, Message());
+            Assert.Equal(2.5f, ServerDevice(OCTAVIA).Config.FuelVolumePerOneTickCm3);
+        }
+
+        [Fact]
+        public void C16_TheDevicePermissionsAreStored()
+        {
+            var config = StartAnna(UserPermision.CanEditUserPermissionsForDevice);
+            Select(config, TATRA);
+            Do(() => config.EditDevicePermissionsCommand.Execute(null));
+            var vm = Dialog<EditDevicePermissionsViewModel>();
+            Do(() =>
+            {
+                vm.DevicePermissionsValid = true;
+                vm.SelectedAvailablePermision = DevicePermision.HQ_LocationRequest;
+                vm.AddPermisionCommand.Execute(null);
+            });
+            Ok();
+            Assert.Equal(Catalog.Msg_ServerUpdateDevicePermissionsCompletedOK, Message());
+            var c = ServerDevice(TATRA).Config;
+            Assert.True(c.DevicePermissionsValid);
+            Assert.Equal(new[] { DevicePermision.HQ_LocationRequest }, c.DevicePermissions.ToArray());
+        }
+
+        [Fact]
+        public void C17_EngineCountersAreCalibratedWithFourOrFiveInputsByType()
+        {
+            ServerStandIn.ResetData();
+            ((LevelWatchedDevice)ServerDevice(IVECO)).LevelConfig.In2IsEngineCounter = true;
+            ((UniversalWatchedDevice)ServerDevice(TATRA)).UniversalConfig.In6IsEngineCounter = true;
+            Start(ANNA, freshData: false);
+            var config = Config;
+
+            Select(config, IVECO);
+            Do(() => config.EditDeviceEngineCounterCalibrationCommand.Execute(null));
+            Do(() => Dialog<EditDeviceEngineCounterCalibration_4ECInputsViewModel>().EngineCounter2Calibration = 1.5f);
+            Ok();
+            Assert.Equal(Catalog.Msg_ServerUpdateDeviceEngineCounterCalibrationCompletedOK, Message());
+            Do(() => TopWindow().DialogResult = true);
+            Assert.Equal(1.5f, ((LevelWatchedDevice)ServerDevice(IVECO)).LevelConfig.EngineCounter2Calibration);
+
+            Select(config, TATRA);
+            Do(() => config.EditDeviceEngineCounterCalibrationCommand.Execute(null));
+            Do(() => Dialog<EditDeviceEngineCounterCalibration_5ECInputsViewModel>().EngineCounter6Calibration = 0.5f);
+            Ok();
+            Assert.Equal(Catalog.Msg_ServerUpdateDeviceEngineCounterCalibrationCompletedOK, Message());
+            Assert.Equal(0.5f, ((UniversalWatchedDevice)ServerDevice(TATRA)).UniversalConfig.EngineCounter6Calibration);
+        }
+
+        [Fact]
+        public void C18_TheFmsCanFuelTankVolumeIsStoredInMillilitres()
+        {
+            ServerStandIn.ResetData();
+            var iveco = ((LevelWatchedDevice)ServerDevice(IVECO)).LevelConfig;
+            iveco.CAN_InUse = true;
+            iveco.CAN_FuelTankLevelUnits = CAN_FuelTankLevelUnits.Flowmeter_P_4P_1Out_VolumeTotalReset;
+            Start(ANNA, freshData: false);
+            var config = Config;
+            Select(config, IVECO);
+            Do(() => config.EditDeviceFMS_CAN_FuelTankVolumeCommand.Execute(null));
+            Do(() => Dialog<EditDeviceFMS_CAN_FuelTankVolumeViewModel>().FuelTankVolumeL = 450.5);
+            Ok();
+            Assert.Equal(Catalog.Msg_ServerUpdateUpdateDeviceFMS_CAN_FuelTankVolumeOK, Message());
+            Assert.Equal(450500, ((LevelWatchedDevice)ServerDevice(IVECO)).LevelConfig.FuelTankVolumeML);
+        }
+
+        [Fact]
+        public void C19_TheMonthlySmsLimitIsStored()
+        {
+            var config = StartAnna(UserPermision.UPO_CFG_EDIT_DEVICE_SMS_NOTIFICATION_LIMIT_SETTINGS);
+            Select(config, OCTAVIA);
+            Do(() => config.EditDeviceSMSNotificationLimitCommand.Execute(null));
+            Do(() => Dialog<EditDeviceSMSNotificationLimitViewModel>().NotificationSMSMonthlyLimit = 40);
+            Ok();
+            Assert.Equal(Catalog.Msg_ServerUpdateDeviceSMSNotificationLimitCompletedOK, Message());
+            Assert.Equal(40, ServerDevice(OCTAVIA).Config.NotificationSMSMonthlyLimit);
+        }
+
+        [Fact]
+        public void C20_Gt06SmsAlarmsAreStored_APhoneNumberNot12To15DigitsIsRefused()
+        {
+            ServerStandIn.ResetData();
+            var gt06 = new Guid("20000000-0000-0000-0000-000000000099");
+            lock (ServerStandIn.Data.SyncRoot)
+            {
+                var device = new UniversalWatchedDevice(WatchedDeviceType.Level_GT06);
+                device.ID = device.Config.ID = device.State.ID = gt06;
+                device.Config.RegNo = "GT0 6000";
+                device.Config.UseState = DeviceUseState.ACTIVE;
+                ServerStandIn.Data.Devices.Add(device);
+                var anna = ServerStandIn.Data.FindUserByName("anna");
+                anna.DeviceIDs.Add(gt06);
+                anna.Permisions.Add(UserPermision.UPO_CFG_EDIT_ETELOC50_SMS_NOTIFICATION_SETTINGS);
+            }
+            Start(ANNA, freshData: false);
+            var config = Config;
+            Select(config, gt06);
+            Do(() => config.EditEtloc50SMSNotificationCommand.Execute(null));
+            var vm = Dialog<EditEtloc50SMSNotificationViewModel>();
+            Do(() =>
+            {
+                vm.UserEvent_1_NotificationSMSEnabled = true;
+                vm.UserEvent_1_NotificationSMSTemplate = "SOS {0}";
+            });
+            var refused = Assert.Throws<InvalidOperationException>(() => Do(() => vm.UserEvent_1_NotificationSMSTlfNumber1 = "+42060211"));
+            Assert.Contains(Catalog.Exception_InvalidEtloc50SMSNotificationPhoneNumber, refused.Message);
+            Assert.False(Get(() => vm.CloseOkCommand.CanExecute(null)));
+            Do(() => vm.UserEvent_1_NotificationSMSTlfNumber1 = "420602111222");
+            Ok();
+            Assert.Equal(Catalog.Msg_ServerUpdateDeviceBasicConfigCompletedOK, Message());
+            var c = ServerDevice(gt06).Config;
+            Assert.True(c.UserAlarmNotificationSMSEnabled);
+            Assert.Equal("420602111222", c.UserAlarmNotificationSMSTlfNumber1);
+        }
+
+        [Fact]
+        public void C21_OwnPlaceNamesAreAppliedToAndClearedFromTheSelectedVehicles()
+        {
+            var config = StartAnna();
+            var anna = Get(() => Resolve<IClientViewModelServices>().Server.CurrentUser.ID);
+            Do(() =>
+            {
+                config.MultipleSelectedUserDevices.Add(config.UserDevices.Single(d => d.DeviceID == OCTAVIA));
+                config.MultipleSelectedUserDevices.Add(config.UserDevices.Single(d => d.DeviceID == ZETOR));
+                config.SetDevicesCustomPlaceNamesCommand.Execute(null);
+            });
+            Do(() => TopWindow().DialogResult = true);
+            Assert.Equal(Catalog.Msg_ServerSetCustomPlaceNamingUserIDForDevicesOK, Message());
+            Do(() => TopWindow().DialogResult = true);
+            Assert.Equal(anna, ServerDevice(ZETOR).Config.CustomPlaceNamingUserID);
+            Assert.Equal(Catalog.DeviceCustomPlaceNamingON, Get(() => config.UserDevices.Single(d => d.DeviceID == OCTAVIA).CustomPlaceNamingState));
+
+            Do(() => config.ClearDevicesCustomPlaceNamesCommand.Execute(null));
+            Do(() => TopWindow().DialogResult = true);
+            Assert.Equal(Catalog.Msg_ServerClearDevicesCustomPlaceNamesForDevicesOK, Message());
+            Assert.Equal(Guid.Empty, ServerDevice(OCTAVIA).Config.CustomPlaceNamingUserID);
+        }
+
+        [Fact]
+        public void C22_TheRidesBookCommonSettingsAreStored()
+        {
+            var config = StartAnna();
+            Do(() => config.ChangeRidesBookCommonSettingsCommand.Execute(null));
+            Do(() => Dialog<EditRidesBookCommonSettingsViewModel>().GuiSettings.DontShowNullRides = true);
+            Ok();
+            Assert.Equal(Catalog.Msg_ServerChangeRidesBookCommonSettingsCompletedOK, Message());
+            lock (ServerStandIn.Data.SyncRoot)
+                Assert.True(ServerStandIn.Data.FindUserByName("anna").GUISettings.DontShowNullRides);
+        }
+
+        [Fact]
+        public void C23_TheNewsletterIsLeftAndJoined_ActiveWithoutEmailCannotBeSaved()
+        {
+            var config = StartAnna(UserPermision.Newsletters);
+            Do(() => config.ChangeNewsletterSettingsCommand.Execute(null));
+            var vm = Dialog<NewsletterSettingsViewModel>();
+            Do(() => vm.NewsletterEmail = "");
+            Assert.False(Get(() => vm.CloseOkCommand.CanExecute(null)));
+            Do(() => vm.NewsletterActive = false);
+            Ok();
+            Assert.Equal(Catalog.Msg_ServerChangeNewsletterSettingsCompletedOK, Message());
+            lock (ServerStandIn.Data.SyncRoot)
+                Assert.False(ServerStandIn.Data.FindUserByName("anna").NewsletterActive);
+        }
+
+        [Fact]
+        public void C24_ACustomEmailSenderAddressIsStored()
+        {
+            var config = StartAnna(UserPermision.AdjustCustomEmailSenderAddress);
+            Do(() => config.ChangeCustomEmailSenderAddressCommand.Execute(null));
+            Do(() => Dialog<ChangeCustomEmailSenderAddressViewModel>().EmailSenderAddress = "flotila@example.cz");
+            Ok();
+            Assert.Equal(Catalog.Msg_ServerChangeCustomEmailSenderAddressCompletedOK, Message());
+            lock (ServerStandIn.Data.SyncRoot)
+                Assert.Equal("flotila@example.cz", ServerStandIn.Data.FindUserByName("anna").EmailSenderAddress);
+        }
+    }
+}

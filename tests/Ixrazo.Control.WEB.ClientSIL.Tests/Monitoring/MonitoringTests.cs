@@ -1,0 +1,310 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Browser;
+using System.Windows.Controls;
+using Ixrazo.Control.Interface.MILAVIK;
+using Ixrazo.Control.InterfaceSIL;
+using Ixrazo.Control.WEB.ClientSIL.Interface;
+using Ixrazo.Control.WEB.ClientSIL.View;
+using Ixrazo.Control.WEB.ClientSIL.ViewModel;
+using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
+using Ixrazo.Host;
+using Ixrazo.Utils.Silverlight;
+using Ixrazo.Utils.Silverlight.Interface;
+using Xunit;
+using Catalog = Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources.Catalog;
+using StandInServer = Ixrazo.Server.StandIn.Server;
+
+namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
+{
+    /// <summary>Jobs M1-M13: the monitoring tab, from the program's start (anna's vehicles).</summary>
+    public class MonitoringTests : ClientTest, IDisposable
+    {
+        private static readonly Guid OCTAVIA = new Guid("20000000-0000-0000-0000-000000000001"); // SXM
+        private static readonly Guid IVECO = new Guid("20000000-0000-0000-0000-000000000002");   // Level
+        private static readonly Guid ZETOR = new Guid("20000000-0000-0000-0000-000000000005");   // KKM
+        private static readonly Guid ROUTE = new Guid("40000000-0000-0000-0000-000000000001");
+
+        /// <summary>
+        /// Starts the program as anna; first ends the server sessions that earlier programs of this
+        /// process left open (a push to such a session is never taken, and the host never becomes idle).
+        /// </summary>
+        private void StartAnna(bool freshData = true)
+        {
+            EndSessions();
+            Start(ANNA, freshData: freshData);
+        }
+
+        private static void EndSessions()
+        {
+            foreach (var session in System.ServiceModel.PollingDuplex.InProcessServiceHost.Sessions.ToList())
+                session.Close();
+        }
+
+        /// <summary>The program ends with its server sessions, so later tests' pushes do not wait for it.</summary>
+        void IDisposable.Dispose()
+        {
+            Dispose();
+            EndSessions();
+        }
+
+        private MonitoringViewModel Mon { get { return (MonitoringViewModel)Resolve<IViewModel<IMonitoringView>>(); } }
+
+        /// <summary>Starts as anna, optionally after changing the server's data, and selects the vehicle in the list.</summary>
+        private MonitoringViewModel StartAndSelect(Guid device, Action<WatchedDevice> change = null)
+        {
+            ServerStandIn.ResetData();
+            if (change != null) change(ServerStandIn.Data.FindDevice(device));
+            StartAnna(false);
+            var mon = Mon;
+            Do(() => mon.SelectedDeviceInfo = mon.DevicesInfo.Single(i => i.DeviceID == device));
+            return mon;
+        }
+
+        private SearchableMapDevice Pin(MonitoringViewModel mon, Guid device)
+        {
+            return Get(() => mon.MapDevices.SingleOrDefault(d => d.DeviceID == device));
+        }
+
+        private string PopUpText()
+        {
+            return Get(() => ((TextBlock)TopWindow().FindName("_msg")).Text);
+        }
+
+        [Fact]
+        public void M1_TheVehiclesAppearOnTheMapAndInTheListAndFollowTheServersPushes()
+        {
+            StartAnna();
+            var mon = Mon;
+            Assert.Equal(5, Get(() => mon.MapDevices.Count));
+            Assert.Equal(5, Get(() => mon.DevicesInfo.Count));
+            Assert.Contains("7J2 0456", Get(() => mon.DevicesInfo.Select(i => i.RegNo).ToArray()));
+
+            StandInServer.PushNewPosition(OCTAVIA, 180000000, 52000000, 50, true);
+            Do(() => { });
+            Assert.Equal(180000000, Get(() => Pin(mon, OCTAVIA).Position.LatitudeMS));
+            Assert.True(Get(() => mon.DevicesInfo.Single(i => i.DeviceID == OCTAVIA).IgnitionOn));
+        }
+
+        [Fact]
+        public void M1_AChangedExtendedConfigReachesTheOpenDetailByThePush()
+        {
+            StartAnna();
+            var mon = Mon;
+            var pin = Pin(mon, OCTAVIA);
+            Do(() => mon.HighlightedDevice = new HighlightedDeviceInfo(pin, new MapImmutableLocation(pin.Position.LatitudeMS, pin.Position.LongitudeMS, 0), new Point(300, 200), 800, 600));
+            var detail = (DeviceDetailInMapViewModelSXM)Get(() => mon.DeviceDetailViewModel);
+            Assert.Equal("Nováková Logistika s.r.o.", Get(() => detail.DriverName)); // the assigned driver's company
+
+            var services = Resolve<IClientViewModelServices>();
+            Do(() =>
+            {
+                var config = services.WatchedDeviceExtendedConfigProvider.GetDeviceExtendedConfigFromCache(OCTAVIA);
+                config.AssignedDriver = 1000000000000999; // a card of no known driver
+                services.Server.UpdateDeviceExtendedConfigAsync(config); // as the config tab sends it; the server pushes it back
+            });
+            Assert.Equal(Catalog.DriverName_NotLoggedIn, Get(() => detail.DriverName));
+        }
+
+        [Fact]
+        public void M2_SearchTextFiltersTheListAndClearIsOnlyOfferedWithText()
+        {
+            StartAnna();
+            var mon = Mon;
+            Assert.False(Get(() => mon.ClearDevicesListSearchAndFilterTextCommand.CanExecute(null)));
+            Do(() => mon.DevicesListSearchAndFilterText = "2AC");
+            Assert.Equal(new[] { IVECO }, Get(() => mon.DevicesInfoView.Cast<MonitoringViewModel.MapDeviceInfoItem>().Select(i => i.DeviceID).ToArray()));
+            Do(() => mon.ClearDevicesListSearchAndFilterTextCommand.Execute(null));
+            Assert.True(Get(() => mon.DevicesInfoView.Cast<object>().Count()) > 1);
+        }
+
+        [Fact]
+        public void M3_SwitchCenterFollowsTheSelectedVehicleAndSwitchesBack()
+        {
+            StartAnna();
+            var mon = Mon;
+            Assert.False(Get(() => mon.SwitchCenterDeviceCommand.CanExecute(null)));
+            Do(() => mon.SelectedDeviceInfo = mon.DevicesInfo.Single(i => i.DeviceID == OCTAVIA));
+            Do(() => mon.SwitchCenterDeviceCommand.Execute(null));
+            Assert.Equal(OCTAVIA, Get(() => mon.CenteredDevice.DeviceID));
+            Do(() => mon.SwitchCenterDeviceCommand.Execute(null));
+            Assert.Null(Get(() => mon.CenteredDevice));
+        }
+
+        [Fact]
+        public void M4_HoveringAVehicleShowsTheDetailOfItsTypeAndCloseHidesIt()
+        {
+            StartAnna();
+            var mon = Mon;
+            foreach (Guid device in new[] { OCTAVIA, ZETOR })
+            {
+                var pin = Pin(mon, device);
+                Do(() => mon.HighlightedDevice = new HighlightedDeviceInfo(pin, new MapImmutableLocation(pin.Position.LatitudeMS, pin.Position.LongitudeMS, 0), new Point(300, 200), 800, 600));
+                Assert.Equal(device, Get(() => mon.DeviceDetailViewModel.DeviceId));
+                Assert.NotNull(Get(() => mon.DeviceDetailView));
+            }
+            Assert.IsType<DeviceDetailInMapViewModelKKM>(Get(() => mon.DeviceDetailViewModel));
+            Do(() => ((DeviceDetailInMapViewModelKKM)mon.DeviceDetailViewModel).ViewCloseRequestCommand.Execute(null));
+            Assert.Null(Get(() => mon.DeviceDetailViewModel));
+        }
+
+        [Fact]
+        public void M5_TheTraceOfTheRideInProgressIsShownExtendedLiveAndHidden_ShowingItTwiceIsRefused()
+        {
+            var mon = StartAndSelect(OCTAVIA);
+            var item = Get(() => mon.SelectedDeviceInfo);
+            Do(() => item.ShowTraceInMap = true);
+            Assert.Equal(3, Get(() => mon.TracesInMap.Single(t => t.DeviceID == OCTAVIA).DeviceTrackItems.Count));
+
+            // the vehicle sets off again: a new ride's trace, extended by each new position
+            StandInServer.PushNewPosition(OCTAVIA, 180300000, 51900000, 30, true);
+            StandInServer.PushNewPosition(OCTAVIA, 180400000, 51800000, 60, true);
+            Do(() => { });
+            Assert.Equal(2, Get(() => mon.TracesInMap.Single(t => t.DeviceID == OCTAVIA).DeviceTrackItems.Count));
+
+            Do(() => mon.ShowTraceInMapChanged(item));
+            Assert.Equal(string.Format(Catalog.Msg_DeviceTrackAlreadyInMap, "1AB 2345"), PopUpText());
+            Do(() => TopWindow().DialogResult = true);
+
+            Do(() => item.ShowTraceInMap = false);
+            Assert.Empty(Get(() => mon.TracesInMap));
+        }
+
+        [Fact]
+        public void M5_ByBaseStationTheTraceSinceLeavingTheBaseIsShownAndHidden()
+        {
+            ServerStandIn.ResetData();
+            ServerStandIn.Data.FindUserByName("anna").Permisions.Remove(UserPermision.MonitoringMapByRideTraceShow);
+            StartAnna(false);
+            var mon = Mon;
+            Assert.Equal(MonitoringViewModel.MonitoringMapTraceModes.BY_BASE_STATION, Get(() => mon.MapTracesMode));
+            var item = Get(() => mon.DevicesInfo.Single(i => i.DeviceID == OCTAVIA));
+            Do(() => item.ShowTraceInMap = true);
+            Assert.Equal(3, Get(() => mon.TracesInMap.Single(t => t.DeviceID == OCTAVIA).DeviceTrackItems.Count));
+            Do(() => item.ShowTraceInMap = false);
+            Assert.Empty(Get(() => mon.TracesInMap));
+        }
+
+        [Fact]
+        public void M6_APositionRequestIsSentAndAnsweredByTheVehicle()
+        {
+            var mon = StartAndSelect(OCTAVIA);
+            Do(() => mon.SendDevicePositionRequestCommand.Execute(null));
+            Do(() => ((MessageBoxPopUpQuestion)TopWindow()).YesCommand.Execute(null));
+            Assert.Equal(Catalog.Msg_SendDevicePositionRequestCompletedOK, PopUpText());
+            var request = Get(() => mon.PositionRequestTimeouts.Single());
+            Assert.Equal("1AB 2345", request.DeviceRegNo);
+            Assert.True(Get(() => request.Finished));
+        }
+
+        [Fact]
+        public void M6_AVehicleWithoutThePositionRequestPermissionCannotBeAsked()
+        {
+            var mon = StartAndSelect(OCTAVIA, d => { d.Config.DevicePermissionsValid = true; d.Config.DevicePermissions.Add(DevicePermisionUtil.Visible); });
+            Assert.False(Get(() => mon.SendDevicePositionRequestCommand.CanExecute(null)));
+            Do(() => mon.SelectedDeviceInfo = mon.DevicesInfo.Single(i => i.DeviceID == IVECO));
+            Assert.False(Get(() => mon.SendDevicePositionRequestCommand.CanExecute(null)));
+        }
+
+        [Fact]
+        public void M7_TheVehiclesPositionAndATracePointOpenInAnExternalMap()
+        {
+            StartAnna();
+            var mon = Mon;
+            var pin = Pin(mon, OCTAVIA);
+            Do(() => mon.ShowDevicePositionInGoogleMapCommand.Execute(pin));
+            Assert.Contains(Get(() => HtmlPage.Requests.ToArray()), r => r.Contains("maps.google.com/maps?q=50.0755,14.4378"));
+
+            // a point of the shown trace (the ride in progress began at Pardubice, 50.0343 N 15.7812 E)
+            var item = Get(() => mon.DevicesInfo.Single(i => i.DeviceID == OCTAVIA));
+            Do(() => item.ShowTraceInMap = true);
+            Do(() => mon.ShowTrackItemInGoogleMapCommand.Execute(mon.TracesInMap.Single().DeviceTrackItems.First()));
+            Assert.Contains(Get(() => HtmlPage.Requests.ToArray()), r => r.Contains("maps.google.com/maps?q=50.0343,15.7812"));
+            Do(() => mon.ShowTrackItemInGoogleMapCommand.Execute(null));
+            Assert.Equal(Catalog.Msg_TrackPointForOpenPositionInGoogleMapNotSelected, PopUpText());
+        }
+
+        [Fact]
+        public void M8_TheVehiclesRidesBookOpensInItsTab()
+        {
+            var mon = StartAndSelect(OCTAVIA);
+            Do(() => mon.OpenDeviceRidesBookCommand.Execute(null));
+            var workspace = Resolve<IWorkspacePageViewModel>();
+            Assert.Same(Get(() => workspace.View.RidesBookTab), Get(() => workspace.SelectedTabItem));
+            Assert.Equal(OCTAVIA, Get(() => ((RidesBookViewModel)Resolve<IRidesBookControlViewModel>()).SelectedDevice.ID));
+        }
+
+        [Fact]
+        public void M9_TheUsersWhoSeeTheVehicleAreListed()
+        {
+            var mon = StartAndSelect(IVECO);
+            Do(() => mon.ShowFirstLevelUsersForDeviceCommand.Execute(null));
+            var dialog = (SubordinateUsersForDeviceViewModel)Get(() => ((FrameworkElement)TopWindow()).DataContext);
+            Assert.Equal(new[] { "petr" }, Get(() => dialog.Users.Select(u => u.Name).ToArray()));
+        }
+
+        [Fact]
+        public void M10_ChosenListColumnsAreSavedOnTheServer()
+        {
+            StartAnna();
+            var mon = Mon;
+            bool before = Get(() => mon.GUISettings.Monitoring_DevicesList_Column4Visible);
+            Do(() => mon.EditMapDevicesListColumnsSettingsCommand.Execute(null));
+            var dialog = (EditMonitoringMapDevicesListColumnsSettingsViewModel)Get(() => ((FrameworkElement)TopWindow()).DataContext);
+            Do(() => dialog.GuiSettings.Monitoring_DevicesList_Column4Visible = !before);
+            Do(() => dialog.CloseOkCommand.Execute(null));
+            Assert.Equal(!before, Get(() => mon.GUISettings.Monitoring_DevicesList_Column4Visible));
+            Assert.Equal(!before, ServerStandIn.Data.FindUserByName("anna").GUISettings.Monitoring_DevicesList_Column4Visible);
+        }
+
+        [Fact]
+        public void M11_TheGuardedRouteCorridorIsShownAndHidden()
+        {
+            var mon = StartAndSelect(OCTAVIA, d => { d.Config.GuardedRoute.GuardedRouteCheckActive = true; d.Config.GuardedRoute.GuardedRouteID = ROUTE; d.Config.GuardedRoute.RouteWidthM = 500; });
+            Do(() => mon.ShowActiveRouteInMapCommand.Execute(null));
+            Assert.Equal(ROUTE, Get(() => mon.ActualVehicleRoutePolygon.Single().ID));
+            Assert.True(Get(() => mon.HideActiveRouteInMapCommandEnabled));
+            Do(() => mon.HideActiveRouteInMapCommand.Execute(null));
+            Assert.Empty(Get(() => mon.ActualVehicleRoutePolygon));
+        }
+
+        [Fact]
+        public void M11_ARouteThatIsNotLoadedIsReported()
+        {
+            var mon = StartAndSelect(OCTAVIA, d => { d.Config.GuardedRoute.GuardedRouteCheckActive = true; d.Config.GuardedRoute.GuardedRouteID = Guid.NewGuid(); });
+            Do(() => mon.ShowActiveRouteInMapCommand.Execute(null));
+            Assert.Equal(Catalog.Msg_RouteDataNotAvailable, PopUpText());
+            Assert.Empty(Get(() => mon.ActualVehicleRoutePolygon));
+        }
+
+        [Fact]
+        public void M12_RouteCheckingSettingsAreChanged_OKNeedsALoadedRoute()
+        {
+            var mon = StartAndSelect(OCTAVIA);
+            Do(() => mon.ChangeDeviceSettingsCommand.Execute(null));
+            var dialog = (EditDeviceSettingsViewModel)Get(() => ((FrameworkElement)TopWindow()).DataContext);
+            Do(() => { dialog.GuardedRoutesConfig.GuardedRouteCheckActive = true; dialog.GuardedRoutesConfig.GuardedRouteID = Guid.NewGuid(); });
+            Assert.False(Get(() => dialog.CloseOk_Routes_Command.CanExecute(null)));
+            Do(() => dialog.SelectRouteCommand.Execute(null));
+            var select = (SelectRouteViewModel)Get(() => ((FrameworkElement)TopWindow()).DataContext);
+            Do(() => select.SelectedRoute = select.AvailableRoutes.Single(r => r.RouteData.ID == ROUTE));
+            Do(() => select.CloseOkCommand.Execute(null));
+            Assert.Equal("Praha – Brno po D1", Get(() => dialog.SelectedRouteDescription));
+            Do(() => dialog.CloseOk_Routes_Command.Execute(null));
+            var route = ServerStandIn.Data.FindDevice(OCTAVIA).Config.GuardedRoute;
+            Assert.True(route.GuardedRouteCheckActive);
+            Assert.Equal(ROUTE, route.GuardedRouteID);
+            Assert.Equal(ROUTE, Get(() => Resolve<IClientViewModelServices>().GetDevice(OCTAVIA).Config.GuardedRoute.GuardedRouteID));
+        }
+
+        [Fact]
+        public void M13_AnOutOfRouteAlarmPopsUp()
+        {
+            StartAnna();
+            StandInServer.PushNewPosition(OCTAVIA, null, null, null, null, EventType.SysRouteAlarmFinished);
+            Do(() => { });
+            Assert.Equal(string.Format(Catalog.Msg_VehicleOutOfRoute, "1AB 2345"), PopUpText());
+        }
+    }
+}
