@@ -21,6 +21,7 @@ namespace Ixrazo.Server.StandIn
         readonly List<Action<WebUIServicesCallback>> afterReply = new List<Action<WebUIServicesCallback>>();
         readonly CallbackSender<WebUIServicesCallback> callbacks;
         bool serving;
+        bool seenLogin;
         Guid userID;
 
         ServerSession(InProcessClientSession client, Server server)
@@ -60,7 +61,10 @@ namespace Ixrazo.Server.StandIn
         public void LogIn(Guid user)
         {
             lock (sync)
+            {
                 userID = user;
+                seenLogin = true;
+            }
         }
 
         public void LogOut()
@@ -93,6 +97,16 @@ namespace Ixrazo.Server.StandIn
 
         public override void OnMessage(Message message, string userName, string password)
         {
+            // A channel that the client rebuilds (after a password change, or after its channel
+            // closed) sends no Login again: the user whose credentials it carries is logged in on it.
+            if (!seenLogin)
+            {
+                ServerAccount account;
+                lock (Ixrazo.Host.ServerStandIn.Data.SyncRoot)
+                    account = Ixrazo.Host.ServerStandIn.Data.Authenticate(userName, password);
+                if (account != null && account.MayLogIn(DateTime.UtcNow))
+                    LogIn(account.User.ID);
+            }
             lock (sync)
                 serving = true;
             try

@@ -87,6 +87,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
             Assert.Equal(new[] { "Technická kontrola (STK)", "Výměna oleje" }, Get(() => cfg.ReportedAppointments.Select(a => a.AppointmentDescription).OrderByDescending(d => d.Length).ToArray()));
             Assert.Equal(string.Format(Catalog.Msg_ReportedAppointmentPassed, "Technická kontrola (STK)"), TopMessage());
             Assert.Equal(DateTime.UtcNow.Date, Data.Accounts.Single(a => a.User.Name == "anna").User.ReportedAppointmentUserNoticeDateGMT.Date);
+            Host.Dispose();
+            Start(freshData: false);
+            Assert.Null(TopMessage());
         }
 
         private EditReportedAppointmentViewModel FillAppointment(string description, DateTime time)

@@ -1,11 +1,13 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Controls;
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
 using Ixrazo.Control.WEB.ClientSIL.View;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
+using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
 using Ixrazo.Server.StandIn;
 using Ixrazo.Host;
 using Xunit;
@@ -21,6 +23,16 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
         private static readonly Guid IvecoID = new Guid("20000000-0000-0000-0000-000000000002");
         private static readonly Guid TatraID = new Guid("20000000-0000-0000-0000-000000000003");
         private static readonly Guid FabiaID = new Guid("20000000-0000-0000-0000-000000000006");
+
+        /// <summary>
+        /// Starts the program after closing the server sessions that earlier tests' hosts left open
+        /// (the WebUserChanged push to such a session would wait for a client that is gone).
+        /// </summary>
+        private new ClientHost Start(string query = ANNA, bool outOfBrowser = false, bool freshData = true)
+        {
+            foreach (ServerSession stale in ServerSession.OpenSessions) stale.Client.Close();
+            return base.Start(query, outOfBrowser, freshData);
+        }
 
         private ConfigViewModel Config { get { return (ConfigViewModel)Resolve<IConfigViewModel>(); } }
 
@@ -38,7 +50,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
             ChildWindow w = TopWindow();
             return w == null ? null : Get(() => ((TextBlock)w.FindName("_msg")).Text);
         }
-
 
         private ServerAccount Account(string name)
         {
@@ -324,6 +335,34 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
             Confirm(Catalog.Msg_ServerDeleteDriverCompletedOK);
             Assert.True(ServerStandIn.Data.Drivers.Single(d => d.DriverName == "Jan Novák").IsDeleted);
             Assert.DoesNotContain("Jan Novák", Get(() => config.SubordinateDriversInfo.Select(d => d.DriverName).ToArray()));
+        }
+
+        [Fact]
+        public void C3_ALoggedInUserWhoIsChangedGetsTheChange()
+        {
+            Start("USER=petr&PASSWORD=petr123&AUTOLOGIN");
+            var connector = (ServerWebServicesConnector)Resolve<IClientViewModelServices>().Server;
+            Assert.False(Get(() => connector.CurrentUser.IsBadPayer));
+
+            // anna, on her own connection, marks petr a bad payer.
+            var binding = (System.ServiceModel.Channels.Binding)typeof(ServerWebServicesConnector).GetField("transportOnlySecurityPDBinding", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(connector);
+            var address = (string)typeof(ServerWebServicesConnector).GetField("webServiceUri", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(connector);
+            var anna = new WebUIServicesClient(binding, new System.ServiceModel.EndpointAddress(address));
+            anna.ClientCredentials.UserName.UserName = "anna";
+            anna.ClientCredentials.UserName.Password = "anna123";
+            WebUser petr = ServerStandIn.Data.FindUserByName("petr");
+            var changed = new WebUser { ID = petr.ID, Name = "petr", IsBadPayer = true, Permisions = petr.Permisions.ToList(), DeviceIDs = petr.DeviceIDs.ToList() };
+            using (var done = new System.Threading.ManualResetEventSlim())
+            {
+                Exception error = null;
+                anna.UpdateUserCompleted += (s, e) => { error = e.Error; done.Set(); };
+                anna.UpdateUserAsync(AnnaID, changed);
+                Assert.True(done.Wait(TimeSpan.FromSeconds(10)));
+                Assert.Null(error);
+            }
+            Host.WaitIdle();
+            Assert.True(Get(() => connector.CurrentUser.IsBadPayer));
+            anna.Abort();
         }
     }
 }

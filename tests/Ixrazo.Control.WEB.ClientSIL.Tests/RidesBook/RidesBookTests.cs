@@ -36,7 +36,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
             return book;
         }
 
-
         private string Msg()
         {
             var window = TopWindow();
@@ -62,6 +61,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
             Assert.Equal(OCTAVIA, Get(() => book.SelectedDevice.ID));
             Assert.Equal(4, Get(() => book.Rides.Count));
             Assert.Equal(2, Get(() => book.Days.Count));
+            Assert.Equal(657.6f, Get(() => book.Months.Single().KmLengthBusiness), 1);
         }
     
         [Fact]
