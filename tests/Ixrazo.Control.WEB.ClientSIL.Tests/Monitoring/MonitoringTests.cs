@@ -19,34 +19,16 @@ using StandInServer = Ixrazo.Server.StandIn.Server;
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
 {
     /// <summary>Jobs M1-M13: the monitoring tab, from the program's start (anna's vehicles).</summary>
-    public class MonitoringTests : ClientTest, IDisposable
+    public class MonitoringTests : ClientTest
     {
         private static readonly Guid OCTAVIA = new Guid("20000000-0000-0000-0000-000000000001"); // SXM
         private static readonly Guid IVECO = new Guid("20000000-0000-0000-0000-000000000002");   // Level
         private static readonly Guid ZETOR = new Guid("20000000-0000-0000-0000-000000000005");   // KKM
         private static readonly Guid ROUTE = new Guid("40000000-0000-0000-0000-000000000001");
 
-        /// <summary>
-        /// Starts the program as anna; first ends the server sessions that earlier programs of this
-        /// process left open (a push to such a session is never taken, and the host never becomes idle).
-        /// </summary>
         private void StartAnna(bool freshData = true)
         {
-            EndSessions();
             Start(ANNA, freshData: freshData);
-        }
-
-        private static void EndSessions()
-        {
-            foreach (var session in System.ServiceModel.PollingDuplex.InProcessServiceHost.Sessions.ToList())
-                session.Close();
-        }
-
-        /// <summary>The program ends with its server sessions, so later tests' pushes do not wait for it.</summary>
-        void IDisposable.Dispose()
-        {
-            Dispose();
-            EndSessions();
         }
 
         private MonitoringViewModel Mon { get { return (MonitoringViewModel)Resolve<IViewModel<IMonitoringView>>(); } }
@@ -245,6 +227,15 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
+        public void M9_AUserWithoutThePermissionCannotListTheUsers()
+        {
+            Start("USER=petr&PASSWORD=petr123&AUTOLOGIN");
+            var mon = Mon;
+            Do(() => mon.SelectedDeviceInfo = mon.DevicesInfo.Single(i => i.DeviceID == IVECO));
+            Assert.False(Get(() => mon.ShowFirstLevelUsersForDeviceCommand.CanExecute(null)));
+        }
+
+        [Fact]
         public void M10_ChosenListColumnsAreSavedOnTheServer()
         {
             StartAnna();
@@ -305,6 +296,17 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
             StandInServer.PushNewPosition(OCTAVIA, null, null, null, null, EventType.SysRouteAlarmFinished);
             Do(() => { });
             Assert.Equal(string.Format(Catalog.Msg_VehicleOutOfRoute, "1AB 2345"), PopUpText());
+        }
+
+        [Fact]
+        public void M13_NoAlarmPopupWhenTheUserTurnedItOff()
+        {
+            ServerStandIn.ResetData();
+            ServerStandIn.Data.FindUserByName("anna").GUISettings.ShowRouteAlarmOnWeb = false;
+            StartAnna(false);
+            StandInServer.PushNewPosition(OCTAVIA, null, null, null, null, EventType.SysRouteAlarmFinished);
+            Do(() => { });
+            Assert.Null(TopWindow());
         }
     }
 }
