@@ -29,16 +29,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
             Console.SetError(log);
         }
 
-        /// <summary>
-        /// Starts the program after closing the server sessions that earlier tests' hosts left open
-        /// (a push to such a session waits for a client that is gone and the UI never gets idle).
-        /// </summary>
-        private new ClientHost Start(string query = ANNA, bool outOfBrowser = false, bool freshData = true)
-        {
-            foreach (ServerSession stale in ServerSession.OpenSessions) stale.Client.Close();
-            return base.Start(query, outOfBrowser, freshData);
-        }
-
         private ConfigViewModel Config
         {
             get { return (ConfigViewModel)Resolve<IConfigViewModel>(); }
@@ -408,6 +398,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
             Assert.Empty(PlaceNames());
         }
 
+        /// <summary>Ends the program and shows its ERROR log lines (stderr) in the test output.</summary>
         void IDisposable.Dispose()
         {
             Dispose();
