@@ -301,7 +301,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C23_TheNewsletterIsLeftAndJoined_ActiveWithoutEmailCannotBeSaved()
+        public void C23_TheNewsletterIsLeft_ActiveWithoutEmailCannotBeSaved()
         {
             var config = StartAnna(UserPermision.Newsletters);
             Do(() => config.ChangeNewsletterSettingsCommand.Execute(null));
