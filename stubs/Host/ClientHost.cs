@@ -217,6 +217,10 @@ namespace Ixrazo.Host
                     try { Idle(this); } catch (Exception ex) { Console.Error.WriteLine("Host: " + ex); }
                 }
             }
+            // The page unloads on its own thread, so that what its closed connections still
+            // report stays with it.
+            Dispatcher.Main.ShutDown();
+            CloseSessions();
         }
 
         /// <summary>Starts the page on the UI thread: fresh stand-in state, the App, Startup.</summary>
@@ -232,6 +236,7 @@ namespace Ixrazo.Host
             HtmlPage.IsEnabled = !Application.StartsOutOfBrowser;
             HtmlPage.SetPageAddress(PageAddress);
             HtmlPage.Navigated = OnNavigated;
+            InProcessServiceHost.CallerGone = () => Dispatcher.Main.IsShutDown;
             ServerStandIn.Register(PageAddress);
 
             App = createApp();
@@ -252,6 +257,7 @@ namespace Ixrazo.Host
         {
             lock (gate) pendingNavigation = null;
             try { App.RaiseExit(); } catch (Exception ex) { Console.Error.WriteLine("Host: " + ex.Message); }
+            Dispatcher.Main.ShutDown();
             CloseSessions();
             PageAddress = address;
             Application.StartsOutOfBrowser = false;
@@ -280,7 +286,6 @@ namespace Ixrazo.Host
             stopping = true;
             Dispatcher.Main.BeginInvoke(new Action(() => { }));
             if (Thread.CurrentThread != uiThread && uiThread.IsAlive) uiThread.Join(5000);
-            CloseSessions();
             ServerStandIn.Unregister(PageAddress);
         }
     }

@@ -85,8 +85,13 @@ namespace System.ServiceModel.PollingDuplex
             Interlocked.Add(ref pending, count);
         }
 
+        /// <summary>Set by the host: true when the calling code belongs to a page that is gone, whose channels no longer open.</summary>
+        public static Func<bool> CallerGone { get; set; }
+
         internal static InProcessClientSession Connect(InProcessDuplexSessionChannel channel, Uri address, MessageEncoder encoder)
         {
+            if (CallerGone != null && CallerGone())
+                throw new CommunicationObjectAbortedException("The page that opens this channel is gone.");
             Func<InProcessClientSession, IInProcessSession> createSession = Find(address);
             if (createSession == null)
                 throw new EndpointNotFoundException("There was no endpoint listening at " + address + " (no in-process server is registered for it).");

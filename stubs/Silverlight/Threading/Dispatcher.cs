@@ -10,17 +10,39 @@ namespace System.Windows.Threading
     public sealed class Dispatcher
     {
         private static Dispatcher main = new Dispatcher();
+        private static readonly AsyncLocal<Dispatcher> page = new AsyncLocal<Dispatcher>();
         private readonly Queue<DispatcherOperation> queue = new Queue<DispatcherOperation>();
         private readonly object gate = new object();
+        private bool shutDown;
 
-        /// <summary>The dispatcher of the one UI thread.</summary>
-        public static Dispatcher Main { get { return main; } }
+        /// <summary>
+        /// The dispatcher of the one UI thread. Threads that a page started keep that page's
+        /// dispatcher, so that their work does not reach a later page.
+        /// </summary>
+        public static Dispatcher Main { get { return page.Value ?? main; } }
 
-        /// <summary>Host: starts a fresh UI dispatcher (each start of the program).</summary>
+        /// <summary>Host: starts a fresh UI dispatcher on the UI thread (each start of the program).</summary>
         public static Dispatcher ResetMain()
         {
             main = new Dispatcher();
+            page.Value = main;
             return main;
+        }
+
+        /// <summary>True once the host has unloaded this dispatcher's page.</summary>
+        public bool IsShutDown
+        {
+            get { lock (gate) return shutDown; }
+        }
+
+        /// <summary>Host: the page is gone, as the plug-in unloads it; work posted to it is dropped.</summary>
+        public void ShutDown()
+        {
+            lock (gate)
+            {
+                shutDown = true;
+                queue.Clear();
+            }
         }
 
         /// <summary>The UI thread; set when the host's loop first runs the queue.</summary>
@@ -41,6 +63,7 @@ namespace System.Windows.Threading
             var op = new DispatcherOperation(d, args);
             lock (gate)
             {
+                if (shutDown) return op;
                 queue.Enqueue(op);
                 Monitor.PulseAll(gate);
             }
