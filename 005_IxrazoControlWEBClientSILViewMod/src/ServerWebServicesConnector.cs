@@ -26,7 +26,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
 		public const int SERVER_CONNECTION_TEST_INTERVAL_S = 60;  // interval v sekundach, kterym se na server posila testovaci udalost, ze jeho klient je online
 		#endregion DEFINIČNÍ PŘEDPIS
 
-		private static string MakeWebServiceUri() {
+		internal static string MakeWebServiceUri() {
 			Uri webServerRootUri;
 			string strWebServiceUri;
 

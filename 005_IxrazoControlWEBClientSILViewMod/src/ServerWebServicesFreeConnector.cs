@@ -1,8 +1,6 @@
 namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
 	using System;
 	using System.ServiceModel;
-	using System.Text;
-	using System.Windows;
 	using DanielVaughan.Logging;
 	using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 	using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServicesFree;
@@ -15,31 +13,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
 	/// </summary>
 	public class ServerWebServicesFreeConnector : IServerFreeServices {
 
+		// always https, beside WebUIServices.svc (in browser and out of it)
 		private static string MakeWebServiceUri() {
-			Uri webServerRootUri;
-			string strWebServiceUri;
-
-			// always https, beside WebUIServices.svc
-			if(!Application.Current.IsRunningOutOfBrowser) {
-				// the .xap may lie in ClientBin or elsewhere: the path up to ClientBin is the path of the web application
-				string[] arrSourcePath = Application.Current.Host.Source.AbsolutePath.Split('/');
-				StringBuilder sbWebUIServicePath = new StringBuilder();
-				foreach (string strPath in arrSourcePath) {
-					if(strPath.Length>0) {
-						if(String.Compare(strPath, "ClientBin", StringComparison.OrdinalIgnoreCase) == 0)
-							break;
-						sbWebUIServicePath.Append(strPath+'/');
-					}
-				}
-				webServerRootUri = new UriBuilder("https", Application.Current.Host.Source.Host) {
-					Path = sbWebUIServicePath + "WebUIServicesFree.svc",
-				}.Uri;
-				strWebServiceUri = webServerRootUri.ToString();
-			}
-			else
-				strWebServiceUri = "https://www.vehicle-portal.example/WebUIServicesFree.svc";  // out-of-browser: the domain of the service
-
-			return strWebServiceUri;
+			return new Uri(new Uri(ServerWebServicesConnector.MakeWebServiceUri()), "WebUIServicesFree.svc").ToString();
 		}
 
 		object syncObj = new object();
