@@ -80,6 +80,21 @@ namespace System.ServiceModel.PollingDuplex
             get { return Volatile.Read(ref pending); }
         }
 
+        /// <summary>
+        /// Runs work that the server does later (e.g. what a vehicle answers after a while), counted
+        /// as under way in PendingMessages until it has run.
+        /// </summary>
+        public static void Later(TimeSpan delay, Action action)
+        {
+            AddPending(1);
+            System.Threading.Tasks.Task.Delay(delay).ContinueWith(_ =>
+            {
+                try { action(); }
+                catch (Exception ex) { Console.Error.WriteLine("InProcessServiceHost: later work failed: " + ex); }
+                finally { AddPending(-1); }
+            });
+        }
+
         internal static void AddPending(int count)
         {
             Interlocked.Add(ref pending, count);

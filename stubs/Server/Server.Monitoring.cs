@@ -6,6 +6,7 @@
 // every session whose user sees the vehicle.
 using System;
 using System.Linq;
+using System.ServiceModel.PollingDuplex;
 
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.InterfaceSIL;
@@ -48,7 +49,8 @@ namespace Ixrazo.Server.StandIn
                     throw Fault(Msg_AccessDenied);
                 request = new WatchedDeviceEvent(EventType.WebPositionRequest, device.ID, DateTime.Now) { ID = Guid.NewGuid() };
             }
-            PushNewPosition(device.ID, null, null, null, null, EventType.PositionRequestResponse, request);
+            // The vehicle answers a while after the request was sent, as a real one does.
+            InProcessServiceHost.Later(TimeSpan.FromMilliseconds(300), () => PushNewPosition(device.ID, null, null, null, null, EventType.PositionRequestResponse, request));
             return request;
         }
 
