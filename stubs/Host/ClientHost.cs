@@ -91,13 +91,25 @@ namespace Ixrazo.Host
             Exception error = null;
             using (var done = new ManualResetEventSlim())
             {
-                Dispatcher.Main.BeginInvoke(new Action(() =>
+                var action = new Action(() =>
                 {
                     try { result = func(); }
                     catch (Exception ex) { error = ex; }
                     finally { done.Set(); }
-                }));
-                if (!done.Wait(TimeSpan.FromSeconds(30))) throw new TimeoutException("The UI thread did not run the action.");
+                });
+                var dispatcher = Dispatcher.Main;
+                dispatcher.BeginInvoke(action);
+                var until = DateTime.UtcNow.AddSeconds(30);
+                while (!done.Wait(50))
+                {
+                    if (DateTime.UtcNow > until) throw new TimeoutException("The UI thread did not run the action.");
+                    // The page reloaded before running it: the reloaded page runs it.
+                    if (dispatcher.IsShutDown && !done.IsSet)
+                    {
+                        dispatcher = Dispatcher.Main;
+                        dispatcher.BeginInvoke(action);
+                    }
+                }
             }
             if (error != null) throw new InvalidOperationException("The action failed on the UI thread: " + error.Message, error);
             WaitIdle();
@@ -255,14 +267,22 @@ namespace Ixrazo.Host
 
         private void ReloadPage(Uri address)
         {
-            lock (gate) pendingNavigation = null;
+            lock (gate)
+            {
+                pendingNavigation = null;
+                busy = true;
+            }
             try { App.RaiseExit(); } catch (Exception ex) { Console.Error.WriteLine("Host: " + ex.Message); }
             Dispatcher.Main.ShutDown();
             CloseSessions();
             PageAddress = address;
             Application.StartsOutOfBrowser = false;
             StartPage();
-            lock (gate) lastWorkUtc = DateTime.UtcNow;
+            lock (gate)
+            {
+                busy = false;
+                lastWorkUtc = DateTime.UtcNow;
+            }
         }
 
         /// <summary>The page navigates itself (a reload to the login page): the browser loads that address anew.</summary>
