@@ -32,8 +32,8 @@ namespace Ixrazo.Control.InterfaceSIL
         }
 
         /// <summary>
-        /// Stays null until set by the byte constructor or the Data setter; the flag getters and
-        /// the byte conversion index it, so they need a value first.
+        /// Holds 0 (every flag clear) until set by the byte constructor or the Data setter; the
+        /// flag getters and the byte conversion read it.
         /// </summary>
         private BYTE data;
 

@@ -79,7 +79,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             // Any close that does not come through CloseOk, such as the window's own close button,
             // reports Cancel, the value set in the constructor.
             if (OnViewClosed != null) OnViewClosed(this, dialogResult);
-            if (EditPasswordFinishedEvent != null) EditPasswordFinishedEvent(this, dialogResult);
         }
 
 

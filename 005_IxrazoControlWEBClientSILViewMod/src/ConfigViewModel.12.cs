@@ -674,6 +674,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             }
         }
 
+        /// <summary>
+        /// Busy flags, one per settings area, so that each tab shows its own progress state.
+        /// </summary>
         private bool _loadUsersConfigDataInProgress;
         /// <summary>
         /// While this is true, selecting the common tab will not request users again.
@@ -731,6 +734,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             }
         }
 
+        /// <summary>
+        /// Filtered view over _subordinateUsersInfo. The search text below drives its filter.
+        /// </summary>
         private PagedCollectionView _subordinateUsersInfoView;
         /// <summary>
         /// The view is created lazily and, unlike the other accessors, without the lock. It always

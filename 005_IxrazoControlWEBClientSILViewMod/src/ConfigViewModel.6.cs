@@ -28,16 +28,16 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 {
                     if (actRouteForEditBeforeImportIndex < routesForImport.Count)
                     {
-                        // The import walks routesForImport one view at a time: each Yes opens the
+                        // The import walks routesForImport one view at a time: each OK opens the
                         // next route, and the close of the last one sends all of them. Any answer
-                        // but Yes ends the walk, and nothing is sent.
+                        // but OK ends the walk, and nothing is sent.
                         IEditRouteViewModel vm = clientGuiServices.EditRouteViewModel;
                         vm.ViewCaption = Resources.Catalog.Caption_EditNewRoute;
                         vm.Route = routesForImport[actRouteForEditBeforeImportIndex];
                         vm.OnViewClosed += editNewRouteBeforeImportFinishedWeakEvent.Event;
                         vm.View.Show();
-                        // The index moves past the route just shown, so the next Yes shows the
-                        // following route. Once it reaches routesForImport.Count, the next Yes
+                        // The index moves past the route just shown, so the next OK shows the
+                        // following route. Once it reaches routesForImport.Count, the next OK
                         // sends the batch.
                         actRouteForEditBeforeImportIndex++;
                     }
@@ -176,7 +176,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         }
 
         /// <summary>
-        /// Runs when the edit view for an existing route closes. Only Yes sends the edited route to
+        /// Runs when the edit view for an existing route closes. Only OK sends the edited route to
         /// the server; the view model is always unhooked and disposed.
         /// </summary>
         private void editExistingRouteFinished(IEditRouteViewModel extVM, MessageBoxResult extResult)

@@ -38,7 +38,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 {
   public class EditDevicePermissionsViewModel : UtilSilver.DialogViewModelBase<ControlIView.IEditDevicePermissionsView, IEditDevicePermissionsViewModel>, IEditDevicePermissionsViewModel
   {
-      public static event Action<IEditDevicePermissionsViewModel, System.Windows.MessageBoxResult> EditDevicePermissionsFinishedEvent;
+    public static event Action<IEditDevicePermissionsViewModel, System.Windows.MessageBoxResult> EditDevicePermissionsFinishedEvent;
     private readonly ILog log;
 
     private object syncObj = new object();

@@ -130,7 +130,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 			{
 				this.OnViewClosed(this, dialogResult);
 			}
-			if(EditDriverFinishedEvent != null) EditDriverFinishedEvent(this, dialogResult);
 		}
 
 		/// <summary>

@@ -88,7 +88,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
             if ((this.OnViewClosed != null)) {
                 this.OnViewClosed(this, this.dialogResult);
             }
-            if ((SetPasswordFinishedEvent != null)) SetPasswordFinishedEvent(this, this.dialogResult);
         }
         
         /// <summary>

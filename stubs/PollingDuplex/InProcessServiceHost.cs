@@ -45,20 +45,6 @@ namespace System.ServiceModel.PollingDuplex
             }
         }
 
-        /// <summary>Removes every registration and ends every open session (a fresh start).</summary>
-        public static void Reset()
-        {
-            List<InProcessClientSession> open;
-            lock (sync)
-            {
-                registrations.Clear();
-                open = new List<InProcessClientSession>(sessions);
-                sessions.Clear();
-            }
-            foreach (InProcessClientSession s in open)
-                s.Close();
-        }
-
         /// <summary>The sessions now open (one per open client channel).</summary>
         public static IList<InProcessClientSession> Sessions
         {

@@ -72,12 +72,6 @@ namespace Ixrazo.Host
                 data = fresh;
         }
 
-        /// <summary>The address of WebUIServices as the client's connector builds it from the page.</summary>
-        public static Uri ServiceAddress(Uri pageAddress)
-        {
-            return new Uri(ServiceRoot(pageAddress), SERVICE_NAME);
-        }
-
         static IInProcessSession OpenFreeSession(InProcessClientSession client)
         {
             return new DispatchingSession(client, new ServiceDispatcher(typeof(IWebUIServicesFree), new FreeServer()));

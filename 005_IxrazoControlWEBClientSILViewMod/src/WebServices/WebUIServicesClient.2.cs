@@ -18,6 +18,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices {
         
         public WebUIServicesClient(System.ServiceModel.InstanceContext callbackInstance, string endpointConfigurationName, string remoteAddress) : 
                 base(callbackInstance) {
+            this.Endpoint.Address = new System.ServiceModel.EndpointAddress(remoteAddress);
         }
         
         public WebUIServicesClient(
@@ -25,6 +26,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices {
                 string endpointConfigurationName, 
                 System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(callbackInstance) {
+            this.Endpoint.Address = remoteAddress;
         }
         
         public WebUIServicesClient(System.ServiceModel.InstanceContext callbackInstance, System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 

@@ -8,7 +8,7 @@ namespace Ixrazo.Control.Interface.SILBL.Interface
   /// Couples one logbook ride with one fuel receipt. The parameterless constructor leaves both
   /// properties null; the other constructor guarantees both are set.
   /// </summary>
-  public class Ride_FuelAccountingReceiptPair
+  public partial class Ride_FuelAccountingReceiptPair
   {
     #region Constructor and destructor
     public Ride_FuelAccountingReceiptPair() {}

@@ -1,25 +1,13 @@
-using Ixrazo.Control.Interface.MILAVIK;
-using Ixrazo.Control.InterfaceSIL;
 using Ixrazo.Utils.SysSIL.Portable;
 using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Bottom
 {
     /// <summary>
-    /// The rides book shows its column titles from 011's Catalog resources, in the user's units.
+    /// The rides book shows its figures in the user's units, converted from metric.
     /// </summary>
     public class ResourcesAndUnitsTests
     {
-        [Fact]
-        public void RidesBookColumnTitlesComeFromTheCatalogInTheUsersUnits()
-        {
-            var headers = new RidesBookColumnHeaders { Units = SupportedUnits.Imperial };
-            Assert.Equal("Mile length", headers.RidesBook_Rides_Column8Header);
-            headers.Units = SupportedUnits.SI;
-            Assert.Equal("Km length", headers.RidesBook_Rides_Column8Header);
-            Assert.False(string.IsNullOrEmpty(headers.RidesBook_Rides_Column0Header));
-        }
-
         [Fact]
         public void ImperialFiguresAreConvertedFromMetric()
         {

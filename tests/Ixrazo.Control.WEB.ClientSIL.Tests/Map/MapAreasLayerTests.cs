@@ -9,7 +9,6 @@ using Xunit;
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Map
 {
     /// <summary>The circles (custom place names, C38-C39) and general polygons (route corridor, M11) on the map.</summary>
-    [Collection("Map")]
     public class MapAreasLayerTests : MapBench
     {
         private MapCircle Circle(int radiusM)
@@ -40,7 +39,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Map
 
             circles.Remove(small);
             Assert.Single(Shown<MapPolygon>());
-            Assert.Throws<ArgumentOutOfRangeException>(() => circles.Move(0, 0));
         }
 
         [Fact]

@@ -15,10 +15,6 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Map
 {
-    /// <summary>The map's view changes run from the UI dispatcher's queue, which is one for the process: map tests run alone.</summary>
-    [CollectionDefinition("Map", DisableParallelization = true)]
-    public class MapCollection { }
-
     /// <summary>A fresh map on a fresh UI dispatcher (the test's thread), and what the map shows.</summary>
     public abstract class MapBench : IDisposable
     {

@@ -9,7 +9,6 @@ using Xunit;
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Map
 {
     /// <summary>Which devices MapDevicesData puts on the devices layer and takes off (M1).</summary>
-    [Collection("Map")]
     public class MapDevicesLayerTests : MapBench
     {
         private sealed class ResettableCollection<T> : ObservableCollection<T>

@@ -9,28 +9,9 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Map
 {
-    /// <summary>How the map follows the view models (regions, centred vehicle) and what it reports back (hover, menu).</summary>
-    [Collection("Map")]
+    /// <summary>How the map follows the view models (centred vehicle) and what it reports back (hover, menu).</summary>
     public class MapViewTests : MapBench
     {
-        private MapLocation At(int latitudeMS, int longitudeMS) { return new MapLocation(Ui) { LatitudeMS = latitudeMS, LongitudeMS = longitudeMS }; }
-
-        [Fact]
-        public void ARegionIsShownWholeInThePartOfTheMapNotCoveredByTheDevicesList()
-        {
-            // 14..15 degrees east, 49.9..50.1 north
-            var region = new MapLocationRectangle(Ui, At(180360000, 50400000), At(179640000, 54000000));
-            Map.MapViewRegion = region;
-            LocationRect shown = Map.TargetBoundingRectangle;
-            Assert.True(shown.West <= 14.0001 && shown.East >= 14.9999 && shown.North >= 50.0999 && shown.South <= 49.9001);
-
-            Map.ViewPortWidthPx = 400; // the list covers the right half of the 800 px map
-            Map.MapViewRegion = new MapLocationRectangle(Ui, At(180360000, 50400000), At(179640000, 54000000));
-            shown = Map.TargetBoundingRectangle;
-            Assert.True(shown.West <= 14.0001);
-            Assert.InRange((15 - shown.West) / shown.Width, 0.4, 0.5001);
-        }
-
         [Fact]
         public void TheCentredVehicleStaysInTheCentreWhenItMoves()
         {

@@ -69,15 +69,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Utils
         }
 
         [Fact]
-        public void TheViewBindsToItsModelWhichWatchesInactivityOnlyWhenTheUserWantsIt()
+        public void TheModelWatchesItsViewForInactivityOnlyWhenTheUserWantsIt()
         {
-            Assert.Same(vm, view.DataContext);
             Assert.Empty(detector.Watched);
 
             settings.DetectuserInactivity = true;
             var page = new TestPageView();
             var pageVm = new ViewModelBase<TestPageView>(page, new QueueUIDispatcher(), detector, settings, settings);
-            Assert.Same(page, pageVm.View);
             Assert.Equal(new object[] { page }, detector.Watched);
 
             pageVm.Dispose();

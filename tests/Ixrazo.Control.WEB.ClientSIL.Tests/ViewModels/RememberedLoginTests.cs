@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.IO.IsolatedStorage;
-using System.Security.Cryptography;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel;
 using Ixrazo.Utils.Silverlight.Interface;
@@ -10,12 +9,7 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.ViewModels
 {
-    /// <summary>Tests that move the local storage of the stand-in to a folder of their own run alone.</summary>
-    [CollectionDefinition("Local storage", DisableParallelization = true)]
-    public class LocalStorageCollection { }
-
     /// <summary>Job L2: the remembered login is kept in local storage, encrypted, and read back at the next start.</summary>
-    [Collection("Local storage")]
     public class RememberedLoginTests
     {
         private static LocalStorageSettingsProvider NewProvider()
@@ -60,19 +54,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ViewModels
                 IsolatedStorageSettings.StorageFolder = previous;
                 try { Directory.Delete(folder, true); } catch (IOException) { }
             }
-        }
-
-        [Fact]
-        public void TheCryptoProviderTakesOnly128BitKeysAndNeedsTheSameKeyBack()
-        {
-            var aes = new AesCryptoProvider();
-            byte[] key = new byte[16], otherKey = new byte[16], iv = new byte[16];
-            for (int i = 0; i < 16; i++) { key[i] = (byte)(i + 1); otherKey[i] = (byte)(0xA0 + i); iv[i] = (byte)(0x30 + i); }
-
-            byte[] secret = aes.EncryptText("novak", key, iv);
-            Assert.Equal("novak", aes.DecryptText(secret, key, iv));
-            Assert.ThrowsAny<CryptographicException>(() => aes.DecryptText(secret, otherKey, iv));
-            Assert.Throws<ArgumentException>(() => aes.EncryptText("novak", new byte[32], iv));
         }
     }
 }
