@@ -1,7 +1,6 @@
 // Stand-in for Silverlight's buttons (System.Windows.Controls.Primitives.ButtonBase, ToggleButton;
-// System.Windows.Controls.Button, CheckBox). Nothing is drawn: the host or a test "clicks" a
-// button with PerformClick(), which raises Click (a check box toggles first) and executes the
-// button's Command as a real click does; a button with a Command is enabled while it can execute.
+// System.Windows.Controls.Button, CheckBox). Nothing is drawn: a button with a Command is enabled
+// while it can execute; a check box raises Checked, Unchecked or Indeterminate as IsChecked changes.
 using System;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
@@ -17,22 +16,6 @@ namespace System.Windows.Controls.Primitives
         public object CommandParameter { get { return GetValue(CommandParameterProperty); } set { SetValue(CommandParameterProperty, value); } }
 
         public event RoutedEventHandler Click;
-
-        /// <summary>Host and tests: a user's click. Does nothing on a disabled or hidden button; true if it clicked.</summary>
-        public bool PerformClick()
-        {
-            if (!IsEnabled || Visibility != Visibility.Visible) return false;
-            OnClick();
-            return true;
-        }
-
-        /// <summary>Raises Click, then executes the Command if it can execute (the order of Silverlight).</summary>
-        protected virtual void OnClick()
-        {
-            if (Click != null) Click(this, new RoutedEventArgs { OriginalSource = this });
-            ICommand command = Command;
-            if (command != null && command.CanExecute(CommandParameter)) command.Execute(CommandParameter);
-        }
 
         private static void OnCommandChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -64,24 +47,10 @@ namespace System.Windows.Controls.Primitives
         public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(ToggleButton), new PropertyMetadata(false, OnIsCheckedChanged));
 
         public bool? IsChecked { get { return (bool?)GetValue(IsCheckedProperty); } set { SetValue(IsCheckedProperty, value); } }
-        public bool IsThreeState { get; set; }
 
         public event RoutedEventHandler Checked;
         public event RoutedEventHandler Unchecked;
         public event RoutedEventHandler Indeterminate;
-
-        /// <summary>A click toggles first, then raises Click.</summary>
-        protected override void OnClick()
-        {
-            OnToggle();
-            base.OnClick();
-        }
-
-        protected internal virtual void OnToggle()
-        {
-            if (IsChecked == true) IsChecked = IsThreeState ? (bool?)null : false;
-            else IsChecked = IsChecked.HasValue;
-        }
 
         protected virtual void OnChecked(RoutedEventArgs e) { if (Checked != null) Checked(this, e); }
         protected virtual void OnUnchecked(RoutedEventArgs e) { if (Unchecked != null) Unchecked(this, e); }

@@ -27,7 +27,6 @@ namespace System.Windows.Controls
         public FontFamily FontFamily { get; set; }
         public HorizontalAlignment HorizontalContentAlignment { get; set; }
         public VerticalAlignment VerticalContentAlignment { get; set; }
-        public ControlTemplate Template { get; set; }
         public int TabIndex { get; set; }
         public bool IsTabStop { get; set; } = true;
 
@@ -43,10 +42,6 @@ namespace System.Windows.Controls
             if (old != this) RaiseGotFocus();
             return true;
         }
-
-        public bool ApplyTemplate() { return false; }
-        protected DependencyObject GetTemplateChild(string childName) { return null; }
-        public virtual void OnApplyTemplate() { }
     }
 
     [ContentProperty("Content")]
@@ -55,7 +50,6 @@ namespace System.Windows.Controls
         public static readonly DependencyProperty ContentProperty = DependencyProperty.Register("Content", typeof(object), typeof(ContentControl), new PropertyMetadata(null, OnContentChanged));
 
         public object Content { get { return GetValue(ContentProperty); } set { SetValue(ContentProperty, value); } }
-        public DataTemplate ContentTemplate { get; set; }
 
         private static void OnContentChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -185,20 +179,6 @@ namespace System.Windows.Controls
     public class StackPanel : Panel
     {
         public Orientation Orientation { get; set; }
-    }
-
-    public class Canvas : Panel
-    {
-        public static readonly DependencyProperty LeftProperty = DependencyProperty.RegisterAttached("Left", typeof(double), typeof(Canvas), new PropertyMetadata(0.0));
-        public static readonly DependencyProperty TopProperty = DependencyProperty.RegisterAttached("Top", typeof(double), typeof(Canvas), new PropertyMetadata(0.0));
-        public static readonly DependencyProperty ZIndexProperty = DependencyProperty.RegisterAttached("ZIndex", typeof(int), typeof(Canvas), new PropertyMetadata(0));
-
-        public static double GetLeft(UIElement element) { return (double)element.GetValue(LeftProperty); }
-        public static void SetLeft(UIElement element, double length) { element.SetValue(LeftProperty, length); }
-        public static double GetTop(UIElement element) { return (double)element.GetValue(TopProperty); }
-        public static void SetTop(UIElement element, double length) { element.SetValue(TopProperty, length); }
-        public static int GetZIndex(UIElement element) { return (int)element.GetValue(ZIndexProperty); }
-        public static void SetZIndex(UIElement element, int value) { element.SetValue(ZIndexProperty, value); }
     }
 
     [ContentProperty("Child")]

@@ -8,37 +8,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
-using System.Globalization;
 
 namespace System.Windows.Controls
 {
-    public enum DataGridSelectionMode { Extended, Single }
-
-    public enum DataGridLengthUnitType { Auto, Pixel, SizeToCells, SizeToHeader, Star }
-
-    public struct DataGridLength
-    {
-        public DataGridLength(double value) : this(value, DataGridLengthUnitType.Pixel) { }
-        public DataGridLength(double value, DataGridLengthUnitType type) : this() { Value = value; UnitType = type; }
-
-        public double Value { get; private set; }
-        public DataGridLengthUnitType UnitType { get; private set; }
-        public static DataGridLength Auto { get { return new DataGridLength(1, DataGridLengthUnitType.Auto); } }
-        public static DataGridLength SizeToCells { get { return new DataGridLength(1, DataGridLengthUnitType.SizeToCells); } }
-        public static DataGridLength SizeToHeader { get { return new DataGridLength(1, DataGridLengthUnitType.SizeToHeader); } }
-
-        /// <summary>Parses "Auto", "SizeToCells", "SizeToHeader", "*", "2*" or a pixel value as XAML writes it.</summary>
-        public static DataGridLength Parse(string s)
-        {
-            s = s.Trim();
-            if (string.Equals(s, "Auto", StringComparison.OrdinalIgnoreCase)) return Auto;
-            if (string.Equals(s, "SizeToCells", StringComparison.OrdinalIgnoreCase)) return SizeToCells;
-            if (string.Equals(s, "SizeToHeader", StringComparison.OrdinalIgnoreCase)) return SizeToHeader;
-            if (s.EndsWith("*")) return new DataGridLength(s.Length == 1 ? 1 : double.Parse(s.TrimEnd('*'), CultureInfo.InvariantCulture), DataGridLengthUnitType.Star);
-            return new DataGridLength(double.Parse(s, CultureInfo.InvariantCulture));
-        }
-    }
-
     public abstract class DataGridColumn : DependencyObject
     {
         /// <summary>x:Name: Silverlight keeps it in the column's Name dependency property.</summary>
@@ -50,17 +22,12 @@ namespace System.Windows.Controls
 
         public object Header { get; set; }
         public Visibility Visibility { get; set; }
-        public DataGridLength Width { get; set; } = DataGridLength.Auto;
         public string SortMemberPath { get; set; }
         public bool CanUserSort { get; set; } = true;
         public bool IsReadOnly { get; set; }
     }
 
-    public class DataGridTemplateColumn : DataGridColumn
-    {
-        public DataTemplate CellTemplate { get; set; }
-        public DataTemplate CellEditingTemplate { get; set; }
-    }
+    public class DataGridTemplateColumn : DataGridColumn { }
 
     /// <summary>The row of one item (the grid makes none: rows are not realized).</summary>
     public class DataGridRow : Control
@@ -94,11 +61,10 @@ namespace System.Windows.Controls
         public int SelectedIndex { get { return (int)GetValue(SelectedIndexProperty); } set { SetValue(SelectedIndexProperty, value); } }
         public bool IsReadOnly { get { return (bool)GetValue(IsReadOnlyProperty); } set { SetValue(IsReadOnlyProperty, value); } }
 
-        /// <summary>The selected items: the selected item first; with Extended selection more can be added.</summary>
+        /// <summary>The selected items: the selected item first; more can be added.</summary>
         public IList SelectedItems { get { return selectedItems; } }
 
         public ObservableCollection<DataGridColumn> Columns { get { return columns; } }
-        public DataGridSelectionMode SelectionMode { get; set; }
         public bool AutoGenerateColumns { get; set; } = true;
         public bool CanUserSortColumns { get; set; } = true;
 
@@ -209,8 +175,6 @@ namespace System.Windows.Controls
         private void OnSelectedItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             if (syncing) return;
-            if (SelectionMode == DataGridSelectionMode.Single && selectedItems.Count > 1)
-                throw new InvalidOperationException("Can only change SelectedItems collection in multiple selection modes.");
             var added = new List<object>();
             if (e.NewItems != null)
                 foreach (object o in e.NewItems)

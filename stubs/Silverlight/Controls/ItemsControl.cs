@@ -16,14 +16,12 @@ namespace System.Windows.Controls
     {
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(ItemsControl), new PropertyMetadata(null, OnItemsSourceChanged));
         public static readonly DependencyProperty DisplayMemberPathProperty = DependencyProperty.Register("DisplayMemberPath", typeof(string), typeof(ItemsControl), new PropertyMetadata(null));
-        public static readonly DependencyProperty ItemTemplateProperty = DependencyProperty.Register("ItemTemplate", typeof(DataTemplate), typeof(ItemsControl), new PropertyMetadata(null));
 
         private ItemCollection items;
 
         public ItemCollection Items { get { return items ?? (items = new ItemCollection(this)); } }
         public IEnumerable ItemsSource { get { return (IEnumerable)GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
         public string DisplayMemberPath { get { return (string)GetValue(DisplayMemberPathProperty); } set { SetValue(DisplayMemberPathProperty, value); } }
-        public DataTemplate ItemTemplate { get { return (DataTemplate)GetValue(ItemTemplateProperty); } set { SetValue(ItemTemplateProperty, value); } }
 
         private static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -41,20 +39,6 @@ namespace System.Windows.Controls
                 var ui = o as UIElement;
                 if (ui != null) yield return ui;
             }
-        }
-
-        /// <summary>The text an item shows: its DisplayMemberPath value, else the item itself.</summary>
-        internal static object MemberValue(object item, string path)
-        {
-            if (item == null || string.IsNullOrEmpty(path)) return item;
-            object o = item;
-            foreach (string part in path.Split('.'))
-            {
-                if (o == null) return null;
-                var pi = o.GetType().GetProperty(part);
-                o = pi == null ? null : pi.GetValue(o, null);
-            }
-            return o;
         }
     }
 

@@ -3,15 +3,8 @@ using System;
 
 namespace System.Windows.Input
 {
-    public enum Key { None = 0, Back = 1, Tab = 2, Enter = 3, Shift = 4, Ctrl = 5, Alt = 6, CapsLock = 7, Escape = 8, Space = 9, PageUp = 10, PageDown = 11, End = 12, Home = 13, Left = 14, Up = 15, Right = 16, Down = 17, Insert = 18, Delete = 19, Unknown = 255 }
-
-    [Flags]
-    public enum ModifierKeys { None = 0, Alt = 1, Control = 2, Shift = 4, Windows = 8, Apple = 8 }
-
-    public static class Keyboard
-    {
-        public static ModifierKeys Modifiers { get; set; }
-    }
+    /// <summary>The keys that the client tells apart.</summary>
+    public enum Key { Enter = 3, Escape = 8, Space = 9 }
 
     public class MouseEventArgs : RoutedEventArgs
     {

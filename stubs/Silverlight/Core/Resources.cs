@@ -1,9 +1,9 @@
-// Stand-in for Silverlight's resource dictionaries, styles and templates: kept as data, not applied.
+// Stand-in for Silverlight's resource dictionaries, kept as data, and the Style that an element's
+// Style property holds (never applied).
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Windows.Markup;
 
 namespace System.Windows
 {
@@ -56,38 +56,5 @@ namespace System.Windows
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 
-    [ContentProperty("Setters")]
-    public sealed class Style : DependencyObject
-    {
-        public Style() { }
-        public Style(Type targetType) { TargetType = targetType; }
-        public Type TargetType { get; set; }
-        public Style BasedOn { get; set; }
-        public SetterBaseCollection Setters { get; } = new SetterBaseCollection();
-    }
-
-    public class SetterBase : DependencyObject { }
-
-    public sealed class Setter : SetterBase
-    {
-        public Setter() { }
-        public Setter(DependencyProperty property, object value) { Property = property; Value = value; }
-        public DependencyProperty Property { get; set; }
-        public object Value { get; set; }
-    }
-
-    public sealed class SetterBaseCollection : Collection<SetterBase> { }
-
-    public abstract class FrameworkTemplate : DependencyObject { }
-
-    /// <summary>A template is kept but never expanded: nothing is drawn.</summary>
-    public class DataTemplate : FrameworkTemplate
-    {
-        public object LoadContent() { return null; }
-    }
-
-    public class ControlTemplate : FrameworkTemplate
-    {
-        public Type TargetType { get; set; }
-    }
+    public sealed class Style : DependencyObject { }
 }

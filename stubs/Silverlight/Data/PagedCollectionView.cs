@@ -1,7 +1,7 @@
 // Stand-in for Silverlight's System.Windows.Data.PagedCollectionView (System.Windows.Data.dll):
 // a view over a collection that really filters (Filter), sorts (SortDescriptions, property paths
-// such as "Card.CardNumber"), pages (PageSize, PageIndex, MoveToPage with PageChanging/PageChanged)
-// and keeps a current item. It follows the source's CollectionChanged, and reports each change of
+// such as "Card.CardNumber") and pages (PageSize, PageIndex, MoveToPage with
+// PageChanging/PageChanged). It follows the source's CollectionChanged, and reports each change of
 // the view as a Reset.
 using System;
 using System.Collections;
@@ -14,19 +14,15 @@ using System.Reflection;
 
 namespace System.Windows.Data
 {
-    public sealed class PagedCollectionView : ICollectionView, IPagedCollectionView, IEnumerable, INotifyCollectionChanged, INotifyPropertyChanged
+    public sealed class PagedCollectionView : IPagedCollectionView, IEnumerable, INotifyCollectionChanged, INotifyPropertyChanged
     {
         private readonly IEnumerable source;
         private readonly SortDescriptionCollection sortDescriptions = new SortDescriptionCollection();
         private List<object> filtered = new List<object>(); // filtered and sorted, all pages
         private List<object> page = new List<object>();     // the items of the current page
         private Predicate<object> filter;
-        private CultureInfo culture;
         private int pageSize;
         private int pageIndex;
-        private int currentPosition = -1;
-        private object currentItem;
-        private int deferLevel;
 
         public PagedCollectionView(IEnumerable source)
         {
@@ -36,13 +32,10 @@ namespace System.Windows.Data
             if (notifying != null) notifying.CollectionChanged += (s, e) => Refresh();
             sortDescriptions.CollectionChanged += (s, e) => Refresh();
             Rebuild();
-            SetCurrent(page.Count > 0 ? 0 : -1);
         }
 
         public event NotifyCollectionChangedEventHandler CollectionChanged;
         public event PropertyChangedEventHandler PropertyChanged;
-        public event EventHandler CurrentChanged;
-        public event CurrentChangingEventHandler CurrentChanging;
         public event EventHandler<EventArgs> PageChanged;
         public event EventHandler<PageChangingEventArgs> PageChanging;
 
@@ -50,12 +43,6 @@ namespace System.Windows.Data
 
         public bool CanFilter { get { return true; } }
         public bool CanSort { get { return true; } }
-
-        public CultureInfo Culture
-        {
-            get { return culture ?? CultureInfo.CurrentCulture; }
-            set { culture = value; Refresh(); }
-        }
 
         /// <summary>Keeps only the items for which the predicate is true; setting it refreshes the view.</summary>
         public Predicate<object> Filter
@@ -82,37 +69,13 @@ namespace System.Windows.Data
         /// <summary>Filters, sorts and pages the source again and tells the listeners (Reset).</summary>
         public void Refresh()
         {
-            if (deferLevel > 0) return;
-            object oldCurrent = currentItem;
             int oldCount = page.Count, oldItemCount = filtered.Count, oldPageIndex = pageIndex;
             Rebuild();
-            int at = oldCurrent != null ? page.IndexOf(oldCurrent) : -1;
-            if (at < 0 && page.Count > 0) at = 0;
             var h = CollectionChanged;
             if (h != null) h(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
-            SetCurrent(at);
             if (oldCount != page.Count) OnPropertyChanged("Count");
             if (oldItemCount != filtered.Count) { OnPropertyChanged("ItemCount"); OnPropertyChanged("TotalItemCount"); }
             if (oldPageIndex != pageIndex) OnPropertyChanged("PageIndex");
-        }
-
-        public IDisposable DeferRefresh()
-        {
-            deferLevel++;
-            return new Deferral(this);
-        }
-
-        private sealed class Deferral : IDisposable
-        {
-            private PagedCollectionView view;
-            public Deferral(PagedCollectionView view) { this.view = view; }
-            public void Dispose()
-            {
-                if (view == null) return;
-                var v = view;
-                view = null;
-                if (--v.deferLevel == 0) v.Refresh();
-            }
         }
 
         private void Rebuild()
@@ -124,7 +87,7 @@ namespace System.Windows.Data
             {
                 string path = sd.PropertyName;
                 Func<object, object> key = i => ValueAt(i, path);
-                IComparer<object> comparer = new ValueComparer(Culture);
+                IComparer<object> comparer = new ValueComparer(CultureInfo.CurrentCulture);
                 if (ordered == null)
                     ordered = sd.Direction == ListSortDirection.Ascending ? items.OrderBy(key, comparer) : items.OrderByDescending(key, comparer);
                 else
@@ -169,57 +132,6 @@ namespace System.Windows.Data
                 if (c != null && x.GetType() == y.GetType()) return c.CompareTo(y);
                 return string.Compare(x.ToString(), y.ToString(), culture, CompareOptions.None);
             }
-        }
-
-        // ---- current item --------------------------------------------------------------------
-
-        public object CurrentItem { get { return currentItem; } }
-        public int CurrentPosition { get { return currentPosition; } }
-        public bool IsCurrentBeforeFirst { get { return currentPosition < 0; } }
-        public bool IsCurrentAfterLast { get { return currentPosition >= page.Count; } }
-
-        public bool MoveCurrentTo(object item)
-        {
-            if (item == null) return MoveCurrentToPosition(-1);
-            int at = page.IndexOf(item);
-            return at >= 0 && MoveCurrentToPosition(at);
-        }
-
-        public bool MoveCurrentToFirst() { return MoveCurrentToPosition(0); }
-        public bool MoveCurrentToLast() { return MoveCurrentToPosition(page.Count - 1); }
-        public bool MoveCurrentToNext() { return currentPosition < page.Count && MoveCurrentToPosition(currentPosition + 1); }
-        public bool MoveCurrentToPrevious() { return currentPosition >= 0 && MoveCurrentToPosition(currentPosition - 1); }
-
-        public bool MoveCurrentToPosition(int position)
-        {
-            if (position < -1 || position > page.Count) throw new ArgumentOutOfRangeException("position");
-            if (position != currentPosition || !Equals(currentItem, ItemAtOrNull(position)))
-            {
-                var changing = new CurrentChangingEventArgs(true);
-                var h = CurrentChanging;
-                if (h != null) h(this, changing);
-                if (changing.Cancel) return false;
-                SetCurrent(position);
-            }
-            return currentItem != null;
-        }
-
-        private object ItemAtOrNull(int position)
-        {
-            return position >= 0 && position < page.Count ? page[position] : null;
-        }
-
-        private void SetCurrent(int position)
-        {
-            object item = ItemAtOrNull(position);
-            bool changed = position != currentPosition || !ReferenceEquals(item, currentItem);
-            currentPosition = position;
-            currentItem = item;
-            if (!changed) return;
-            var h = CurrentChanged;
-            if (h != null) h(this, EventArgs.Empty);
-            OnPropertyChanged("CurrentItem");
-            OnPropertyChanged("CurrentPosition");
         }
 
         // ---- paging ------------------------------------------------------------------------
