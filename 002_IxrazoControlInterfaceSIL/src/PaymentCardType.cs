@@ -64,7 +64,8 @@ namespace Ixrazo.Control.InterfaceSIL
         /// </summary>
         DOPAZ,
         // Names used by the newer code, numbered after the existing members.
-        MasterCard,
         UNKNOWN,
+        // The edit dialog's default card type: the first issuer, the one numbered on its own.
+        MasterCard = CCS,
     }
 }

@@ -153,7 +153,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Dialogs
             Assert.False(Get(() => edit.CloseOkCommand.CanExecute(null)));
             Do(() => edit.CloseOkCommand.Execute(null));
             Assert.Same(edit, Dialog<EditPaymentCardViewModel>());
-            Do(() => { edit.CardNumber = "7005 0099 1111 2222"; edit.CardType = PaymentCardType.CCS; edit.CloseOkCommand.Execute(null); });
+            Do(() => { edit.CardNumber = "7005 0099 1111 2222"; edit.CloseOkCommand.Execute(null); });
             Assert.Equal(3, Get(() => cards.CardsView.Cast<PaymentCardInfo>().Count()));
             Assert.Equal(PaymentCardType.CCS, ServerCard("7005 0099 1111 2222").CardType);
 
