@@ -1,7 +1,11 @@
-// Stand-in for Silverlight's System.Windows.Data bindings: a binding is recorded on its element,
-// and UpdateSource is a no-op (no binding engine: the view models are driven directly).
+// Stand-in for Silverlight's System.Windows.Data bindings: a binding carries the value at its path
+// of its source (the binding's Source, else the element's DataContext) into the target when it is
+// set, when the DataContext changes and when the source raises PropertyChanged; a TwoWay binding
+// writes the target's changes back to the source. No validation.
 using System;
+using System.ComponentModel;
 using System.Globalization;
+using System.Reflection;
 
 namespace System.Windows.Data
 {
@@ -50,10 +54,24 @@ namespace System.Windows.Data
 
     public sealed class BindingExpression : BindingExpressionBase
     {
+        private readonly object plainTarget;
+        private readonly PropertyInfo plainProperty;
+        private INotifyPropertyChanged listened;
+        private bool writing;
+
         internal BindingExpression(FrameworkElement target, DependencyProperty property, Binding binding)
         {
             Target = target;
             Property = property;
+            ParentBinding = binding;
+        }
+
+        /// <summary>XAML: binds a plain property of an object that is not an element (a transform); the element that holds it gives the DataContext.</summary>
+        internal BindingExpression(FrameworkElement holder, object target, PropertyInfo property, Binding binding)
+        {
+            Target = holder;
+            plainTarget = target;
+            plainProperty = property;
             ParentBinding = binding;
         }
 
@@ -62,25 +80,95 @@ namespace System.Windows.Data
         public Binding ParentBinding { get; private set; }
         public object DataItem { get { return ParentBinding.Source ?? Target.DataContext; } }
 
+        private bool WholeSource { get { return ParentBinding.Path == null || string.IsNullOrEmpty(ParentBinding.Path.Path); } }
+
+        /// <summary>Takes the source anew (set, DataContext changed): carries its value into the target and listens to its PropertyChanged.</summary>
+        internal void Refresh()
+        {
+            Detach();
+            object item = DataItem;
+            listened = ParentBinding.Mode == BindingMode.OneTime ? null : item as INotifyPropertyChanged;
+            if (listened != null) listened.PropertyChanged += OnSourceChanged;
+            UpdateTarget(item);
+        }
+
+        internal void Detach()
+        {
+            if (listened != null) listened.PropertyChanged -= OnSourceChanged;
+            listened = null;
+        }
+
+        private void OnSourceChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (string.IsNullOrEmpty(e.PropertyName) || (!WholeSource && e.PropertyName == ParentBinding.Path.Path.Split('.')[0]))
+                UpdateTarget(sender);
+        }
+
+        /// <summary>Writes the value at the path of the source into the target (a source or path that cannot be read leaves the target as it is).</summary>
+        private void UpdateTarget(object item)
+        {
+            if (item == null) return;
+            object v = item;
+            if (!WholeSource)
+            {
+                PropertyInfo pi;
+                object o = Last(item, out pi);
+                if (pi == null || !pi.CanRead) return;
+                v = pi.GetValue(o, null);
+            }
+            Type type = Property != null ? Property.PropertyType : plainProperty.PropertyType;
+            v = ParentBinding.Converter != null
+                ? ParentBinding.Converter.Convert(v, type, ParentBinding.ConverterParameter, ParentBinding.ConverterCulture ?? CultureInfo.CurrentCulture)
+                : To(v, type);
+            writing = true;
+            try
+            {
+                if (Property != null) Target.SetValue(Property, v);
+                else plainProperty.SetValue(plainTarget, v, null);
+            }
+            finally { writing = false; }
+        }
+
+        /// <summary>The target changed: a TwoWay binding writes it to the source, unless the binding wrote it or updates only when asked.</summary>
+        internal void TargetChanged()
+        {
+            if (!writing && ParentBinding.Mode == BindingMode.TwoWay && ParentBinding.UpdateSourceTrigger != UpdateSourceTrigger.Explicit)
+                UpdateSource();
+        }
+
         /// <summary>Writes the target's value to the source property that the binding's path names.</summary>
         public void UpdateSource()
         {
-            object o = DataItem;
-            if (o == null || ParentBinding.Path == null || string.IsNullOrEmpty(ParentBinding.Path.Path)) return;
+            if (WholeSource) return;
+            PropertyInfo pi;
+            object o = Last(DataItem, out pi);
+            if (pi == null || !pi.CanWrite) return;
+            object v = Property != null ? Target.GetValue(Property) : plainProperty.GetValue(plainTarget, null);
+            if (ParentBinding.Converter != null)
+                v = ParentBinding.Converter.ConvertBack(v, pi.PropertyType, ParentBinding.ConverterParameter, ParentBinding.ConverterCulture ?? CultureInfo.CurrentCulture);
+            else
+                v = To(v, pi.PropertyType);
+            pi.SetValue(o, v, null);
+        }
+
+        /// <summary>The object that holds the path's last property, and that property (null when the path does not lead to it).</summary>
+        private object Last(object o, out PropertyInfo pi)
+        {
             string[] parts = ParentBinding.Path.Path.Split('.');
             for (int i = 0; i < parts.Length - 1 && o != null; i++)
             {
                 var step = o.GetType().GetProperty(parts[i]);
                 o = step == null ? null : step.GetValue(o, null);
             }
-            var pi = o == null ? null : o.GetType().GetProperty(parts[parts.Length - 1]);
-            if (pi == null || !pi.CanWrite) return;
-            object v = Target.GetValue(Property);
-            if (ParentBinding.Converter != null)
-                v = ParentBinding.Converter.ConvertBack(v, pi.PropertyType, ParentBinding.ConverterParameter, ParentBinding.ConverterCulture ?? CultureInfo.CurrentCulture);
-            else if (v != null && !pi.PropertyType.IsInstanceOfType(v))
-                v = System.Convert.ChangeType(v, Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType, CultureInfo.CurrentCulture);
-            pi.SetValue(o, v, null);
+            pi = o == null ? null : o.GetType().GetProperty(parts[parts.Length - 1]);
+            return o;
+        }
+
+        private static object To(object v, Type type)
+        {
+            Type plain = Nullable.GetUnderlyingType(type) ?? type;
+            if (v == null) return type.IsValueType && plain == type ? Activator.CreateInstance(type) : null;
+            return type.IsInstanceOfType(v) ? v : System.Convert.ChangeType(v, plain, CultureInfo.CurrentCulture);
         }
     }
 }

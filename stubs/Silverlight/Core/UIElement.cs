@@ -125,7 +125,7 @@ namespace System.Windows
 
         private Dictionary<string, object> names;
         private ResourceDictionary resources;
-        private readonly Dictionary<DependencyProperty, BindingExpression> bindings = new Dictionary<DependencyProperty, BindingExpression>();
+        private readonly List<BindingExpression> bindings = new List<BindingExpression>();
 
         public string Name
         {
@@ -149,7 +149,27 @@ namespace System.Windows
         private static void OnDataContextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var fe = (FrameworkElement)d;
+            fe.RefreshBindings();
             if (fe.DataContextChanged != null) fe.DataContextChanged(fe, e);
+        }
+
+        /// <summary>The DataContext changed: the bindings of this element, and of the elements below it that take it, read their source anew.</summary>
+        private void RefreshBindings()
+        {
+            foreach (var be in bindings.ToArray()) be.Refresh();
+            foreach (var c in GetVisualChildren())
+            {
+                var fe = c as FrameworkElement;
+                if (fe != null && fe.ReadLocalValue(DataContextProperty) == DependencyProperty.UnsetValue) fe.RefreshBindings();
+            }
+        }
+
+        /// <summary>A TwoWay binding of the property writes the new value to its source.</summary>
+        internal override void OnPropertyChanged(DependencyProperty dp, object oldValue, object newValue)
+        {
+            base.OnPropertyChanged(dp, oldValue, newValue);
+            var be = GetBindingExpression(dp);
+            if (be != null) be.TargetChanged();
         }
 
         public double Width { get { return (double)GetValue(WidthProperty); } set { SetValue(WidthProperty, value); } }
@@ -213,14 +233,23 @@ namespace System.Windows
         public BindingExpressionBase SetBinding(DependencyProperty dp, Binding binding)
         {
             var be = new BindingExpression(this, dp, binding);
-            bindings[dp] = be;
+            AddBinding(be);
             return be;
+        }
+
+        /// <summary>Keeps the binding (in place of the property's earlier one) and carries its source's value into the target.</summary>
+        internal void AddBinding(BindingExpression be)
+        {
+            var old = be.Property != null ? GetBindingExpression(be.Property) : null;
+            if (old != null) { old.Detach(); bindings.Remove(old); }
+            bindings.Add(be);
+            be.Refresh();
         }
 
         public BindingExpression GetBindingExpression(DependencyProperty dp)
         {
-            BindingExpression be;
-            return bindings.TryGetValue(dp, out be) ? be : null;
+            foreach (var be in bindings) if (be.Property == dp) return be;
+            return null;
         }
 
         public void RaiseBindingValidationError(ValidationErrorEventArgs e)
@@ -248,6 +277,7 @@ namespace System.Windows
             var fe = child as FrameworkElement;
             if (fe == null) return;
             fe.Parent = parent;
+            if (fe.ReadLocalValue(DataContextProperty) == DependencyProperty.UnsetValue) fe.RefreshBindings();
             var p = parent as FrameworkElement;
             if (p != null && p.IsLoaded) fe.RaiseLoadedTree();
         }

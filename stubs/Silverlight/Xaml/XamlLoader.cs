@@ -1,9 +1,10 @@
 // Stand-in for the Silverlight XAML parser behind Application.LoadComponent: reads the .xaml
 // embedded in the component's assembly and builds its element tree by reflection onto the
 // component (the root element's attributes and content go to the component itself). Plain
-// attribute values are converted and set, {StaticResource} is looked up, other markup
-// extensions are skipped; event attributes are hooked to the component's methods; named
-// elements are registered so that FindName finds them. What cannot be built is skipped.
+// attribute values are converted and set, {StaticResource} is looked up, {Binding} becomes a
+// binding, other markup extensions are skipped; event attributes are hooked to the component's
+// methods; named elements are registered so that FindName finds them. What cannot be built is
+// skipped.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,6 +13,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Data;
 using System.Xml.Linq;
 
 namespace System.Windows.Xaml
@@ -291,9 +293,40 @@ namespace System.Windows.Xaml
                     Report("attribute " + member + " on " + type.Name);
                     return;
                 }
+                if (text.Trim().StartsWith("{Binding", StringComparison.Ordinal))
+                {
+                    Bind(target, p, text);
+                    return;
+                }
                 object value;
                 if (!TryValue(text, p.PropertyType, out value)) return;
                 SetProperty(target, p, value);
+            }
+
+            /// <summary>
+            /// {Binding Path, Mode=...}: binds the element's dependency property, else the plain property of
+            /// the object (a transform) with the DataContext of the element that holds it.
+            /// </summary>
+            private void Bind(object target, PropertyInfo p, string text)
+            {
+                var binding = new Binding();
+                string inner = text.Trim().TrimStart('{').TrimEnd('}').Trim().Substring("Binding".Length);
+                foreach (string part in inner.Split(','))
+                {
+                    string[] kv = part.Split('=');
+                    string key = kv.Length == 2 ? kv[0].Trim() : "Path";
+                    string value = kv[kv.Length - 1].Trim();
+                    if (key == "Path") binding.Path = new PropertyPath(value);
+                    else if (key == "Mode") binding.Mode = (BindingMode)Enum.Parse(typeof(BindingMode), value);
+                    else Report("binding's " + key);
+                }
+                var element = target as FrameworkElement;
+                FieldInfo field = element != null ? target.GetType().GetField(p.Name + "Property", Static | BindingFlags.FlattenHierarchy) : null;
+                var dp = field != null ? field.GetValue(null) as DependencyProperty : null;
+                FrameworkElement holder = ancestors.OfType<FrameworkElement>().LastOrDefault();
+                if (dp != null) element.SetBinding(dp, binding);
+                else if (holder != null) holder.AddBinding(new BindingExpression(holder, target, p, binding));
+                else Report("binding of " + p.Name + " on " + target.GetType().Name);
             }
 
             private static PropertyInfo FindProperty(Type type, string name)

@@ -9,6 +9,7 @@ using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Control.WEB.ClientSIL.View;
 using Ixrazo.Host;
 using Ixrazo.Server.StandIn;
+using Ixrazo.Utils.Silverlight.Controls;
 using Xunit;
 using Catalog = Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources.Catalog;
 
@@ -342,6 +343,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
             SelectRides(book, 0);
             Do(() => book.CreateGuardedRouteFromRideCommand.Execute(null));
             var route = (GuardedRouteFromArchiveDataViewModel)Get(() => TopWindow().DataContext);
+            var picker = Get(() => (DateTimePicker)TopWindow().FindName("_beginTime"));
+            Do(() => picker.SelectedDateTime = new DateTime(2024, 5, 13, 14, 30, 0));
+            Assert.Equal(new DateTime(2024, 5, 13), Get(() => ((DatePicker)picker.FindName("_datePicker")).SelectedDate));
+            Do(() => ((TimePicker)picker.FindName("_timePicker")).Value = new DateTime(1, 1, 1, 8, 15, 0));
+            Assert.Equal(new DateTime(2024, 5, 13, 8, 15, 0), Get(() => picker.SelectedDateTime));
             Assert.False(Get(() => route.CloseOkCommand.CanExecute(null)));
             Do(() => { route.GuardedRouteDescription = "Praha – Brno (jízda)"; route.CloseOkCommand.Execute(null); });
 
