@@ -233,6 +233,7 @@ namespace Ixrazo.Host
             // report stays with it.
             Dispatcher.Main.ShutDown();
             CloseSessions();
+            Dispatcher.UnhandledException -= OnUnhandledException;
         }
 
         /// <summary>Starts the page on the UI thread: fresh stand-in state, the App, Startup.</summary>
