@@ -75,6 +75,15 @@ namespace Ixrazo.Server.StandIn
                 universal.IO.IgnitionActive = p.IgnitionOn;
                 state = universal;
             }
+            else if (device is KKMWatchedDevice)
+            {
+                var kkm = new KKMWatchedDeviceStateArchive(p.TimeGMT);
+                kkm.Position = new KKMGPSPosition { GPSTime = p.TimeGMT, LatitudeMs = p.LatitudeMs, LongitudeMs = p.LongitudeMs, Azimuth = p.Azimuth, GPSAccess = gps, PositionFromVehicle = true };
+                kkm.SpeedKmH = new KKMOptionalInt32Value { ValueTime = p.TimeGMT, Value = p.SpeedKmH };
+                kkm.StateInfo.StateTime = p.TimeGMT;
+                kkm.StateInfo.IgnitionOn = p.IgnitionOn;
+                state = kkm;
+            }
             else
                 return null;
             state.ID = Guid.NewGuid();

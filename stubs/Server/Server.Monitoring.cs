@@ -119,7 +119,7 @@ namespace Ixrazo.Server.StandIn
             return positions.Skip(start).Select(p => ToArchive(device, p, gps)).Where(s => s != null).ToArray();
         }
 
-        /// <summary>The vehicle's current state takes the position of the archived state (for the types the archive knows).</summary>
+        /// <summary>The vehicle's current state takes the position of the archived state.</summary>
         static void SetCurrentPosition(WatchedDevice device, WatchedDeviceStateArchive archived)
         {
             var sxm = device.State as SXMWatchedDeviceState;
@@ -145,20 +145,52 @@ namespace Ixrazo.Server.StandIn
                 cytedor.SpeedKmH = cytedorArchived.SpeedKmH;
                 cytedor.In1Active = cytedorArchived.In1Active;
             }
+            var level = device.State as LevelWatchedDeviceState;
+            var levelArchived = archived as LevelWatchedDeviceStateArchive;
+            if (level != null && levelArchived != null)
+            {
+                level.GPSPosition = levelArchived.GPSPosition;
+                level.Inputs.In1Active = levelArchived.Inputs.In1Active;
+            }
+            var universal = device.State as UniversalWatchedDeviceState;
+            var universalArchived = archived as UniversalWatchedDeviceStateArchive;
+            if (universal != null && universalArchived != null)
+            {
+                universal.MessageTime = universalArchived.MessageTime;
+                universal.Position = universalArchived.Position;
+                universal.SpeedKmH = universalArchived.SpeedKmH;
+                universal.IO.IgnitionActive = universalArchived.IO.IgnitionActive;
+            }
+            var kkm = device.State as KKMWatchedDeviceState;
+            var kkmArchived = archived as KKMWatchedDeviceStateArchive;
+            if (kkm != null && kkmArchived != null)
+            {
+                kkm.StateInfo = kkmArchived.StateInfo;
+                kkm.Position = kkmArchived.Position;
+                kkm.SpeedKmH = kkmArchived.SpeedKmH;
+            }
         }
 
         static int CurrentLatitudeMs(WatchedDevice device)
         {
             var sxm = device.State as SXMWatchedDeviceState;
             var cytedor = device.State as CytedorWatchedDeviceState;
-            return (sxm != null ? sxm.LatitudeMs : cytedor != null ? cytedor.LatitudeMs : null) ?? 0;
+            var level = device.State as LevelWatchedDeviceState;
+            var universal = device.State as UniversalWatchedDeviceState;
+            var kkm = device.State as KKMWatchedDeviceState;
+            return (sxm != null ? sxm.LatitudeMs : cytedor != null ? cytedor.LatitudeMs : level != null ? level.GPSPosition.LatitudeMs
+                : universal != null ? universal.Position.LatitudeMs : kkm != null ? kkm.Position.LatitudeMs : null) ?? 0;
         }
 
         static int CurrentLongitudeMs(WatchedDevice device)
         {
             var sxm = device.State as SXMWatchedDeviceState;
             var cytedor = device.State as CytedorWatchedDeviceState;
-            return (sxm != null ? sxm.LongitudeMs : cytedor != null ? cytedor.LongitudeMs : null) ?? 0;
+            var level = device.State as LevelWatchedDeviceState;
+            var universal = device.State as UniversalWatchedDeviceState;
+            var kkm = device.State as KKMWatchedDeviceState;
+            return (sxm != null ? sxm.LongitudeMs : cytedor != null ? cytedor.LongitudeMs : level != null ? level.GPSPosition.LongitudeMs
+                : universal != null ? universal.Position.LongitudeMs : kkm != null ? kkm.Position.LongitudeMs : null) ?? 0;
         }
     }
 }

@@ -23,6 +23,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
     {
         private static readonly Guid OCTAVIA = new Guid("20000000-0000-0000-0000-000000000001"); // SXM
         private static readonly Guid IVECO = new Guid("20000000-0000-0000-0000-000000000002");   // Level
+        private static readonly Guid TATRA = new Guid("20000000-0000-0000-0000-000000000003");   // Universal
+        private static readonly Guid AVIA = new Guid("20000000-0000-0000-0000-000000000004");    // Cytedor
         private static readonly Guid ZETOR = new Guid("20000000-0000-0000-0000-000000000005");   // KKM
         private static readonly Guid ROUTE = new Guid("40000000-0000-0000-0000-000000000001");
 
@@ -63,10 +65,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
             Assert.Equal(5, Get(() => mon.DevicesInfo.Count));
             Assert.Contains("7J2 0456", Get(() => mon.DevicesInfo.Select(i => i.RegNo).ToArray()));
 
-            StandInServer.PushNewPosition(OCTAVIA, 180000000, 52000000, 50, true);
-            Do(() => { });
-            Assert.Equal(180000000, Get(() => Pin(mon, OCTAVIA).Position.LatitudeMS));
-            Assert.True(Get(() => mon.DevicesInfo.Single(i => i.DeviceID == OCTAVIA).IgnitionOn));
+            foreach (Guid device in new[] { OCTAVIA, IVECO, TATRA, AVIA, ZETOR }) // a vehicle of each type
+            {
+                StandInServer.PushNewPosition(device, 180000000, 52000000, 50, true);
+                Do(() => { });
+                Assert.Equal(180000000, Get(() => Pin(mon, device).Position.LatitudeMS));
+                Assert.True(Get(() => mon.DevicesInfo.Single(i => i.DeviceID == device).IgnitionOn));
+            }
         }
 
         [Fact]
@@ -107,9 +112,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
             StartAnna();
             var mon = Mon;
             Assert.False(Get(() => mon.SwitchCenterDeviceCommand.CanExecute(null)));
-            Do(() => mon.SelectedDeviceInfo = mon.DevicesInfo.Single(i => i.DeviceID == OCTAVIA));
+            Do(() => mon.SelectedDeviceInfo = mon.DevicesInfo.Single(i => i.DeviceID == AVIA));
             Do(() => mon.SwitchCenterDeviceCommand.Execute(null));
-            Assert.Equal(OCTAVIA, Get(() => mon.CenteredDevice.DeviceID));
+            Assert.Equal(AVIA, Get(() => mon.CenteredDevice.DeviceID));
+            Assert.Equal(180123480, Get(() => mon.CenteredDevice.Position.LatitudeMS));
             Do(() => mon.SwitchCenterDeviceCommand.Execute(null));
             Assert.Null(Get(() => mon.CenteredDevice));
         }
@@ -119,7 +125,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         {
             StartAnna();
             var mon = Mon;
-            foreach (Guid device in new[] { OCTAVIA, ZETOR })
+            foreach (Guid device in new[] { OCTAVIA, AVIA, ZETOR })
             {
                 var pin = Pin(mon, device);
                 Do(() => mon.HighlightedDevice = new HighlightedDeviceInfo(pin, new MapImmutableLocation(pin.Position.LatitudeMS, pin.Position.LongitudeMS, 0), new Point(300, 200), 800, 600));
@@ -161,9 +167,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
             StartAnna(false);
             var mon = Mon;
             Assert.Equal(MonitoringViewModel.MonitoringMapTraceModes.BY_BASE_STATION, Get(() => mon.MapTracesMode));
-            var item = Get(() => mon.DevicesInfo.Single(i => i.DeviceID == OCTAVIA));
+            var item = Get(() => mon.DevicesInfo.Single(i => i.DeviceID == TATRA)); // not the first vehicle pushed
             Do(() => item.ShowTraceInMap = true);
-            Assert.Equal(3, Get(() => mon.TracesInMap.Single(t => t.DeviceID == OCTAVIA).DeviceTrackItems.Count));
+            Assert.Equal(3, Get(() => mon.TracesInMap.Single(t => t.DeviceID == TATRA).DeviceTrackItems.Count));
             Do(() => item.ShowTraceInMap = false);
             Assert.Empty(Get(() => mon.TracesInMap));
         }
@@ -194,15 +200,15 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         {
             StartAnna();
             var mon = Mon;
-            var pin = Pin(mon, OCTAVIA);
+            var pin = Pin(mon, AVIA); // at Pardubice, 50.0343 N 15.7812 E
             Do(() => mon.ShowDevicePositionInGoogleMapCommand.Execute(pin));
-            Assert.Contains(Get(() => HtmlPage.Requests.ToArray()), r => r.Contains("maps.google.com/maps?q=50.0755,14.4378"));
+            Assert.Contains(Get(() => HtmlPage.Requests.ToArray()), r => r.Contains("maps.google.com/maps?q=50.0343,15.7812"));
 
-            // a point of the shown trace (the ride in progress began at Pardubice, 50.0343 N 15.7812 E)
+            // a point of the shown trace (the Octavia's latest ride ended in Praha, 50.0755 N 14.4378 E)
             var item = Get(() => mon.DevicesInfo.Single(i => i.DeviceID == OCTAVIA));
             Do(() => item.ShowTraceInMap = true);
-            Do(() => mon.ShowTrackItemInGoogleMapCommand.Execute(mon.TracesInMap.Single().DeviceTrackItems.First()));
-            Assert.Contains(Get(() => HtmlPage.Requests.ToArray()), r => r.Contains("maps.google.com/maps?q=50.0343,15.7812"));
+            Do(() => mon.ShowTrackItemInGoogleMapCommand.Execute(mon.TracesInMap.Single().DeviceTrackItems.Last()));
+            Assert.Contains(Get(() => HtmlPage.Requests.ToArray()), r => r.Contains("maps.google.com/maps?q=50.0755,14.4378"));
             Do(() => mon.ShowTrackItemInGoogleMapCommand.Execute(null));
             Assert.Equal(Catalog.Msg_TrackPointForOpenPositionInGoogleMapNotSelected, PopUpText());
         }
@@ -253,11 +259,15 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         public void M11_TheGuardedRouteCorridorIsShownAndHidden()
         {
             var mon = StartAndSelect(OCTAVIA, d => { d.Config.GuardedRoute.GuardedRouteCheckActive = true; d.Config.GuardedRoute.GuardedRouteID = ROUTE; d.Config.GuardedRoute.RouteWidthM = 500; });
-            Do(() => mon.ShowActiveRouteInMapCommand.Execute(null));
-            Assert.Equal(ROUTE, Get(() => mon.ActualVehicleRoutePolygon.Single().ID));
-            Assert.True(Get(() => mon.HideActiveRouteInMapCommandEnabled));
+            Assert.Equal(ROUTE, Get(() => mon.ActualVehicleRoutePolygon.Single().ID)); // shown on selection (AutoShowActiveRouteInMap)
             Do(() => mon.HideActiveRouteInMapCommand.Execute(null));
             Assert.Empty(Get(() => mon.ActualVehicleRoutePolygon));
+            Do(() => mon.ShowActiveRouteInMapCommand.Execute(null));
+            Assert.Equal(ROUTE, Get(() => mon.ActualVehicleRoutePolygon.Single().ID));
+            var region = Get(() => mon.MapViewRegion); // around the route, from Praha (50.0755 N) to Brno (16.6068 E)
+            Assert.InRange(180271800, region.SouthEast.LatitudeMS, region.NorthWest.LatitudeMS);
+            Assert.InRange(59784480, region.NorthWest.LongitudeMS, region.SouthEast.LongitudeMS);
+            Assert.True(Get(() => mon.HideActiveRouteInMapCommandEnabled));
         }
 
         [Fact]
