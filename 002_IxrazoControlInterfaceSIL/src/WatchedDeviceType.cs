@@ -32,7 +32,6 @@ namespace Ixrazo.Control.InterfaceSIL
         AVLSender,
         AVLTransmitter,
         BaseStation,
-        Box,
         DestinationDevice,
         ET12U,
         ETLOC_50,
@@ -50,7 +49,6 @@ namespace Ixrazo.Control.InterfaceSIL
         KeyReceiverUnit,
         Level13,
         LevelTrackerDevice,
-        LevelWatchedDevice,
         Level_GT06,
         LogPlayer,
         Lxx,
@@ -104,5 +102,8 @@ namespace Ixrazo.Control.InterfaceSIL
         SXNB = SXMxx,
         ETLA = Cytedor,
         ETLU = Universal,
+        // The rides book's names of the Level type (its map reads Box states as Level states).
+        Box = LevelGC_072,
+        LevelWatchedDevice = LevelGC_072,
     }
 }

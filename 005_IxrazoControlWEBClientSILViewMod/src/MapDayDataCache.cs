@@ -495,8 +495,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
 		public void CancelPendingGetDayData(Guid extDayReportDeviceID, System.DateTime extDay)
 		{
-			// This only tells listeners about a cancelled day with an empty array; it does not
-			// touch the queue, the pending request or the server.
+			// The day is no longer to be drawn (its late answer is still cached); listeners hear
+			// of the cancel with an empty array. The queue, the pending request and the server
+			// are not touched.
+			this.requestedDateForDrawInMap = null;
 			RaiseOnDayDataLoaded(extDayReportDeviceID, extDay, new Ixrazo.Control.Interface.MILAVIK.WatchedDeviceStateArchive[0], null, true);
 		}
 

@@ -924,6 +924,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                                                 case WatchedDeviceType.Recorder:
                                                 case WatchedDeviceType.Universal:
                                                 case WatchedDeviceType.Tracker:
+                                                case WatchedDeviceType.SXMxx:
+                                                case WatchedDeviceType.Cytedor:
                                                 {
                                                     trackItem = mapTrackItemFactory.Create(
                                                         data,

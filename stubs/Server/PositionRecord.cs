@@ -1,6 +1,6 @@
-// Stand-in for a row of the server's position archive: one GPS fix of a vehicle. Kept this small
-// in the data file; the operations that read the archive turn it into the device type's
-// WatchedDeviceStateArchive.
+// Stand-in for a row of the server's position archive: one GPS fix of a vehicle, with its inputs,
+// engine RPM and country where the data gives them. Kept this small in the data file; the
+// operations that read the archive turn it into the device type's WatchedDeviceStateArchive.
 using System;
 
 namespace Ixrazo.Server.StandIn
@@ -23,5 +23,14 @@ namespace Ixrazo.Server.StandIn
         public short Azimuth { get; set; }
 
         public bool IgnitionOn { get; set; }
+
+        /// <summary>The other inputs (2-6) active at the fix; an input set as an engine counter counts while active.</summary>
+        public int[] ActiveInputs { get; set; }
+
+        /// <summary>The engine's RPM read from the CAN bus, if the vehicle reports it.</summary>
+        public short? EngineRPM { get; set; }
+
+        /// <summary>The country of the fix (ISO code); none: the vehicle's home country.</summary>
+        public string CountryCode { get; set; }
     }
 }

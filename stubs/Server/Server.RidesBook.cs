@@ -1,5 +1,6 @@
 // Stand-in for the server's rides-book area of WebUIServices: a vehicle's rides, days and months
-// (days and months grouped from the stored rides), the months that hold rides, odometer readings,
+// (days and months grouped from the stored rides), its engine-counter intervals and its stays in
+// each country (both read from the stored positions), the months that hold rides, odometer readings,
 // fuel receipts, monthly fuel-tank rests, the reason and type of rides, exports (plain CSV text of
 // the asked rows, whatever format is asked, kept in ServerData.ExportedFiles for Download.ashx),
 // a ride as KML for an external map, the CAN report of a month, payment-card transaction imports
@@ -13,6 +14,7 @@ using System.Text;
 
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.InterfaceSIL;
+using Newtonsoft.Json;
 
 namespace Ixrazo.Server.StandIn
 {
@@ -23,17 +25,14 @@ namespace Ixrazo.Server.StandIn
         #region rides, days, months
 
         /// <summary>
-        /// The rides of the interval with their days and months. Without a begin (and an end of
-        /// DateTime.MinValue) the month of the vehicle's latest ride.
+        /// The rides of the interval (without their lazy CAN data) with their days and months, the
+        /// engine-counter intervals and the stays in each country per ride, per day and summed.
+        /// Without a begin (and an end of DateTime.MinValue) the month of the vehicle's latest ride.
         /// </summary>
         public bool GetRidesBookData(Guid extDeviceId, DateTime? extIntervalBegin, DateTime extIntervalEnd,
             out RidesBookRide[] extRides, out RidesBookDay[] extDays, out RidesBookMonth[] extMonths, out RidesBookEngineCounter[] extEngineCounters,
             out RidesBookRideThroughState[] extRidesThroughState, out RidesBookRideThroughStateSum[] extRidesThroughStateSUM, out RidesBookRideThroughStatePerDay[] extRidesThroughStatePerDay)
         {
-            extEngineCounters = new RidesBookEngineCounter[0];
-            extRidesThroughState = new RidesBookRideThroughState[0];
-            extRidesThroughStateSUM = new RidesBookRideThroughStateSum[0];
-            extRidesThroughStatePerDay = new RidesBookRideThroughStatePerDay[0];
             lock (Data.SyncRoot)
             {
                 WatchedDevice device = RequireDevice(RequireUser(RidesBookPermissions), extDeviceId);
@@ -50,9 +49,21 @@ namespace Ixrazo.Server.StandIn
                     begin = new DateTime(month.Year, month.Month, 1);
                     end = begin.AddMonths(1).AddTicks(-1);
                 }
-                extRides = RidesOf(device.ID).Where(r => r.BeginTime.Ticks >= begin.Ticks && r.BeginTime.Ticks <= end.Ticks).ToArray();
-                extDays = extRides.GroupBy(r => r.BeginTime.Date).Select(g => ToDay(device.ID, g.Key, g.ToList())).ToArray();
-                extMonths = extRides.GroupBy(r => new DateTime(r.BeginTime.Year, r.BeginTime.Month, 1)).Select(g => ToMonth(device.ID, g.Key, g.ToList())).ToArray();
+                RidesBookRide[] rides = RidesOf(device.ID).Where(r => r.BeginTime.Ticks >= begin.Ticks && r.BeginTime.Ticks <= end.Ticks).ToArray();
+                extRides = rides.Select(WithoutLazyData).ToArray();
+                extDays = rides.GroupBy(r => r.BeginTime.Date).Select(g => ToDay(device.ID, g.Key, g.ToList())).ToArray();
+                extMonths = rides.GroupBy(r => new DateTime(r.BeginTime.Year, r.BeginTime.Month, 1)).Select(g => ToMonth(device.ID, g.Key, g.ToList())).ToArray();
+                extEngineCounters = EngineCountersOf(device, begin, end).ToArray();
+                extRidesThroughState = StaysOf(device, rides).ToArray();
+                extRidesThroughStatePerDay = extRidesThroughState.GroupBy(t => new { t.BeginTime.Date, t.CountryCode }).Select(g => new RidesBookRideThroughStatePerDay(device.ID)
+                {
+                    CountryCode = g.Key.CountryCode, BeginTime = g.First().BeginTime, EndTime = g.Last().EndTime, KmLength = g.Sum(t => t.KmLength),
+                    BeginLatitudeMs = g.First().BeginLatitudeMs, BeginLongitudeMs = g.First().BeginLongitudeMs, EndLatitudeMs = g.Last().EndLatitudeMs, EndLongitudeMs = g.Last().EndLongitudeMs,
+                }).ToArray();
+                extRidesThroughStateSUM = extRidesThroughState.GroupBy(t => t.CountryCode).Select(g => new RidesBookRideThroughStateSum
+                {
+                    DeviceID = device.ID, CountryCode = g.Key, StateEntriesCount = g.Count(), KmLength = g.Sum(t => t.KmLength), TimeLength = TimeSpan.FromTicks(g.Sum(t => t.TimeLength.Ticks)),
+                }).ToArray();
                 return true;
             }
         }
@@ -117,6 +128,86 @@ namespace Ixrazo.Server.StandIn
             return Data.Rides.Where(r => r.DeviceID == deviceID).OrderBy(r => r.BeginTime);
         }
 
+        /// <summary>A copy of the ride without the histograms that GetRidesWithLazyData gives.</summary>
+        static RidesBookRide WithoutLazyData(RidesBookRide ride)
+        {
+            var copy = JsonConvert.DeserializeObject<RidesBookRide>(JsonConvert.SerializeObject(ride));
+            copy.CAN_HIST_Speed = copy.CAN_HIST_AcceleratorPedal = copy.CAN_HIST_BrakePedal = copy.CAN_HIST_RPMwithLoad = copy.CAN_HIST_DecelerationMS_2 = null;
+            return copy;
+        }
+
+        static PositionRecord[] PositionsOf(Guid deviceID, DateTime begin, DateTime end)
+        {
+            return Data.Positions.Where(p => p.DeviceID == deviceID && p.TimeGMT.Ticks >= begin.Ticks && p.TimeGMT.Ticks <= end.Ticks).ToArray();
+        }
+
+        /// <summary>
+        /// The intervals of the vehicle's inputs set as engine counters: each run of the interval's
+        /// positions with the input active, up to the position where it is off again.
+        /// </summary>
+        static List<RidesBookEngineCounter> EngineCountersOf(WatchedDevice device, DateTime begin, DateTime end)
+        {
+            var sxm = device.Config as SXMWatchedDeviceConfig;
+            var universal = device.Config as UniversalWatchedDeviceConfig;
+            bool[] counters = { device.Config.In2IsEngineCounter, device.Config.In3IsEngineCounter, device.Config.In4IsEngineCounter, device.Config.In5IsEngineCounter,
+                sxm != null ? sxm.In6IsEngineCounter : universal != null && universal.In6IsEngineCounter };
+            var result = new List<RidesBookEngineCounter>();
+            for (byte input = 2; input <= 6; input++)
+            {
+                if (!counters[input - 2])
+                    continue;
+                RidesBookEngineCounter counter = null;
+                foreach (PositionRecord p in PositionsOf(device.ID, begin, end))
+                {
+                    bool active = p.ActiveInputs != null && p.ActiveInputs.Contains(input);
+                    if (active && counter == null)
+                        result.Add(counter = new RidesBookEngineCounter(device.ID, input) { BeginTime = p.TimeGMT, BeginLatitudeMs = p.LatitudeMs, BeginLongitudeMs = p.LongitudeMs });
+                    if (counter != null)
+                    {
+                        counter.EndTime = p.TimeGMT;
+                        counter.EndLatitudeMs = p.LatitudeMs;
+                        counter.EndLongitudeMs = p.LongitudeMs;
+                    }
+                    if (!active)
+                        counter = null;
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The vehicle's stays in each country during the rides: a ride is cut where its positions
+        /// change country (a position without one is in the vehicle's home country), and each part
+        /// gets the share of the ride's km that it has of the ride's time.
+        /// </summary>
+        static List<RidesBookRideThroughState> StaysOf(WatchedDevice device, IEnumerable<RidesBookRide> rides)
+        {
+            var result = new List<RidesBookRideThroughState>();
+            foreach (RidesBookRide ride in rides)
+            {
+                RidesBookRideThroughState stay = null;
+                foreach (PositionRecord p in PositionsOf(device.ID, ride.BeginTime, ride.EndTime))
+                {
+                    string country = p.CountryCode ?? device.Config.HomeCountryCode;
+                    if (stay != null)
+                    {
+                        stay.EndTime = p.TimeGMT;
+                        stay.EndLatitudeMs = p.LatitudeMs;
+                        stay.EndLongitudeMs = p.LongitudeMs;
+                        stay.KmLength = ride.KmLength * (stay.TimeLength.TotalHours / ride.TimeLength.TotalHours);
+                        if (stay.CountryCode == country)
+                            continue;
+                    }
+                    result.Add(stay = new RidesBookRideThroughState(device.ID)
+                    {
+                        CountryCode = country, BeginTime = p.TimeGMT, EndTime = p.TimeGMT,
+                        BeginLatitudeMs = p.LatitudeMs, BeginLongitudeMs = p.LongitudeMs, EndLatitudeMs = p.LatitudeMs, EndLongitudeMs = p.LongitudeMs,
+                    });
+                }
+            }
+            return result;
+        }
+
         static RidesBookDay ToDay(Guid deviceID, DateTime date, IList<RidesBookRide> rides)
         {
             RidesBookRide first = rides.First(), last = rides.Last();
@@ -173,7 +264,8 @@ namespace Ixrazo.Server.StandIn
 
         /// <summary>
         /// Keeps the reading (a known ID replaces the reading) and sets the odometer of the rides
-        /// from the reading on: the first ride after it begins at the read value.
+        /// from the reading on: the first ride after it begins at the read value, each next one where
+        /// the one before ends (its begin plus its tacho km, which is its end reading, else its km).
         /// </summary>
         public void ApplyManualMileageReading(RidesBookDeviceMileage extMileage)
         {
@@ -192,7 +284,7 @@ namespace Ixrazo.Server.StandIn
                 foreach (RidesBookRide ride in after)
                 {
                     ride.BeginMileageKm = km;
-                    km += ride.KmLength;
+                    km += ride.KmLengthByTacho ?? ride.KmLength;
                 }
             }
         }
@@ -329,12 +421,12 @@ namespace Ixrazo.Server.StandIn
 
         public string ExportEngineCounter(ExportFormat extRequestedFormat, Guid extDeviceId, byte extEngineCounterInput, DateTime extIntervalBegin, DateTime extIntervalEnd)
         {
-            return Export("enginecounter" + extEngineCounterInput, new[] { extDeviceId }, extIntervalBegin, extIntervalEnd, NoRows);
+            return Export("enginecounter" + extEngineCounterInput, new[] { extDeviceId }, extIntervalBegin, extIntervalEnd, (d, rides) => EngineCounterRows(d, extEngineCounterInput, extIntervalBegin, extIntervalEnd));
         }
 
         public string ExportRidesThroughState(ExportFormat extRequestedFormat, Guid extDeviceId, DateTime extIntervalBegin, DateTime extIntervalEnd)
         {
-            return Export("ridesthroughstate", new[] { extDeviceId }, extIntervalBegin, extIntervalEnd, NoRows);
+            return Export("ridesthroughstate", new[] { extDeviceId }, extIntervalBegin, extIntervalEnd, StayRows);
         }
 
         public string BulkExportRides(ExportFormat extRequestedFormat, Guid[] extDeviceIDs, DateTime extIntervalBegin, DateTime extIntervalEnd)
@@ -354,12 +446,12 @@ namespace Ixrazo.Server.StandIn
 
         public string BulkExportEngineCounter(ExportFormat extRequestedFormat, Guid[] extDeviceIDs, byte extEngineCounterInput, DateTime extIntervalBegin, DateTime extIntervalEnd)
         {
-            return Export("enginecounter" + extEngineCounterInput, extDeviceIDs, extIntervalBegin, extIntervalEnd, NoRows);
+            return Export("enginecounter" + extEngineCounterInput, extDeviceIDs, extIntervalBegin, extIntervalEnd, (d, rides) => EngineCounterRows(d, extEngineCounterInput, extIntervalBegin, extIntervalEnd));
         }
 
         public string BulkExportRidesThroughState(ExportFormat extRequestedFormat, Guid[] extDeviceIDs, DateTime extIntervalBegin, DateTime extIntervalEnd)
         {
-            return Export("ridesthroughstate", extDeviceIDs, extIntervalBegin, extIntervalEnd, NoRows);
+            return Export("ridesthroughstate", extDeviceIDs, extIntervalBegin, extIntervalEnd, StayRows);
         }
 
         public string BulkExportRidesAllVehiclesToOneFile(Guid[] extDeviceIDs, DateTime extIntervalBegin, DateTime extIntervalEnd)
@@ -419,9 +511,15 @@ namespace Ixrazo.Server.StandIn
                 .Select(m => string.Join(";", device.Config.RegNo, m.Year + "-" + m.Month.ToString("00"), (m.KmLengthBusiness + m.KmLengthPrivate).ToString(CultureInfo.InvariantCulture)));
         }
 
-        static IEnumerable<string> NoRows(WatchedDevice device, RidesBookRide[] rides)
+        static IEnumerable<string> EngineCounterRows(WatchedDevice device, byte input, DateTime begin, DateTime end)
         {
-            return new[] { device.Config.RegNo };
+            return EngineCountersOf(device, begin, end).Where(c => c.Input == input)
+                .Select(c => string.Join(";", device.Config.RegNo, c.Input, Csv(c.BeginTime), Csv(c.EndTime), c.TimeLength.TotalHours.ToString("0.00", CultureInfo.InvariantCulture)));
+        }
+
+        static IEnumerable<string> StayRows(WatchedDevice device, RidesBookRide[] rides)
+        {
+            return StaysOf(device, rides).Select(t => string.Join(";", device.Config.RegNo, t.CountryCode, Csv(t.BeginTime), Csv(t.EndTime), t.KmLength.ToString("0.0", CultureInfo.InvariantCulture)));
         }
 
         static string Csv(DateTime time)
@@ -465,7 +563,14 @@ namespace Ixrazo.Server.StandIn
 
         #region CAN report
 
-        /// <summary>The vehicle's driving summary of the interval, from its rides and positions.</summary>
+        /// <summary>Above this engine RPM the server lists a position in the CAN report's RPM warnings.</summary>
+        const short ENGINE_RPM_WARNING_LIMIT = 2500;
+
+        /// <summary>
+        /// The vehicle's driving summary of the interval, from its rides (the moving average over
+        /// their time in motion) and positions: each position is a detail event, and one whose
+        /// engine RPM is over the warning limit is an RPM warning too.
+        /// </summary>
         public CANTelemetricDataReport GetCANTelemetricDataReport(Guid extDeviceId, DateTime extReportDataBegin, DateTime extReportDataEnd)
         {
             lock (Data.SyncRoot)
@@ -474,6 +579,8 @@ namespace Ixrazo.Server.StandIn
                 RidesBookRide[] rides = RidesOf(device.ID).Where(r => r.BeginTime.Ticks >= extReportDataBegin.Ticks && r.BeginTime.Ticks <= extReportDataEnd.Ticks).ToArray();
                 double km = rides.Sum(r => (double)r.KmLength);
                 double hours = Span(rides).TotalHours;
+                double movingHours = rides.Sum(r => r.InMotionTime.TotalHours);
+                PositionRecord[] points = PositionsOf(device.ID, extReportDataBegin, extReportDataEnd);
                 return new CANTelemetricDataReport
                 {
                     DeviceID = device.ID,
@@ -481,11 +588,17 @@ namespace Ixrazo.Server.StandIn
                     IntervalEnd = extReportDataEnd,
                     KmLengthTotal = km,
                     SpeedAverageKmH = hours > 0 ? km / hours : 0,
-                    MovingSpeedAverageKmH = hours > 0 ? km / hours : 0,
-                    EngineRPMWarningLimitExceeded = new WatchedDeviceRecorderSXMFormatEvent[0],
-                    DetailData = new WatchedDeviceRecorderSXMFormatEvent[0],
+                    MovingSpeedAverageKmH = movingHours > 0 ? km / movingHours : 0,
+                    EngineRPMWarningLimit = ENGINE_RPM_WARNING_LIMIT,
+                    EngineRPMWarningLimitExceeded = points.Where(p => p.EngineRPM > ENGINE_RPM_WARNING_LIMIT).Select(p => RecorderEvent(device, p, EventType.RecorderEngineRPMLimitExceeded)).ToArray(),
+                    DetailData = points.Select(p => RecorderEvent(device, p, EventType.RecorderData)).ToArray(),
                 };
             }
+        }
+
+        static WatchedDeviceRecorderSXMFormatEvent RecorderEvent(WatchedDevice device, PositionRecord p, EventType type)
+        {
+            return new WatchedDeviceRecorderSXMFormatEvent(type, device.ID, p.TimeGMT) { State = ToArchive(device, p, true) };
         }
 
         /// <summary>One page of the Level vehicle's archived states of the interval.</summary>

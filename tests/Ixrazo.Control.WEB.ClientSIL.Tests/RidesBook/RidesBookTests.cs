@@ -18,6 +18,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
     public class RidesBookTests : ClientTest
     {
         static readonly Guid OCTAVIA = new Guid("20000000-0000-0000-0000-000000000001");
+        static readonly Guid IVECO = new Guid("20000000-0000-0000-0000-000000000002");
         static readonly Guid TATRA = new Guid("20000000-0000-0000-0000-000000000003");
 
         private RidesBookViewModel Book { get { return (RidesBookViewModel)Resolve<IRidesBookControlViewModel>(); } }
@@ -62,6 +63,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
             Assert.Equal(4, Get(() => book.Rides.Count));
             Assert.Equal(2, Get(() => book.Days.Count));
             Assert.Equal(657.6f, Get(() => book.Months.Single().KmLengthBusiness), 1);
+
+            // A CAN Level vehicle: its rides' CAN histograms are fetched after the rides.
+            book = Open(IVECO);
+            Assert.NotNull(Get(() => book.Rides[0].CAN_HIST_Speed));
         }
     
         [Fact]
@@ -138,7 +143,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
 
             Assert.Equal(Catalog.Msg_ApplyManualMileageReadingSuccess, Msg());
             Assert.Equal(50000f, Get(() => book.DeviceMileages.Single().MileageKm));
-            Assert.Equal(50000d, ServerStandIn.Data.Rides.Single(r => r.ID == new Guid("50000000-0000-0000-0000-000000000003")).BeginMileageKm);
+            var ride = ServerStandIn.Data.Rides.Single(r => r.ID == new Guid("50000000-0000-0000-0000-000000000003"));
+            Assert.Equal(50000d, ride.BeginMileageKm);
+            Assert.Equal(50121.8, ride.EndMileageKm.Value, 1);
         }
 
         [Fact]
@@ -280,6 +287,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
             string csv = System.IO.File.ReadAllText(path);
             Assert.Contains("1AB 2345;2024-05-13 06:10;2024-05-13 08:05;Praha;Brno", csv);
             Assert.DoesNotContain("3B4 5521", csv);
+
+            // The engine counter on input 3 (the server's interval of 14 May).
+            Do(() => book.ExportDataCommand.Execute(null));
+            export = (RidesBookExportSettingsViewModel)Get(() => TopWindow().DataContext);
+            path = ExportTo(export, e => e.ExportEngineCounter3 = true);
+            Assert.Contains("1AB 2345;3;2024-05-14 07:00;2024-05-14 08:10", System.IO.File.ReadAllText(path));
         }
 
         [Fact]
@@ -300,11 +313,15 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         [Fact]
         public void R15_TheCanReportOfTheMonthIsRead()
         {
-            var book = Open(OCTAVIA);
+            var book = Open(IVECO);
             Assert.True(Get(() => book.ReadCANTelemetricDataReportCommand.CanExecute(null)));
             Do(() => book.ReadCANTelemetricDataReportCommand.Execute(null));
-            Assert.Equal(657.6, Get(() => book.CANTelemetricDataReport.KmLengthTotal), 1);
-            Assert.Equal(12, Get(() => book.CANReportChartData.TotalItemCount));
+            var report = Get(() => book.CANTelemetricDataReport);
+            Assert.Equal(364.9, report.KmLengthTotal, 1);
+            Assert.True(report.MovingSpeedAverageKmH > report.SpeedAverageKmH);
+            Assert.Equal(11, Get(() => book.CANReportChartData.TotalItemCount));
+            // The Level vehicle's position over the RPM warning limit, in Austria on 13 May.
+            Assert.Equal(175200120, Get(() => book.EngineRPMLimitExceededList.Single().LatitudeMs));
         }
     
         /// <summary>Imports a CCS transactions file up to the card choice; returns the card dialog.</summary>

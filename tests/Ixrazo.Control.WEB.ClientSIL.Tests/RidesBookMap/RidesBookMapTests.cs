@@ -7,7 +7,6 @@ using Ixrazo.Control.WEB.ClientSIL.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Host;
-using Ixrazo.Utils.Silverlight.Interface;
 using Xunit;
 using Catalog = Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources.Catalog;
 
@@ -17,7 +16,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBookMap
     public class RidesBookMapTests : ClientTest
     {
         static readonly Guid OCTAVIA = new Guid("20000000-0000-0000-0000-000000000001");
-        static readonly Guid TATRA = new Guid("20000000-0000-0000-0000-000000000003");
+        static readonly Guid IVECO = new Guid("20000000-0000-0000-0000-000000000002");
         static readonly DateTime MAY13 = new DateTime(2024, 5, 13), MAY14 = new DateTime(2024, 5, 14);
 
         private RidesBookMapViewModel Map { get { return (RidesBookMapViewModel)Resolve<IRidesBookMapViewModel>(); } }
@@ -85,18 +84,17 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBookMap
         [Fact]
         public void RM1_AnEngineCounterIntervalIsShownInTheMap()
         {
-            var book = Open(TATRA, data => data.FindDevice(TATRA).Config.In2IsEngineCounter = true);
-            // The record the user picks on the engine counter's tab: input 2 on the morning of 14 May.
-            var ec = new RidesBookEngineCounter { DeviceID = TATRA, Input = 2, BeginTime = new DateTime(2024, 5, 14, 6, 0, 0), EndTime = new DateTime(2024, 5, 14, 7, 30, 0) };
-            var dispatcher = Resolve<IUIDispatcher>();
-            Do(() => book.EngineCounter2.SelectedEcRecordItem = new RidesBookEngineCounterRecordInfoItem(dispatcher, ec, 1f));
+            var book = Open(OCTAVIA);
+            // The record the user picks on the engine counter's tab: the SXM Octavia's input 3 on the morning of 14 May.
+            Do(() => book.EngineCounter3.SelectedEcRecordItem = book.EngineCounter3.Items.Single());
+            Assert.Equal(new DateTime(2024, 5, 14, 7, 0, 0), Get(() => book.GloballySelectedEngineCounterRecord.BeginTime));
             Do(() => book.ShowECDataInMapCommand.Execute(null));
             Assert.Equal(3, ItemsInMap());
-            Assert.Equal(TATRA, Get(() => Map.RidesInMap.Single().DeviceID));
+            Assert.Equal(OCTAVIA, Get(() => Map.RidesInMap.Single().DeviceID));
             Assert.Same(Get(() => book.View.MapTab), Get(() => book.SelectedTabItem));
 
-            ec = new RidesBookEngineCounter { DeviceID = TATRA, Input = 2, BeginTime = new DateTime(2024, 5, 14, 10, 0, 0), EndTime = new DateTime(2024, 5, 14, 11, 0, 0) };
-            Do(() => book.EngineCounter2.SelectedEcRecordItem = new RidesBookEngineCounterRecordInfoItem(dispatcher, ec, 1f));
+            // The server has lost the interval's positions since.
+            RemovePositions(ServerStandIn.Data, OCTAVIA, MAY14, MAY14.AddDays(1));
             Do(() => book.ShowECDataInMapCommand.Execute(null));
             Assert.Equal(Catalog.Msg_EcDetailDataDoesntContainsAnyData, Popup());
             Assert.Equal(0, ItemsInMap());
@@ -123,13 +121,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBookMap
         [Fact]
         public void RM2_ABorderCrossingDayIsShownInTheMap()
         {
-            var book = Open(OCTAVIA);
-            // The row of the rides-through-states tab the user picks: the Octavia in Czechia on 13 May.
-            var perDay = new RidesBookRideThroughStatePerDay(OCTAVIA) { CountryCode = "CZ", BeginTime = new DateTime(2024, 5, 13, 6, 10, 0), EndTime = new DateTime(2024, 5, 13, 16, 40, 0) };
-            Do(() => book.SelectedRidesBookRideThroughStatePerDay = perDay);
+            var book = Open(IVECO, data => data.FindUserByName("anna").Permisions.Add(UserPermision.VehicleRidesThroughStateStatistic));
+            // The row of the rides-through-states tab the user picks: the Iveco in Austria on 13 May.
+            Do(() => book.SelectedRidesBookRideThroughStatePerDay = book.RidesBookRidesThroughStatePerDay.Single(d => d.CountryCode == "AT"));
             Do(() => book.ShowRidesThroughStatePerDayInMapCommand.Execute(null));
             Assert.Equal(MAY13, Get(() => Map.DayReportDate));
-            Assert.Equal(6, ItemsInMap());
+            Assert.Equal(8, ItemsInMap());
         }
 
         [Fact]

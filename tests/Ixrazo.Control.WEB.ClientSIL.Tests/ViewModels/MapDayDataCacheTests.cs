@@ -81,12 +81,18 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ViewModels
         }
 
         [Fact]
-        public void CancellingTellsTheMapTheDayWasCancelledWithoutAskingTheServer()
+        public void CancellingTellsTheMapTheDayWasCancelledWithoutAskingTheServer_TheLateAnswerIsCachedNotShown()
         {
             cache.GetDayData(Car, Day(10), null, null);
             cache.CancelPendingGetDayData(Car, Day(10));
 
             Assert.Equal(new[] { Tuple.Create(Day(10), 0, true) }, shown);
+            Assert.Single(server.Requests);
+
+            server.Answer(0, 3);
+            Assert.Single(shown);
+            cache.GetDayData(Car, Day(10), null, null);
+            Assert.Equal(Tuple.Create(Day(10), 3, false), shown[1]);
             Assert.Single(server.Requests);
         }
     }
