@@ -742,7 +742,7 @@ namespace Ixrazo.Server.StandIn
                 if (points.Length < 2)
                     throw Fault("The interval holds too few positions for a route.");
                 var route = new GuardedRouteData { ID = Guid.NewGuid(), UserID = user.ID, Description = extDescription, ObjectVersion = DateTime.UtcNow };
-                route.RouteDefinitionPoints = points.Select(p => new GuardedRoutePoint(p.LongitudeMs / 3600000.0, p.LatitudeMs / 3600000.0, 0)).ToList();
+                route.RouteDefinitionPoints = points.Select(p => new GuardedRoutePoint(p.LongitudeMs, p.LatitudeMs, 0)).ToList();
                 Data.Routes.Add(route);
                 return Data.OwnedAndSharedRoutesOf(user).ToArray();
             }

@@ -372,6 +372,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
             Assert.Same(Get(() => workspace.View.ConfigTab), Get(() => workspace.SelectedTabItem));
             var saved = ServerStandIn.Data.Routes.Single(r => r.Description == "Praha – Brno (jízda)");
             Assert.Equal(3, saved.RouteDefinitionPoints.Count);
+            Assert.Contains(ServerStandIn.Data.Positions, p => p.DeviceID == OCTAVIA && p.LongitudeMs == saved.RouteDefinitionPoints[0].X);
             var config = (ConfigViewModel)Resolve<IConfigViewModel>();
             Assert.Equal(3, Get(() => config.RoutesList.Count));
         }
