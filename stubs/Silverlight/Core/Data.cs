@@ -26,28 +26,10 @@ namespace System.Windows.Data
         public PropertyPath Path { get; set; }
         public BindingMode Mode { get; set; }
         public object Source { get; set; }
-        public string ElementName { get; set; }
-        public RelativeSource RelativeSource { get; set; }
         public IValueConverter Converter { get; set; }
         public object ConverterParameter { get; set; }
         public CultureInfo ConverterCulture { get; set; }
         public UpdateSourceTrigger UpdateSourceTrigger { get; set; }
-        public bool ValidatesOnExceptions { get; set; }
-        public bool ValidatesOnDataErrors { get; set; }
-        public bool ValidatesOnNotifyDataErrors { get; set; }
-        public bool NotifyOnValidationError { get; set; }
-        public string StringFormat { get; set; }
-        public object FallbackValue { get; set; }
-        public object TargetNullValue { get; set; }
-    }
-
-    public enum RelativeSourceMode { TemplatedParent = 1, Self = 2, FindAncestor = 3 }
-
-    public class RelativeSource
-    {
-        public RelativeSource() { }
-        public RelativeSource(RelativeSourceMode mode) { Mode = mode; }
-        public RelativeSourceMode Mode { get; set; }
     }
 
     public class BindingExpressionBase { }

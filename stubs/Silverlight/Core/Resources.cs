@@ -1,5 +1,4 @@
-// Stand-in for Silverlight's resource dictionaries, kept as data, and the Style that an element's
-// Style property holds (never applied).
+// Stand-in for Silverlight's resource dictionaries, kept as data.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -55,6 +54,4 @@ namespace System.Windows
 
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
-
-    public sealed class Style : DependencyObject { }
 }

@@ -81,8 +81,6 @@ namespace System.Windows
         public void UpdateLayout() { }
         public void InvalidateArrange() { }
         public void InvalidateMeasure() { }
-        public void Measure(Size availableSize) { DesiredSize = availableSize; }
-        public void Arrange(Rect finalRect) { RenderSize = new Size(finalRect.Width, finalRect.Height); }
 
         public GeneralTransform TransformToVisual(UIElement visual) { return new MatrixTransform(); }
 
@@ -94,15 +92,10 @@ namespace System.Windows
 
         // The host raises input on elements through these (the element's own event, then the routed handlers).
         public void RaiseKeyDown(KeyEventArgs e) { if (KeyDown != null) KeyDown(this, e); InvokeRouted(KeyDownEvent, e); }
-        public void RaiseKeyUp(KeyEventArgs e) { if (KeyUp != null) KeyUp(this, e); InvokeRouted(KeyUpEvent, e); }
         public void RaiseMouseMove(MouseEventArgs e) { if (MouseMove != null) MouseMove(this, e); }
         public void RaiseMouseEnter(MouseEventArgs e) { if (MouseEnter != null) MouseEnter(this, e); }
         public void RaiseMouseLeave(MouseEventArgs e) { if (MouseLeave != null) MouseLeave(this, e); }
-        public void RaiseMouseLeftButtonDown(MouseButtonEventArgs e) { if (MouseLeftButtonDown != null) MouseLeftButtonDown(this, e); InvokeRouted(MouseLeftButtonDownEvent, e); }
-        public void RaiseMouseLeftButtonUp(MouseButtonEventArgs e) { if (MouseLeftButtonUp != null) MouseLeftButtonUp(this, e); InvokeRouted(MouseLeftButtonUpEvent, e); }
-        public void RaiseMouseRightButtonDown(MouseButtonEventArgs e) { if (MouseRightButtonDown != null) MouseRightButtonDown(this, e); }
         public void RaiseMouseRightButtonUp(MouseButtonEventArgs e) { if (MouseRightButtonUp != null) MouseRightButtonUp(this, e); }
-        public void RaiseMouseWheel(MouseWheelEventArgs e) { if (MouseWheel != null) MouseWheel(this, e); InvokeRouted(MouseWheelEvent, e); }
         internal void RaiseGotFocus() { if (GotFocus != null) GotFocus(this, new RoutedEventArgs { OriginalSource = this }); }
         internal void RaiseLostFocus() { if (LostFocus != null) LostFocus(this, new RoutedEventArgs { OriginalSource = this }); }
 
@@ -121,7 +114,6 @@ namespace System.Windows
         public static readonly DependencyProperty WidthProperty = DependencyProperty.Register("Width", typeof(double), typeof(FrameworkElement), new PropertyMetadata(double.NaN));
         public static readonly DependencyProperty HeightProperty = DependencyProperty.Register("Height", typeof(double), typeof(FrameworkElement), new PropertyMetadata(double.NaN));
         public static readonly DependencyProperty TagProperty = DependencyProperty.Register("Tag", typeof(object), typeof(FrameworkElement), new PropertyMetadata(null));
-        public static readonly DependencyProperty StyleProperty = DependencyProperty.Register("Style", typeof(Style), typeof(FrameworkElement), new PropertyMetadata(null));
 
         private Dictionary<string, object> names;
         private ResourceDictionary resources;
@@ -187,7 +179,6 @@ namespace System.Windows
         public HorizontalAlignment HorizontalAlignment { get; set; }
         public VerticalAlignment VerticalAlignment { get; set; }
         public object Tag { get { return GetValue(TagProperty); } set { SetValue(TagProperty, value); } }
-        public Style Style { get { return (Style)GetValue(StyleProperty); } set { SetValue(StyleProperty, value); } }
         public XmlLanguage Language { get; set; }
 
         public ResourceDictionary Resources
@@ -264,11 +255,6 @@ namespace System.Windows
             Width = width;
             Height = height;
             if (SizeChanged != null) SizeChanged(this, new SizeChangedEventArgs(old, new Size(width, height)));
-        }
-
-        internal void RaiseSizeChanged(Size old, Size now)
-        {
-            if (SizeChanged != null) SizeChanged(this, new SizeChangedEventArgs(old, now));
         }
 
         /// <summary>Sets the parent and, when the parent is in the live tree, loads the child's subtree.</summary>

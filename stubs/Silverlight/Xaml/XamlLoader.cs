@@ -1,14 +1,12 @@
 // Stand-in for the Silverlight XAML parser behind Application.LoadComponent: reads the .xaml
 // embedded in the component's assembly and builds its element tree by reflection onto the
 // component (the root element's attributes and content go to the component itself). Plain
-// attribute values are converted and set, {StaticResource} is looked up, {Binding} becomes a
-// binding, other markup extensions are skipped; event attributes are hooked to the component's
-// methods; named elements are registered so that FindName finds them. What cannot be built is
-// skipped.
+// attribute values are converted and set, {Binding} becomes a binding, other markup extensions
+// are skipped; event attributes are hooked to the component's methods; named elements are
+// registered so that FindName finds them. What cannot be built is skipped.
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -378,7 +376,7 @@ namespace System.Windows.Xaml
 
             // ---- values ------------------------------------------------------------------
 
-            /// <summary>Converts an attribute's text to the type; markup extensions other than a found StaticResource give false.</summary>
+            /// <summary>Converts an attribute's text to the type; markup extensions give false.</summary>
             private bool TryValue(string text, Type type, out object value)
             {
                 value = null;
@@ -389,17 +387,11 @@ namespace System.Windows.Xaml
                 }
                 else if (t.StartsWith("{", StringComparison.Ordinal))
                 {
-                    object resource;
-                    if (TryStaticResource(t, out resource) && (resource == null || type.IsInstanceOfType(resource)))
-                    {
-                        value = resource;
-                        return true;
-                    }
                     return false;
                 }
                 try
                 {
-                    value = Convert(text, type, near);
+                    value = Convert(text, type);
                     return true;
                 }
                 catch (Exception ex)
@@ -408,52 +400,6 @@ namespace System.Windows.Xaml
                     Report("value \"" + text + "\" for " + type.Name + " (" + ex.Message + ")");
                     return false;
                 }
-            }
-
-            private bool TryStaticResource(string text, out object resource)
-            {
-                resource = null;
-                string inner = text.Trim().TrimStart('{').TrimEnd('}').Trim();
-                if (!inner.StartsWith("StaticResource", StringComparison.Ordinal)) return false;
-                string key = inner.Substring("StaticResource".Length).Trim();
-                if (key.StartsWith("ResourceKey=", StringComparison.Ordinal)) key = key.Substring("ResourceKey=".Length).Trim();
-                if (key.Length == 0) return false;
-                for (int i = ancestors.Count - 1; i >= 0; i--)
-                {
-                    PropertyInfo p = FindProperty(ancestors[i].GetType(), "Resources");
-                    if (p == null) continue;
-                    object dictionary;
-                    try { dictionary = p.GetValue(ancestors[i], null); }
-                    catch (Exception) { continue; }
-                    if (TryLookup(dictionary, key, out resource)) return true;
-                }
-                Application app = Application.Current;
-                if (app != null && TryLookup(app.Resources, key, out resource)) return true;
-                Report("StaticResource " + key + " (not found)");
-                return false;
-            }
-
-            private static bool TryLookup(object dictionary, string key, out object value)
-            {
-                value = null;
-                if (dictionary == null) return false;
-                var d = dictionary as IDictionary;
-                if (d != null)
-                {
-                    if (!d.Contains(key)) return false;
-                    value = d[key];
-                    return true;
-                }
-                Type type = dictionary.GetType();
-                MethodInfo contains = type.GetMethod("Contains", new[] { typeof(object) })
-                                      ?? type.GetMethod("ContainsKey", new[] { typeof(object) })
-                                      ?? type.GetMethod("Contains", new[] { typeof(string) })
-                                      ?? type.GetMethod("ContainsKey", new[] { typeof(string) });
-                PropertyInfo indexer = type.GetProperties().FirstOrDefault(p => p.GetIndexParameters().Length == 1);
-                if (contains == null || indexer == null) return false;
-                if (!(bool)contains.Invoke(dictionary, new object[] { key })) return false;
-                value = indexer.GetValue(dictionary, new object[] { key });
-                return true;
             }
 
             // ---- content -----------------------------------------------------------------
@@ -486,7 +432,7 @@ namespace System.Windows.Xaml
                     object created = Create(child);
                     if (created == null) continue;
                     content.Add(created);
-                    keys.Add(KeyOf(child, created));
+                    keys.Add(KeyOf(child));
                 }
                 if (content.Count == 0) return;
 
@@ -509,13 +455,10 @@ namespace System.Windows.Xaml
                 Report("content of " + target.GetType().Name);
             }
 
-            private static object KeyOf(XElement element, object created)
+            private static object KeyOf(XElement element)
             {
-                string key = (string)element.Attribute(System.Xml.Linq.XName.Get("Key", XamlNamespaces.Xaml))
-                             ?? XName(element);
-                if (key != null) return key;
-                PropertyInfo targetType = created.GetType().GetProperty("TargetType", Instance);
-                return targetType != null && targetType.PropertyType == typeof(Type) ? targetType.GetValue(created, null) : null;
+                return (string)element.Attribute(System.Xml.Linq.XName.Get("Key", XamlNamespaces.Xaml))
+                       ?? XName(element);
             }
 
             private void ApplyPropertyElement(object target, XElement child, int dot)
@@ -538,7 +481,7 @@ namespace System.Windows.Xaml
                     object created = Create(e);
                     if (created == null) continue;
                     values.Add(created);
-                    keys.Add(KeyOf(e, created));
+                    keys.Add(KeyOf(e));
                 }
                 PropertyInfo p = FindProperty(target.GetType(), prop);
                 if (p != null && (owner == null || owner.IsInstanceOfType(target)))
@@ -716,7 +659,7 @@ namespace System.Windows.Xaml
 
         private static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
 
-        internal static object Convert(string text, Type type, Assembly near)
+        internal static object Convert(string text, Type type)
         {
             if (type == typeof(string) || type == typeof(object)) return text;
             Type underlying = Nullable.GetUnderlyingType(type);
@@ -737,23 +680,10 @@ namespace System.Windows.Xaml
             if (type == typeof(bool)) return bool.Parse(s);
             if (type == typeof(TimeSpan)) return TimeSpan.Parse(s, Invariant);
             if (type == typeof(Uri)) return new Uri(s, UriKind.RelativeOrAbsolute);
-            if (type == typeof(Type))
-            {
-                int colon = s.IndexOf(':');
-                return colon < 0
-                    ? ResolveType(System.Xml.Linq.XName.Get(s, XamlNamespaces.Presentation), near)
-                    : null; // prefixed type names need the element's scope; not used by the client's XAML
-            }
             if (type.IsPrimitive || type == typeof(decimal) || type == typeof(DateTime))
                 return System.Convert.ChangeType(s, type, Invariant);
 
-            // TypeConverter, then a static Parse/FromString, then a static member of that name
-            if (type.GetCustomAttributes(typeof(TypeConverterAttribute), true).Length > 0)
-            {
-                TypeConverter converter = TypeDescriptor.GetConverter(type);
-                if (converter != null && converter.CanConvertFrom(typeof(string)))
-                    return converter.ConvertFromInvariantString(s);
-            }
+            // a static Parse/FromString, then a static member of that name
             foreach (string parse in new[] { "Parse", "FromString" })
             {
                 MethodInfo m = type.GetMethod(parse, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(string) }, null);
@@ -768,15 +698,9 @@ namespace System.Windows.Xaml
                 Type solid = type.Assembly.GetType("System.Windows.Media.SolidColorBrush");
                 Type color = type.Assembly.GetType("System.Windows.Media.Color");
                 if (solid != null && color != null && type.IsAssignableFrom(solid))
-                    return Activator.CreateInstance(solid, Convert(s, color, near));
+                    return Activator.CreateInstance(solid, Convert(s, color));
             }
             if (type.FullName == "System.Windows.Media.Color") return ParseColor(type, s);
-            if (type.FullName == "System.Windows.Media.ImageSource" || IsA(type, "System.Windows.Media.ImageSource"))
-            {
-                Type bitmap = type.Assembly.GetType("System.Windows.Media.Imaging.BitmapImage");
-                if (bitmap != null && type.IsAssignableFrom(bitmap))
-                    return Activator.CreateInstance(bitmap, new Uri(s, UriKind.RelativeOrAbsolute));
-            }
 
             // a constructor from the text, or from the parts of "a,b,c,d"
             ConstructorInfo ctor = type.GetConstructor(new[] { typeof(string) });
@@ -792,7 +716,7 @@ namespace System.Windows.Xaml
             {
                 ParameterInfo[] ps = c.GetParameters();
                 if (ps.Length == 1 && (ps[0].ParameterType == typeof(TimeSpan) || ps[0].ParameterType == typeof(double)))
-                    return c.Invoke(new[] { Convert(s, ps[0].ParameterType, near) });
+                    return c.Invoke(new[] { Convert(s, ps[0].ParameterType) });
             }
             throw new FormatException("no conversion from text to " + type.FullName);
         }
