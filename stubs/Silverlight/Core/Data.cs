@@ -11,8 +11,6 @@ namespace System.Windows.Data
 {
     public enum BindingMode { OneWay = 1, OneTime = 2, TwoWay = 3 }
 
-    public enum UpdateSourceTrigger { Default = 0, Explicit = 3 }
-
     public interface IValueConverter
     {
         object Convert(object value, Type targetType, object parameter, CultureInfo culture);
@@ -26,10 +24,6 @@ namespace System.Windows.Data
         public PropertyPath Path { get; set; }
         public BindingMode Mode { get; set; }
         public object Source { get; set; }
-        public IValueConverter Converter { get; set; }
-        public object ConverterParameter { get; set; }
-        public CultureInfo ConverterCulture { get; set; }
-        public UpdateSourceTrigger UpdateSourceTrigger { get; set; }
     }
 
     public class BindingExpressionBase { }
@@ -98,10 +92,7 @@ namespace System.Windows.Data
                 if (pi == null || !pi.CanRead) return;
                 v = pi.GetValue(o, null);
             }
-            Type type = Property != null ? Property.PropertyType : plainProperty.PropertyType;
-            v = ParentBinding.Converter != null
-                ? ParentBinding.Converter.Convert(v, type, ParentBinding.ConverterParameter, ParentBinding.ConverterCulture ?? CultureInfo.CurrentCulture)
-                : To(v, type);
+            v = To(v, Property != null ? Property.PropertyType : plainProperty.PropertyType);
             writing = true;
             try
             {
@@ -111,10 +102,10 @@ namespace System.Windows.Data
             finally { writing = false; }
         }
 
-        /// <summary>The target changed: a TwoWay binding writes it to the source, unless the binding wrote it or updates only when asked.</summary>
+        /// <summary>The target changed: a TwoWay binding writes it to the source, unless the binding wrote it.</summary>
         internal void TargetChanged()
         {
-            if (!writing && ParentBinding.Mode == BindingMode.TwoWay && ParentBinding.UpdateSourceTrigger != UpdateSourceTrigger.Explicit)
+            if (!writing && ParentBinding.Mode == BindingMode.TwoWay)
                 UpdateSource();
         }
 
@@ -126,11 +117,7 @@ namespace System.Windows.Data
             object o = Last(DataItem, out pi);
             if (pi == null || !pi.CanWrite) return;
             object v = Property != null ? Target.GetValue(Property) : plainProperty.GetValue(plainTarget, null);
-            if (ParentBinding.Converter != null)
-                v = ParentBinding.Converter.ConvertBack(v, pi.PropertyType, ParentBinding.ConverterParameter, ParentBinding.ConverterCulture ?? CultureInfo.CurrentCulture);
-            else
-                v = To(v, pi.PropertyType);
-            pi.SetValue(o, v, null);
+            pi.SetValue(o, To(v, pi.PropertyType), null);
         }
 
         /// <summary>The object that holds the path's last property, and that property (null when the path does not lead to it).</summary>
