@@ -73,7 +73,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         [Fact]
         public void C13_EditingTheBasicConfigStoresItAndTheListFollows()
         {
-            var config = StartAnna(UserPermision.Limited_EditRegNo);
+            var config = StartAnna();
             Select(config, IVECO);
             Do(() => config.EditDeviceBasicConfigCommand.Execute(null));
             var vm = Dialog<EditDeviceBasicConfigViewModel>();
@@ -157,7 +157,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         [Fact]
         public void C16_TheDevicePermissionsAreStored()
         {
-            var config = StartAnna(UserPermision.CanEditUserPermissionsForDevice);
+            var config = StartAnna();
             Select(config, TATRA);
             Do(() => config.EditDevicePermissionsCommand.Execute(null));
             var vm = Dialog<EditDevicePermissionsViewModel>();
@@ -219,7 +219,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         [Fact]
         public void C19_TheMonthlySmsLimitIsStored()
         {
-            var config = StartAnna(UserPermision.UPO_CFG_EDIT_DEVICE_SMS_NOTIFICATION_LIMIT_SETTINGS);
+            var config = StartAnna();
             Select(config, OCTAVIA);
             Do(() => config.EditDeviceSMSNotificationLimitCommand.Execute(null));
             Do(() => Dialog<EditDeviceSMSNotificationLimitViewModel>().NotificationSMSMonthlyLimit = 40);
@@ -303,7 +303,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         [Fact]
         public void C23_TheNewsletterIsLeft_ActiveWithoutEmailCannotBeSaved()
         {
-            var config = StartAnna(UserPermision.Newsletters);
+            var config = StartAnna();
             Do(() => config.ChangeNewsletterSettingsCommand.Execute(null));
             var vm = Dialog<NewsletterSettingsViewModel>();
             Do(() => vm.NewsletterEmail = "");
@@ -318,7 +318,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         [Fact]
         public void C24_ACustomEmailSenderAddressIsStored()
         {
-            var config = StartAnna(UserPermision.AdjustCustomEmailSenderAddress);
+            var config = StartAnna();
             Do(() => config.ChangeCustomEmailSenderAddressCommand.Execute(null));
             Do(() => Dialog<ChangeCustomEmailSenderAddressViewModel>().EmailSenderAddress = "flotila@example.cz");
             Ok();
