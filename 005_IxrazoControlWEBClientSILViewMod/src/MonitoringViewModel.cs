@@ -194,8 +194,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 WebUser currentUser = this.clientServices.Server.CurrentUser;
                 // A missing current user grants neither permission, so the list entry is built
                 // with both flags set to false.
-                bool hasPositionRequestPermission = currentUser != null ? currentUser.Permisions.Contains(UserPermision.SendPositionRequest) : false;
-                bool hasEditDeviceSettingsPermission = currentUser != null ? currentUser.Permisions.Contains(UserPermision.EditDeviceSettings) : false;
+                bool hasPositionRequestPermission = currentUser != null ? currentUser.Permisions.Contains(UserPermision.ShowAlarmStateOnWeb) : false;
+                bool hasEditDeviceSettingsPermission = currentUser != null ? currentUser.Permisions.Contains(UserPermision.ShowRouteAlarmOnWeb) : false;
                 // The user's permissions are fixed at creation of the list entry, together with
                 // the ride type detector and current user used to evaluate private rides.
                 deviceInfo = new MonitoringViewModel.MapDeviceInfoItem(base.UIDispatcher, this.deviceBrushFactory, extDevice, hasPositionRequestPermission, hasEditDeviceSettingsPermission, this, this.rideTypeDetector, this.pushpinImageFactory, currentUser);

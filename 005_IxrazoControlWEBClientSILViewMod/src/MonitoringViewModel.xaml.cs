@@ -142,10 +142,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                                     MapDeviceInfoItem[] infos = DevicesInfo.Where((MapDeviceInfoItem mdii) => { return mdii.DeviceID == oldDevice.ID; }).ToArray();
                                     User currentUser = clientServices.Server.CurrentUser;
                                     // With no logged-in user both permissions are false, so the
-                                    // registration number stays hidden and status change is
-                                    // disabled.
-                                    bool canViewRegNo = currentUser != null ? currentUser.Permisions.Contains(UserPermision.RejestracjaPojazdu) : false;
-                                    bool canChangeStatus = currentUser != null ? currentUser.Permisions.Contains(UserPermision.ZmianaStatusuPojazdu) : false;
+                                    // list entry shows no alarm colour.
+                                    bool canViewRegNo = currentUser != null ? currentUser.Permisions.Contains(UserPermision.ShowAlarmStateOnWeb) : false;
+                                    bool canChangeStatus = currentUser != null ? currentUser.Permisions.Contains(UserPermision.ShowRouteAlarmOnWeb) : false;
                                     foreach (MapDeviceInfoItem info in infos)
                                         info.UpdateFromDevice(newDevice, canViewRegNo, canChangeStatus, pushpinImageFactory, clientServices.Server.CurrentUser);
                                 }
@@ -267,8 +266,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 if (CanAddDeviceToList(extDevice))
                 { // dodaj
                     User currentUser = clientServices.Server.CurrentUser;
-                    bool canViewRegNo = currentUser != null ? currentUser.Permisions.Contains(UserPermision.RejestracjaPojazdu) : false;
-                    bool canChangeStatus = currentUser != null ? currentUser.Permisions.Contains(UserPermision.ZmianaStatusuPojazdu) : false;
+                    bool canViewRegNo = currentUser != null ? currentUser.Permisions.Contains(UserPermision.ShowAlarmStateOnWeb) : false;
+                    bool canChangeStatus = currentUser != null ? currentUser.Permisions.Contains(UserPermision.ShowRouteAlarmOnWeb) : false;
                     infoItem = new MapDeviceInfoItem(UIDispatcher, deviceBrushFactory, extDevice, canViewRegNo, canChangeStatus, this, rideTypeDetector, pushpinImageFactory, clientServices.Server.CurrentUser);
                     DevicesInfo.Add(infoItem);
                 }
@@ -278,8 +277,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 if (CanAddDeviceToList(extDevice))
                 { // aktualizuj
                     User currentUser = clientServices.Server.CurrentUser;
-                    bool canViewRegNo = currentUser != null ? currentUser.Permisions.Contains(UserPermision.RejestracjaPojazdu) : false;
-                    bool canChangeStatus = currentUser != null ? currentUser.Permisions.Contains(UserPermision.ZmianaStatusuPojazdu) : false;
+                    bool canViewRegNo = currentUser != null ? currentUser.Permisions.Contains(UserPermision.ShowAlarmStateOnWeb) : false;
+                    bool canChangeStatus = currentUser != null ? currentUser.Permisions.Contains(UserPermision.ShowRouteAlarmOnWeb) : false;
                     infoItem.UpdateFromDevice(extDevice, canViewRegNo, canChangeStatus, pushpinImageFactory, clientServices.Server.CurrentUser);
                 }
                 else
@@ -309,7 +308,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             {
                 DeviceDetailViewModel.UpdateByDevice(extDevice,
                     clientServices.Server.CurrentUser!=null ? clientServices.Server.CurrentUser.GUISettings.Units : SupportedUnits.kmH,
-                    clientServices.Server.CurrentUser != null ? clientServices.Server.CurrentUser.Permisions.Contains(UserPermision.RejestracjaPojazdu) : false);
+                    clientServices.Server.CurrentUser != null ? clientServices.Server.CurrentUser.Permisions.Contains(UserPermision.ShowAlarmStateOnWeb) : false);
             }
         }
         /// <summary>

@@ -308,5 +308,15 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
             Do(() => { });
             Assert.Null(TopWindow());
         }
+
+        [Fact]
+        public void M1_AnAlarmedVehicleShowsItsAlarmColourInTheListAfterAPush()
+        {
+            StartAndSelect(OCTAVIA, d => ((SXMWatchedDevice)d).SXMState.UnitState_Alarm = true);
+            StandInServer.PushNewPosition(OCTAVIA, null, null, 30, true);
+            Do(() => { });
+            var item = Get(() => Mon.DevicesInfo.Single(i => i.DeviceID == OCTAVIA));
+            Assert.Equal("#FFFF0000", Get(() => ((System.Windows.Media.SolidColorBrush)item.DeviceStateBackground).Color.ToString()));
+        }
     }
 }
