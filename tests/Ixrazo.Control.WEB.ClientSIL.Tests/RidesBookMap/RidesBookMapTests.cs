@@ -121,7 +121,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBookMap
         [Fact]
         public void RM2_ABorderCrossingDayIsShownInTheMap()
         {
-            var book = Open(IVECO, data => data.FindUserByName("anna").Permisions.Add(UserPermision.VehicleRidesThroughStateStatistic));
+            var book = Open(IVECO);
             // The row of the rides-through-states tab the user picks: the Iveco in Austria on 13 May.
             Do(() => book.SelectedRidesBookRideThroughStatePerDay = book.RidesBookRidesThroughStatePerDay.Single(d => d.CountryCode == "AT"));
             Do(() => book.ShowRidesThroughStatePerDayInMapCommand.Execute(null));
