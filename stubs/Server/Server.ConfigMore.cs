@@ -69,8 +69,14 @@ namespace Ixrazo.Server.StandIn
         /// <summary>The user saw the "appointment passed" notice today.</summary>
         public void UpdateReportedAppointmentUserNoticeDateGMT()
         {
+            WebUser user;
             lock (Data.SyncRoot)
-                RequireUser(AppointmentPermissions).ReportedAppointmentUserNoticeDateGMT = DateTime.UtcNow;
+            {
+                user = RequireUser(AppointmentPermissions);
+                user.ReportedAppointmentUserNoticeDateGMT = DateTime.UtcNow;
+                user.ObjectVersion = DateTime.UtcNow;
+            }
+            PushUserChanged(user);
         }
 
         // ---- automatic exports ----
@@ -133,8 +139,14 @@ namespace Ixrazo.Server.StandIn
         /// <summary>The user has seen the notice about files exported until this time.</summary>
         public void UpdateNewAutoExportedDataForDownloadReminderTimeGMT(DateTime extLastAutoExportedDataForDownloadReminderTimeGMT)
         {
+            WebUser user;
             lock (Data.SyncRoot)
-                RequireUser(AutomaticExportPermissions).NewAutoExportedDataForDownloadReminderTimeGMT = extLastAutoExportedDataForDownloadReminderTimeGMT.ToUniversalTime();
+            {
+                user = RequireUser(AutomaticExportPermissions);
+                user.NewAutoExportedDataForDownloadReminderTimeGMT = extLastAutoExportedDataForDownloadReminderTimeGMT.ToUniversalTime();
+                user.ObjectVersion = DateTime.UtcNow;
+            }
+            PushUserChanged(user);
         }
 
         /// <summary>

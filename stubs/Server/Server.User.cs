@@ -1,6 +1,6 @@
 // Stand-in for the server's user-settings area of WebUIServices: the after-login notice times,
 // the help-viewed time, the user's GUI settings and the newsletter settings and reminder. Each
-// writes the calling user's record; the user's other sessions get WebUserChanged.
+// writes the calling user's record; the user's sessions get WebUserChanged.
 using System;
 
 using Ixrazo.Control.Interface.MILAVIK;
@@ -81,7 +81,7 @@ namespace Ixrazo.Server.StandIn
             ChangeUser(u => u.NewsletterActivationReminderTimeGMT = NewsletterReminderCancelled);
         }
 
-        /// <summary>Changes the calling user's record and tells its other sessions.</summary>
+        /// <summary>Changes the calling user's record and tells its sessions.</summary>
         void ChangeUser(Action<WebUser> change)
         {
             WebUser user;

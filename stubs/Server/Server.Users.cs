@@ -17,6 +17,20 @@ namespace Ixrazo.Server.StandIn
         static readonly UserPermision[] UserManagerPermissions = { UserPermision.UPO_USER_MANAGER, UserPermision.CanWriteWebAccessUsers, UserPermision.WebUserEdit };
         static readonly UserPermision[] DriverManagerPermissions = { UserPermision.UPO_DRIVER_MANAGER, UserPermision.CanCreateDriver, UserPermision.RidesBookDriversEdit };
 
+        /// <summary>
+        /// The rights that the client's user-edit dialog shows and sends (its DefaultAvailablePermisions):
+        /// UpdateUser replaces these and keeps the user's other rights.
+        /// </summary>
+        static readonly UserPermision[] DialogManagedPermissions = { UserPermision.SelectDevice, UserPermision.ViewCurentDevicePosition, UserPermision.DsplaySatelite, UserPermision.DeviceLastPositionDataExport,
+            UserPermision.DeviceRouteDataExport, UserPermision.AlarmMessages, UserPermision.DetailDataTracking, UserPermision.DeviceTrackingSMS, UserPermision.DeviceRemoteControlSMS, UserPermision.RemoveDeviceFromDB,
+            UserPermision.DeviceCounters, UserPermision.AddEditDelete, UserPermision.DeviceRoutes, UserPermision.DeviceCurrentConfiguration,
+            UserPermision.DeviceInformation, UserPermision.DeviceEvents, UserPermision.DeviceAlarms, UserPermision.DeviceTechnicalInformation, UserPermision.DeviceLog,
+            UserPermision.DeviceServerCommands, UserPermision.DeviceScheduledServerCommands, UserPermision.DeviceServerCommandsLog, UserPermision.DeviceTsm, UserPermision.DeviceSensorsSettings, UserPermision.EditCurrentDevicePosition, UserPermision.DeviceSettlementSettings,
+            UserPermision.ImagesList, UserPermision.VideoList, UserPermision.AllGeneralGraphs, UserPermision.DeviceAlarmsSummaryReport, UserPermision.DeviceDateRangeReport,
+            UserPermision.DeviceEventsSummaryReport, UserPermision.DeviceTechnicalInformationReport, UserPermision.DeviceMovementReport, UserPermision.AdministratePersistence, UserPermision.AdministrateRAM,
+            UserPermision.SelectPhotoSnapshot, UserPermision.TakePhotoSnapshot, UserPermision.Chat, UserPermision.DetailDataTrackingSecond, UserPermision.TripsReport, UserPermision.DevicePersonalMessages,
+            UserPermision.MarkUserAsDemo, UserPermision.ShareRoutesToSelf, UserPermision.ShareRoutesForAll, UserPermision.ChangeExternalSystemIntegrationBatchSendSMSmonthlyLimit };
+
         /// <summary>Fictitious driver card ids are given from this number up.</summary>
         public const long FictiousDriverCardIDBase = 0x0F00000000000001;
 
@@ -32,7 +46,7 @@ namespace Ixrazo.Server.StandIn
                 return RequireSubordinate(RequireUser(UserManagerPermissions), extUserID);
         }
 
-        /// <summary>Adds the user below the parent (the caller or one of its sub-users) with the password; false when the name is taken.</summary>
+        /// <summary>Adds the user below the parent (the caller or one of its sub-users) with the password; a fault when the name is taken.</summary>
         public bool AddUser(Guid extParetnUserId, WebUser extUser, string extUserPassword)
         {
             lock (Data.SyncRoot)
@@ -46,7 +60,7 @@ namespace Ixrazo.Server.StandIn
                     RequireSubordinate(caller, extParetnUserId);
                 RequireOwnDevices(caller, extUser.DeviceIDs);
                 if (Data.FindAccount(extUser.Name.Trim()) != null)
-                    return false;
+                    throw Fault("The user name is taken.");
                 extUser.Name = extUser.Name.Trim();
                 extUser.ID = Guid.NewGuid();
                 extUser.ParentUserID = extParetnUserId;
@@ -57,7 +71,7 @@ namespace Ixrazo.Server.StandIn
             }
         }
 
-        /// <summary>Stores what the edit dialog changes: name, rights, vehicles, validity window, bad-payer, demo and route-sharing flags, SMS limit.</summary>
+        /// <summary>Stores what the edit dialog changes: name, rights (those it manages), vehicles, validity window, bad-payer, demo and route-sharing flags, SMS limit.</summary>
         public void UpdateUser(Guid extParentUserID, WebUser extUser)
         {
             WebUser user;
@@ -72,7 +86,7 @@ namespace Ixrazo.Server.StandIn
                 if (other != null && other.User != user)
                     throw Fault("The user name is taken.");
                 user.Name = extUser.Name.Trim();
-                user.Permisions = new List<UserPermision>(extUser.Permisions);
+                user.Permisions = user.Permisions.Where(p => !DialogManagedPermissions.Contains(p)).Union(extUser.Permisions).ToList();
                 user.DeviceIDs = new List<Guid>(extUser.DeviceIDs);
                 user.TimeValidityLimitation = extUser.TimeValidityLimitation;
                 user.TimeValidityLimitationBegin = extUser.TimeValidityLimitationBegin;

@@ -73,12 +73,12 @@ namespace Ixrazo.Server.StandIn
         }
 
         /// <summary>
-        /// Tells the user's other sessions that the user changed (WebUserChanged); the calling
-        /// session already holds the change it made.
+        /// Tells every session of the user, the calling one included, that the user changed
+        /// (WebUserChanged): the client takes the pushed user as its current user.
         /// </summary>
         void PushUserChanged(WebUser user)
         {
-            ServerSession.PushToUsers(new[] { user.ID }, cb => cb.WebUserChanged(user), Session);
+            ServerSession.PushToUsers(new[] { user.ID }, cb => cb.WebUserChanged(user));
         }
     }
 }

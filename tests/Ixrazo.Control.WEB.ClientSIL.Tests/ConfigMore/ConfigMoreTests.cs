@@ -29,6 +29,14 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
             Console.SetError(log);
         }
 
+        /// <summary>Starts as anna and waits for the passed service appointment's notice (C25) that her login brings.</summary>
+        private new ClientHost Start(string query = ANNA, bool outOfBrowser = false, bool freshData = true)
+        {
+            base.Start(query, outOfBrowser, freshData);
+            AwaitWindow();
+            return Host;
+        }
+
         private ConfigViewModel Config
         {
             get { return (ConfigViewModel)Resolve<IConfigViewModel>(); }
@@ -69,16 +77,16 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         [Fact]
         public void C25_AppointmentsTabListsTheAppointments_APassedOneIsNoticedOncePerDay()
         {
-            ServerStandIn.ResetData();
-            lock (Data.SyncRoot) Data.ReportedAppointments[0].TimeAlreadyReported = true;
-            Start(freshData: false);
+            Start();
+            Assert.Equal(string.Format(Catalog.Msg_ReportedAppointmentPassed, "Technická kontrola (STK)"), TopMessage());
+            Do(() => TopWindow().DialogResult = true);
             var cfg = Config;
             Do(() => cfg.SelectedTabItem = cfg.View.ReportedAppointmentsTab);
             Assert.Equal(new[] { "Technická kontrola (STK)", "Výměna oleje" }, Get(() => cfg.ReportedAppointments.Select(a => a.AppointmentDescription).OrderByDescending(d => d.Length).ToArray()));
-            Assert.Equal(string.Format(Catalog.Msg_ReportedAppointmentPassed, "Technická kontrola (STK)"), TopMessage());
+            Assert.Null(TopMessage());
             Assert.Equal(DateTime.UtcNow.Date, Data.Accounts.Single(a => a.User.Name == "anna").User.ReportedAppointmentUserNoticeDateGMT.Date);
             Host.Dispose();
-            Start(freshData: false);
+            base.Start(freshData: false);
             Assert.Null(TopMessage());
         }
 
@@ -184,6 +192,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
             Assert.StartsWith(Catalog.Msg_NewAutoExportedDataFroDownloadAwailable, Get(() => ws.AfterLoginNotice));
             var anna = Data.Accounts.Single(a => a.User.Name == "anna").User;
             Assert.True(anna.NewAutoExportedDataForDownloadReminderTimeGMT > DateTime.UtcNow.AddHours(-2));
+            // The tab opened again in the same session does not give the notice again.
+            int notices = 0;
+            Do(() => ws.PropertyChanged += (s, e) => { if (e.PropertyName == "ShowAfterLoginNotice") notices++; });
+            Do(() => cfg.SelectedTabItem = cfg.View.CommonTab);
+            Do(() => cfg.SelectedTabItem = cfg.View.AutomaticExportsTab);
+            Assert.Equal(0, notices);
         }
 
         [Fact]

@@ -36,10 +36,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
 
         private ConfigViewModel Config { get { return (ConfigViewModel)Resolve<IConfigViewModel>(); } }
 
-        /// <summary>Starts as anna and opens the configuration's common tab (which loads sub-users and drivers).</summary>
+        /// <summary>Starts as anna, closes the passed service appointment's notice (C25) and opens the configuration's common tab (which loads sub-users and drivers).</summary>
         private ConfigViewModel OpenCommonTab()
         {
             Start(ANNA);
+            var notice = AwaitWindow();
+            Do(() => notice.DialogResult = true);
             var config = Config;
             Do(() => config.SelectedTabItem = config.View.CommonTab);
             return config;
@@ -137,6 +139,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
             Assert.Contains(UserPermision.DeviceCounters, jana.User.Permisions);
             Assert.DoesNotContain(UserPermision.SelectDevice, jana.User.Permisions);
             Assert.Contains("jana", Get(() => config.SubordinateUsersInfo.Select(u => u.Name).ToArray()));
+
+            // A name that is taken is refused with the error.
+            Do(() => config.AddUserCommand.Execute(null));
+            dialog = Dialog<EditWebUserViewModel>();
+            Do(() => { dialog.User_Name = "karel"; dialog.User_Password = "karel1"; dialog.User_PasswordConfirmation = "karel1"; dialog.CloseOkCommand.Execute(null); });
+            Confirm(Catalog.Msg_ServerAddUserError);
         }
 
         [Fact]
@@ -169,6 +177,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
             Assert.Contains(TatraID, petr.DeviceIDs);
             Assert.Equal(3, petr.DeviceIDs.Count);
             Assert.Contains(UserPermision.DetailDataTracking, petr.Permisions);
+            Assert.Contains(UserPermision.CanSendSMS, petr.Permisions);
+            Assert.Contains(UserPermision.RidesBook, petr.Permisions);
             Assert.True(petr.TimeValidityLimitation);
             Assert.Equal(begin.AddYears(1), petr.TimeValidityLimitationEnd.ToUniversalTime());
             Assert.True(petr.IsBadPayer);
@@ -181,6 +191,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
             ServerStandIn.ResetData();
             Account("petr").User.DeviceIDs.Add(FabiaID);
             Start(ANNA, freshData: false);
+            AwaitWindow();
             var config = Config;
             Do(() => config.SelectedTabItem = config.View.CommonTab);
             Select(config, "petr");

@@ -22,10 +22,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         static readonly Guid TATRA = new Guid("20000000-0000-0000-0000-000000000003");
         static readonly Guid CYTEDOR = new Guid("20000000-0000-0000-0000-000000000004");
         static readonly Guid ZETOR = new Guid("20000000-0000-0000-0000-000000000005");
+        static readonly Guid GT06 = new Guid("20000000-0000-0000-0000-000000000007");
+        static readonly Guid MAN = new Guid("20000000-0000-0000-0000-000000000008");
 
         ConfigViewModel Config { get { return (ConfigViewModel)Resolve<IConfigViewModel>(); } }
 
-        /// <summary>Starts as anna, with extra permissions given to her first.</summary>
+        /// <summary>Starts as anna, with extra permissions given to her first, and waits for the passed service appointment's notice (C25) that her login brings.</summary>
         ConfigViewModel StartAnna(params UserPermision[] extra)
         {
             ServerStandIn.ResetData();
@@ -33,6 +35,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
             foreach (var p in extra)
                 anna.Permisions.Add(p);
             Start(ANNA, freshData: false);
+            AwaitWindow();
             return Config;
         }
 
@@ -62,12 +65,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         public void C12_TheConfigListShowsAllOwnVehiclesAndFilters()
         {
             var config = StartAnna();
-            Assert.Equal(5, Get(() => config.UserDevices.Count));
+            Assert.Equal(7, Get(() => config.UserDevices.Count));
             Assert.Contains(ZETOR, Get(() => config.UserDevices.Select(d => d.DeviceID).ToArray()));
             Do(() => config.UserDevicesSearchAndFilterText = "tatra");
             Assert.Equal(new[] { TATRA }, Get(() => config.UserDevicesView.Cast<SelectedDeviceInfoItem>().Select(d => d.DeviceID).ToArray()));
             Do(() => config.ClearUserDevicesSearchAndFilterTextCommand.Execute(null));
-            Assert.Equal(5, Get(() => config.UserDevicesView.Cast<object>().Count()));
+            Assert.Equal(7, Get(() => config.UserDevicesView.Cast<object>().Count()));
         }
 
         [Fact]
@@ -177,19 +180,15 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         [Fact]
         public void C17_EngineCountersAreCalibratedWithFourOrFiveInputsByType()
         {
-            ServerStandIn.ResetData();
-            ((LevelWatchedDevice)ServerDevice(IVECO)).LevelConfig.In2IsEngineCounter = true;
-            ((UniversalWatchedDevice)ServerDevice(TATRA)).UniversalConfig.In6IsEngineCounter = true;
-            Start(ANNA, freshData: false);
-            var config = Config;
+            var config = StartAnna();
 
-            Select(config, IVECO);
+            Select(config, CYTEDOR);
             Do(() => config.EditDeviceEngineCounterCalibrationCommand.Execute(null));
             Do(() => Dialog<EditDeviceEngineCounterCalibration_4ECInputsViewModel>().EngineCounter2Calibration = 1.5f);
             Ok();
             Assert.Equal(Catalog.Msg_ServerUpdateDeviceEngineCounterCalibrationCompletedOK, Message());
             Do(() => TopWindow().DialogResult = true);
-            Assert.Equal(1.5f, ((LevelWatchedDevice)ServerDevice(IVECO)).LevelConfig.EngineCounter2Calibration);
+            Assert.Equal(1.5f, ((CytedorWatchedDevice)ServerDevice(CYTEDOR)).CytedorConfig.EngineCounter2Calibration);
 
             Select(config, TATRA);
             Do(() => config.EditDeviceEngineCounterCalibrationCommand.Execute(null));
@@ -202,18 +201,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         [Fact]
         public void C18_TheFmsCanFuelTankVolumeIsStoredInMillilitres()
         {
-            ServerStandIn.ResetData();
-            var iveco = ((LevelWatchedDevice)ServerDevice(IVECO)).LevelConfig;
-            iveco.CAN_InUse = true;
-            iveco.CAN_FuelTankLevelUnits = CAN_FuelTankLevelUnits.Flowmeter_P_4P_1Out_VolumeTotalReset;
-            Start(ANNA, freshData: false);
-            var config = Config;
-            Select(config, IVECO);
+            var config = StartAnna();
+            Select(config, MAN);
             Do(() => config.EditDeviceFMS_CAN_FuelTankVolumeCommand.Execute(null));
             Do(() => Dialog<EditDeviceFMS_CAN_FuelTankVolumeViewModel>().FuelTankVolumeL = 450.5);
             Ok();
             Assert.Equal(Catalog.Msg_ServerUpdateUpdateDeviceFMS_CAN_FuelTankVolumeOK, Message());
-            Assert.Equal(450500, ((LevelWatchedDevice)ServerDevice(IVECO)).LevelConfig.FuelTankVolumeML);
+            Assert.Equal(450500, ((LevelWatchedDevice)ServerDevice(MAN)).LevelConfig.FuelTankVolumeML);
         }
 
         [Fact]
@@ -231,22 +225,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         [Fact]
         public void C20_Gt06SmsAlarmsAreStored_APhoneNumberNot12To15DigitsIsRefused()
         {
-            ServerStandIn.ResetData();
-            var gt06 = new Guid("20000000-0000-0000-0000-000000000099");
-            lock (ServerStandIn.Data.SyncRoot)
-            {
-                var device = new UniversalWatchedDevice(WatchedDeviceType.Level_GT06);
-                device.ID = device.Config.ID = device.State.ID = gt06;
-                device.Config.RegNo = "GT0 6000";
-                device.Config.UseState = DeviceUseState.ACTIVE;
-                ServerStandIn.Data.Devices.Add(device);
-                var anna = ServerStandIn.Data.FindUserByName("anna");
-                anna.DeviceIDs.Add(gt06);
-                anna.Permisions.Add(UserPermision.UPO_CFG_EDIT_ETELOC50_SMS_NOTIFICATION_SETTINGS);
-            }
-            Start(ANNA, freshData: false);
-            var config = Config;
-            Select(config, gt06);
+            var config = StartAnna(UserPermision.UPO_CFG_EDIT_ETELOC50_SMS_NOTIFICATION_SETTINGS);
+            Select(config, GT06);
             Do(() => config.EditEtloc50SMSNotificationCommand.Execute(null));
             var vm = Dialog<EditEtloc50SMSNotificationViewModel>();
             Do(() =>
@@ -260,7 +240,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
             Do(() => vm.UserEvent_1_NotificationSMSTlfNumber1 = "420602111222");
             Ok();
             Assert.Equal(Catalog.Msg_ServerUpdateDeviceBasicConfigCompletedOK, Message());
-            var c = ServerDevice(gt06).Config;
+            var c = ServerDevice(GT06).Config;
             Assert.True(c.UserAlarmNotificationSMSEnabled);
             Assert.Equal("420602111222", c.UserAlarmNotificationSMSTlfNumber1);
         }
@@ -311,6 +291,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
             Do(() => vm.NewsletterActive = false);
             Ok();
             Assert.Equal(Catalog.Msg_ServerChangeNewsletterSettingsCompletedOK, Message());
+            lock (ServerStandIn.Data.SyncRoot)
+                Assert.False(ServerStandIn.Data.FindUserByName("anna").NewsletterActive);
+
+            // Reopened in the same session, the dialog shows the change, and saving it again keeps it.
+            Do(() => config.ChangeNewsletterSettingsCommand.Execute(null));
+            Assert.False(Get(() => Dialog<NewsletterSettingsViewModel>().NewsletterActive));
+            Ok();
             lock (ServerStandIn.Data.SyncRoot)
                 Assert.False(ServerStandIn.Data.FindUserByName("anna").NewsletterActive);
         }

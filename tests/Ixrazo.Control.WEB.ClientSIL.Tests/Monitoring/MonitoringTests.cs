@@ -60,7 +60,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
             StartAnna();
             var mon = Mon;
             Assert.Equal(5, Get(() => mon.MapDevices.Count));
-            Assert.Equal(5, Get(() => mon.DevicesInfo.Count));
+            Assert.Equal(7, Get(() => mon.DevicesInfo.Count));
             Assert.Contains("7J2 0456", Get(() => mon.DevicesInfo.Select(i => i.RegNo).ToArray()));
 
             StandInServer.PushNewPosition(OCTAVIA, 180000000, 52000000, 50, true);
@@ -304,6 +304,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
             ServerStandIn.ResetData();
             ServerStandIn.Data.FindUserByName("anna").GUISettings.ShowRouteAlarmOnWeb = false;
             StartAnna(false);
+            var notice = AwaitWindow(); // the passed service appointment's (C25)
+            Do(() => notice.DialogResult = true);
             StandInServer.PushNewPosition(OCTAVIA, null, null, null, null, EventType.SysRouteAlarmFinished);
             Do(() => { });
             Assert.Null(TopWindow());

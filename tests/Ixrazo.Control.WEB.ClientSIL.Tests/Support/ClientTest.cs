@@ -62,6 +62,16 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests
             return Get(() => ChildWindow.OpenWindows.Count == 0 ? null : ChildWindow.OpenWindows[ChildWindow.OpenWindows.Count - 1]);
         }
 
+        /// <summary>
+        /// The topmost open dialog window, waiting up to 10 s for one: what start-up began (anna's
+        /// login, the passed service appointment's notice) can go on after the loop went idle.
+        /// </summary>
+        protected ChildWindow AwaitWindow()
+        {
+            for (int i = 0; i < 200 && TopWindow() == null; i++) System.Threading.Thread.Sleep(50);
+            return TopWindow();
+        }
+
         public void Dispose()
         {
             if (Host != null) Host.Dispose();
