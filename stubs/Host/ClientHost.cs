@@ -116,7 +116,7 @@ namespace Ixrazo.Host
             return result;
         }
 
-        /// <summary>Waits until no work is queued or running on the UI thread for a short quiet time.</summary>
+        /// <summary>Waits until no work is queued or running on the UI thread and no message has reached the client for a short quiet time.</summary>
         public void WaitIdle(int timeoutMs = 20000)
         {
             var until = DateTime.UtcNow.AddMilliseconds(timeoutMs);
@@ -126,6 +126,7 @@ namespace Ixrazo.Host
                 {
                     if (!busy && pendingNavigation == null && Dispatcher.Main.PendingCount == 0
                         && InProcessServiceHost.PendingMessages == 0
+                        && (DateTime.UtcNow - InProcessServiceHost.LastDeliveryUtc).TotalMilliseconds >= QUIET_MS
                         && (DateTime.UtcNow - lastWorkUtc).TotalMilliseconds >= QUIET_MS)
                         return;
                 }

@@ -161,6 +161,7 @@ namespace PollingDuplexStandIn
                 toWake = new List<TaskCompletionSource<bool>>(watchers);
                 watchers.Clear();
             }
+            InProcessServiceHost.Delivered();
             if (receiver != null)
                 receiver.TrySetResult(message);
             foreach (TaskCompletionSource<bool> w in toWake)

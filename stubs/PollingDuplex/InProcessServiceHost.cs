@@ -81,6 +81,22 @@ namespace System.ServiceModel.PollingDuplex
             });
         }
 
+        static long lastDeliveryTicks;
+
+        /// <summary>
+        /// When a message last reached a client's channel: WCF's work on it until it posts the
+        /// reply or callback to the UI thread is not counted in PendingMessages.
+        /// </summary>
+        public static DateTime LastDeliveryUtc
+        {
+            get { return new DateTime(Interlocked.Read(ref lastDeliveryTicks), DateTimeKind.Utc); }
+        }
+
+        internal static void Delivered()
+        {
+            Interlocked.Exchange(ref lastDeliveryTicks, DateTime.UtcNow.Ticks);
+        }
+
         internal static void AddPending(int count)
         {
             Interlocked.Add(ref pending, count);

@@ -8,6 +8,7 @@ using System;
 using System.Linq;
 using System.ServiceModel.PollingDuplex;
 
+using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServicesFree;
 using Ixrazo.Server.StandIn;
 
@@ -32,7 +33,10 @@ namespace Ixrazo.Host
                 lock (sync)
                 {
                     if (data == null)
+                    {
                         data = ServerDataFile.Load(ServerDataFile.DefaultPath);
+                        RunAutomaticExports();
+                    }
                     return data;
                 }
             }
@@ -69,7 +73,18 @@ namespace Ixrazo.Host
         {
             ServerData fresh = ServerDataFile.Load(ServerDataFile.DefaultPath);
             lock (sync)
+            {
                 data = fresh;
+                RunAutomaticExports();
+            }
+        }
+
+        /// <summary>The data's automatic exports have run since their last export: their files wait for their users.</summary>
+        static void RunAutomaticExports()
+        {
+            lock (data.SyncRoot)
+                foreach (AutomaticExportItem item in data.AutomaticExportItems)
+                    Ixrazo.Server.StandIn.Server.RunAutomaticExport(item, DateTime.UtcNow);
         }
 
         static IInProcessSession OpenFreeSession(InProcessClientSession client)

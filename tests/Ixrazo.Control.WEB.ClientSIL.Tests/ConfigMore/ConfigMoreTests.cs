@@ -165,25 +165,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
 
         private static readonly Guid Tatra = new Guid("20000000-0000-0000-0000-000000000003");
 
-        /// <summary>Seeds one automatic export of anna's Octavia that already wrote a file (ran an hour ago).</summary>
-        private AutomaticExportItem SeedExport()
-        {
-            ServerStandIn.ResetData();
-            var item = new AutomaticExportItem { ID = Guid.NewGuid(), UserID = new Guid("10000000-0000-0000-0000-000000000001"), ItemDescription = "Týdenní jízdy" };
-            item.DeviceIDs.Add(Octavia);
-            lock (Data.SyncRoot)
-            {
-                Data.AutomaticExportItems.Add(item);
-                Ixrazo.Server.StandIn.Server.RunAutomaticExport(item, DateTime.UtcNow.AddHours(-1));
-            }
-            return item;
-        }
-
         [Fact]
         public void C29_ExportsTabListsTheExportsAndTheirFiles_NewFilesAreNoticedOnce()
         {
-            SeedExport();
-            Start(freshData: false);
+            Start();
             var cfg = Config;
             Do(() => cfg.SelectedTabItem = cfg.View.AutomaticExportsTab);
             Assert.Equal("Týdenní jízdy", Get(() => cfg.AutoExportsSettingsList.Single().ItemDescription));
@@ -215,16 +200,15 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
             Assert.True(Get(() => vm.CloseOkCommand.CanExecute(null)));
             Do(() => vm.CloseOkCommand.Execute(null));
             Assert.Equal(Catalog.Msg_ServerAddAutomaticExportItemOK, TopMessage());
-            Assert.Equal("Měsíční Tatra", Get(() => cfg.AutoExportsSettingsList.Single().ItemDescription));
-            lock (Data.SyncRoot) Assert.Equal(new[] { Tatra }, Data.AutomaticExportItems.Single().DeviceIDs.ToArray());
-            lock (Data.SyncRoot) Assert.Single(Data.ExportedFiles, f => f.Automatic);
+            Assert.Equal("Měsíční Tatra", Get(() => cfg.AutoExportsSettingsList.Last().ItemDescription));
+            lock (Data.SyncRoot) Assert.Equal(new[] { Tatra }, Data.AutomaticExportItems.Last().DeviceIDs.ToArray());
+            lock (Data.SyncRoot) Assert.Equal(2, Data.ExportedFiles.Count(f => f.Automatic));
         }
 
         [Fact]
         public void C31_AnEditedExportIsStored()
         {
-            SeedExport();
-            Start(freshData: false);
+            Start();
             var cfg = Config;
             Do(() => cfg.SelectedTabItem = cfg.View.AutomaticExportsTab);
             Do(() => cfg.EditAutoExportSettingCommand.Execute(null));
@@ -238,8 +222,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         [Fact]
         public void C32_DeletingAnExportAsksAndRemovesIt()
         {
-            SeedExport();
-            Start(freshData: false);
+            Start();
             var cfg = Config;
             Do(() => cfg.SelectedTabItem = cfg.View.AutomaticExportsTab);
             Do(() => cfg.DeleteAutoExportSettingCommand.Execute(null));
@@ -252,8 +235,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         [Fact]
         public void C33_DownloadingAnExportedFileSavesWhatWasExported()
         {
-            SeedExport();
-            Start(freshData: false);
+            Start();
             var cfg = Config;
             Do(() => cfg.SelectedTabItem = cfg.View.AutomaticExportsTab);
             string target = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zip");

@@ -153,7 +153,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Start
             var anna = ServerStandIn.Data.FindUserByName("anna");
             anna.SlGuiNewFunctionUserNoticeTimeGMT = DateTime.UtcNow;
             anna.SlGuiDoYouKnowAllFunctionsNoticeTimeGMT = DateTime.UtcNow.AddDays(-1);
-            ServerStandIn.Data.ClientVersion.Major += 1;
             Start(ANNA, freshData: false);
             Assert.Contains("Border #_afterLoginNoticeBorder", Host.Screen().Split('\n').Select(l => l.Trim()));
             Assert.Equal(Visibility.Visible, Get(() => Workspace.NewFunctionWarningVisibility));
