@@ -25,10 +25,6 @@ namespace System.Windows.Controls
         public double FontSize { get; set; } = 11;
         public FontWeight FontWeight { get; set; }
         public FontFamily FontFamily { get; set; }
-        public HorizontalAlignment HorizontalContentAlignment { get; set; }
-        public VerticalAlignment VerticalContentAlignment { get; set; }
-        public int TabIndex { get; set; }
-        public bool IsTabStop { get; set; } = true;
 
         /// <summary>The element that has the keyboard focus.</summary>
         internal static Control Focused { get; private set; }
@@ -148,7 +144,6 @@ namespace System.Windows.Controls
 
         public Collection<RowDefinition> RowDefinitions { get; } = new Collection<RowDefinition>();
         public Collection<ColumnDefinition> ColumnDefinitions { get; } = new Collection<ColumnDefinition>();
-        public bool ShowGridLines { get; set; }
 
         public static int GetRow(FrameworkElement element) { return (int)element.GetValue(RowProperty); }
         public static void SetRow(FrameworkElement element, int value) { element.SetValue(RowProperty, value); }
@@ -227,11 +222,8 @@ namespace System.Windows.Controls
 
         public string Text { get { return (string)GetValue(TextProperty); } set { SetValue(TextProperty, value); } }
         public bool IsReadOnly { get; set; }
-        public int MaxLength { get; set; }
-        public bool AcceptsReturn { get; set; }
         public TextWrapping TextWrapping { get; set; }
         public TextAlignment TextAlignment { get; set; }
-        public string SelectedText { get; set; }
         public int SelectionStart { get; set; }
         public int SelectionLength { get; set; }
 
@@ -257,7 +249,6 @@ namespace System.Windows.Controls
 
         public ImageSource Source { get { return (ImageSource)GetValue(SourceProperty); } set { SetValue(SourceProperty, value); } }
         public Stretch Stretch { get; set; }
-        public event EventHandler<ExceptionRoutedEventArgs> ImageFailed;
     }
 
     /// <summary>Validation error of a binding, as ValidationScope and the dialogs collect them.</summary>

@@ -22,8 +22,6 @@ namespace System.Windows.Controls
 
         public object Header { get; set; }
         public Visibility Visibility { get; set; }
-        public string SortMemberPath { get; set; }
-        public bool CanUserSort { get; set; } = true;
         public bool IsReadOnly { get; set; }
     }
 
@@ -65,8 +63,6 @@ namespace System.Windows.Controls
         public IList SelectedItems { get { return selectedItems; } }
 
         public ObservableCollection<DataGridColumn> Columns { get { return columns; } }
-        public bool AutoGenerateColumns { get; set; } = true;
-        public bool CanUserSortColumns { get; set; } = true;
 
         /// <summary>The column of the current cell: the first visible column unless set.</summary>
         public DataGridColumn CurrentColumn

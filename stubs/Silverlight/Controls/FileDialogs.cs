@@ -57,7 +57,6 @@ namespace System.Windows.Controls
         public string DefaultExt { get; set; }
 
         /// <summary>The file name picked, without its folder (Silverlight shows no more).</summary>
-        public string SafeFileName { get { return chosenPath == null ? "" : Path.GetFileName(chosenPath); } }
 
         public bool? ShowDialog()
         {

@@ -147,7 +147,6 @@ namespace System.Windows
     public sealed class PropertyPath
     {
         public PropertyPath(string path, params object[] pathParameters) { Path = path; }
-        public PropertyPath(object parameter) { Path = parameter == null ? null : parameter.ToString(); }
 
         /// <summary>XAML: a path written as attribute text (Storyboard.TargetProperty="...").</summary>
         internal static PropertyPath Parse(string path) { return new PropertyPath(path); }

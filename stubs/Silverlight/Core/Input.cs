@@ -23,7 +23,6 @@ namespace System.Windows.Input
         public MouseButtonEventArgs() { }
         public MouseButtonEventArgs(Point position) : base(position) { }
         public bool Handled { get; set; }
-        public int ClickCount { get; set; }
     }
 
     public class MouseWheelEventArgs : MouseEventArgs
@@ -37,7 +36,6 @@ namespace System.Windows.Input
     {
         public KeyEventArgs(Key key) { Key = key; }
         public Key Key { get; private set; }
-        public int PlatformKeyCode { get; set; }
         public bool Handled { get; set; }
     }
 

@@ -84,8 +84,6 @@ namespace System.Windows
         public double Value { get; private set; }
         public GridUnitType GridUnitType { get; private set; }
         public static GridLength Auto { get { return new GridLength(1, GridUnitType.Auto); } }
-        public bool IsAuto { get { return GridUnitType == GridUnitType.Auto; } }
-        public bool IsStar { get { return GridUnitType == GridUnitType.Star; } }
 
         /// <summary>Parses "Auto", "*", "2*" or a pixel value as XAML writes it.</summary>
         public static GridLength Parse(string s)

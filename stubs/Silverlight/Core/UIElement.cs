@@ -18,9 +18,7 @@ namespace System.Windows
         public static readonly DependencyProperty IsHitTestVisibleProperty = DependencyProperty.Register("IsHitTestVisible", typeof(bool), typeof(UIElement), new PropertyMetadata(true));
 
         public static readonly RoutedEvent KeyDownEvent = new RoutedEvent("KeyDown");
-        public static readonly RoutedEvent KeyUpEvent = new RoutedEvent("KeyUp");
         public static readonly RoutedEvent MouseLeftButtonDownEvent = new RoutedEvent("MouseLeftButtonDown");
-        public static readonly RoutedEvent MouseLeftButtonUpEvent = new RoutedEvent("MouseLeftButtonUp");
         public static readonly RoutedEvent MouseWheelEvent = new RoutedEvent("MouseWheel");
 
         private readonly Dictionary<RoutedEvent, List<Delegate>> routedHandlers = new Dictionary<RoutedEvent, List<Delegate>>();
@@ -48,9 +46,6 @@ namespace System.Windows
         public Projection Projection { get; set; }
         public Point RenderTransformOrigin { get; set; }
         public Effect Effect { get; set; }
-        public bool UseLayoutRounding { get; set; }
-        public Size DesiredSize { get; private set; }
-        public Size RenderSize { get; internal set; }
 
         public event KeyEventHandler KeyDown;
         public event KeyEventHandler KeyUp;
@@ -79,13 +74,9 @@ namespace System.Windows
         }
 
         public void UpdateLayout() { }
-        public void InvalidateArrange() { }
-        public void InvalidateMeasure() { }
 
         public GeneralTransform TransformToVisual(UIElement visual) { return new MatrixTransform(); }
 
-        public bool CaptureMouse() { return true; }
-        public void ReleaseMouseCapture() { }
 
         /// <summary>The elements directly below this one in the visual tree.</summary>
         internal virtual IEnumerable<UIElement> GetVisualChildren() { yield break; }
@@ -194,7 +185,6 @@ namespace System.Windows
         public event RoutedEventHandler Loaded;
         public event RoutedEventHandler Unloaded;
         public event SizeChangedEventHandler SizeChanged;
-        public event EventHandler LayoutUpdated;
         public event DependencyPropertyChangedEventHandler DataContextChanged;
         public event EventHandler<ValidationErrorEventArgs> BindingValidationError;
 
@@ -246,15 +236,6 @@ namespace System.Windows
         public void RaiseBindingValidationError(ValidationErrorEventArgs e)
         {
             if (BindingValidationError != null) BindingValidationError(this, e);
-        }
-
-        /// <summary>Host: sets the size as layout would and raises SizeChanged.</summary>
-        public void SetActualSize(double width, double height)
-        {
-            var old = new Size(ActualWidth, ActualHeight);
-            Width = width;
-            Height = height;
-            if (SizeChanged != null) SizeChanged(this, new SizeChangedEventArgs(old, new Size(width, height)));
         }
 
         /// <summary>Sets the parent and, when the parent is in the live tree, loads the child's subtree.</summary>

@@ -39,11 +39,6 @@ namespace System.Windows.Data
         public event EventHandler<EventArgs> PageChanged;
         public event EventHandler<PageChangingEventArgs> PageChanging;
 
-        public IEnumerable SourceCollection { get { return source; } }
-
-        public bool CanFilter { get { return true; } }
-        public bool CanSort { get { return true; } }
-
         /// <summary>Keeps only the items for which the predicate is true; setting it refreshes the view.</summary>
         public Predicate<object> Filter
         {
@@ -56,13 +51,9 @@ namespace System.Windows.Data
         /// <summary>The number of items on the current page.</summary>
         public int Count { get { return page.Count; } }
 
-        public bool IsEmpty { get { return page.Count == 0; } }
-
         public object GetItemAt(int index) { return page[index]; }
 
         public int IndexOf(object item) { return page.IndexOf(item); }
-
-        public bool Contains(object item) { return page.Contains(item); }
 
         public IEnumerator GetEnumerator() { return page.ToList().GetEnumerator(); }
 
