@@ -538,7 +538,7 @@ namespace Ixrazo.Server.StandIn
             {
                 WebUser user = RequireUser(RidesBookPermissions);
                 WatchedDevice device = RequireDevice(user, extDeviceId);
-                PositionRecord[] points = Data.Positions.Where(p => p.DeviceID == device.ID && p.TimeGMT.Ticks >= extRideDataBegin.Ticks && p.TimeGMT.Ticks <= extRideDataEnd.Ticks).ToArray();
+                PositionRecord[] points = PositionsOf(device.ID, extRideDataBegin, extRideDataEnd);
                 if (points.Length == 0)
                     throw Fault("The interval holds no positions.");
                 string coordinates = string.Join(" ", points.Select(p => string.Format(CultureInfo.InvariantCulture, "{0},{1},0", p.LongitudeMs / 3600000.0, p.LatitudeMs / 3600000.0)));
@@ -607,7 +607,7 @@ namespace Ixrazo.Server.StandIn
             lock (Data.SyncRoot)
             {
                 WatchedDevice device = RequireDevice(RequireUser(RidesBookPermissions), extDeviceId);
-                PositionRecord[] points = Data.Positions.Where(p => p.DeviceID == device.ID && p.TimeGMT.Ticks >= extDataBegin.Ticks && p.TimeGMT.Ticks <= extDataEnd.Ticks).ToArray();
+                PositionRecord[] points = PositionsOf(device.ID, extDataBegin, extDataEnd);
                 extTotalItemsCount = points.Length;
                 int size = Math.Max(1, extRequestedPageSize);
                 return points.Skip(Math.Max(0, extRequestedPageIndex) * size).Take(size).Select(p =>
@@ -738,7 +738,7 @@ namespace Ixrazo.Server.StandIn
                 WatchedDevice device = RequireDevice(user, extDeviceID);
                 if (string.IsNullOrWhiteSpace(extDescription))
                     throw Fault("The route has no description.");
-                PositionRecord[] points = Data.Positions.Where(p => p.DeviceID == device.ID && p.TimeGMT.Ticks >= extArchiveDataBegin.Ticks && p.TimeGMT.Ticks <= extArchiveDataEnd.Ticks).ToArray();
+                PositionRecord[] points = PositionsOf(device.ID, extArchiveDataBegin, extArchiveDataEnd);
                 if (points.Length < 2)
                     throw Fault("The interval holds too few positions for a route.");
                 var route = new GuardedRouteData { ID = Guid.NewGuid(), UserID = user.ID, Description = extDescription, ObjectVersion = DateTime.UtcNow };
