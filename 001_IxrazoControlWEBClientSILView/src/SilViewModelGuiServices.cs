@@ -209,11 +209,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.View
       // registration.
       switch (extDeviceType)
       {
-        case WatchedDeviceType.ETL:
+        case WatchedDeviceType.LevelGC_072:
           return iocContainer.Resolve<IEditDeviceExtendedConfigLevelViewModel>();
-        case WatchedDeviceType.SXNB:
+        case WatchedDeviceType.SXMxx:
           return iocContainer.Resolve<IEditDeviceExtendedConfigSXMViewModel>();
-        case WatchedDeviceType.ETLA:
+        case WatchedDeviceType.Cytedor:
           return iocContainer.Resolve<IEditDeviceExtendedConfigCytedorViewModel>();
         case WatchedDeviceType.ETLU:
         case WatchedDeviceType.ET12U:

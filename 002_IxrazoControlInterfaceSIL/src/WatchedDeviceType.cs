@@ -34,7 +34,6 @@ namespace Ixrazo.Control.InterfaceSIL
         BaseStation,
         DestinationDevice,
         ET12U,
-        ETLOC_50,
         Ec,
         EtsTachometer,
         FLS,
@@ -73,37 +72,11 @@ namespace Ixrazo.Control.InterfaceSIL
         UniversalVehicle,
         VirtualRide,
         WiFiRouter,
-        // Other names the code uses for the members above.
-        CYTEDOR = Cytedor,
-        CrystalPC = LevelGC_072,
-        Eurotac = Cytedor,
-        Estorm = Cytedor,
+        // Other names the code uses for Universal (the map track item factory's GPS type, the
+        // extended-config dialog chooser's Universal).
         HexagonBlock = Universal,
-        KKM = KKMicro,
-        LEVEL = LevelGC_072,
-        Level = LevelGC_072,
-        SGEM_CYTEDOR = Cytedor,
-        SXL = SXMxx,
-        SXM = SXMxx,
-        SXM4x = SXMxx,
-        SXM710 = SXMxx,
-        Sxm = SXMxx,
         UNIVERSAL = Universal,
-        level = LevelGC_072,
-        Symbian = SXMxx,
-        Galileo = LevelGC_072,
-        // The map track item factory's names of the SXM, Level, Cytedor and Universal (GPS) types.
-        Rec_typ_154 = SXMxx,
-        Galt_MiniFlex_xt = LevelGC_072,
-        ET_ETITAN4_CZ = Cytedor,
         Galt_MultiFlex_jt_GPS = Universal,
-        // The extended-config dialog chooser's names of the Level, SXM, Cytedor and Universal types.
-        ETL = LevelGC_072,
-        SXNB = SXMxx,
-        ETLA = Cytedor,
         ETLU = Universal,
-        // The rides book's names of the Level type (its map reads Box states as Level states).
-        Box = LevelGC_072,
-        LevelWatchedDevice = LevelGC_072,
     }
 }

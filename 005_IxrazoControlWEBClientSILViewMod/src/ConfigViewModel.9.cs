@@ -175,7 +175,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     // use the four-counter view (counters 2 to 5). Other types open nothing.
                     switch (device.DeviceType)
                     {
-                        case WatchedDeviceType.SXM:
+                        case WatchedDeviceType.SXMxx:
                             {
                                 // The as-casts assume that DeviceType matches the concrete device
                                 // class. If they do not match, dev is null and the next property
@@ -206,7 +206,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                                 editVM.View.Show();
                                 break;
                             }
-                        case WatchedDeviceType.Level:
+                        case WatchedDeviceType.LevelGC_072:
                             {
                                 var dev = device as LevelWatchedDevice;
 
@@ -345,11 +345,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     // returns before the edit view model is fetched and given a DeviceID.
                     switch (device.DeviceType)
                     {
-                        case WatchedDeviceType.Level:
+                        case WatchedDeviceType.LevelGC_072:
                         case WatchedDeviceType.Universal:
                             break;
                         case WatchedDeviceType.Cytedor:
-                        case WatchedDeviceType.SXM:
+                        case WatchedDeviceType.SXMxx:
                         case WatchedDeviceType.Level_GT06:
                         default:
                             return;
@@ -361,7 +361,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     // reached after the whitelist above, but both must list the same types.
                     switch (device.DeviceType)
                     {
-                        case WatchedDeviceType.Level:
+                        case WatchedDeviceType.LevelGC_072:
                             {
                                 // The config stores millilitres and the dialog edits litres. For
                                 // example, 450000 mL becomes 450.0 L. Dividing by 1000d forces

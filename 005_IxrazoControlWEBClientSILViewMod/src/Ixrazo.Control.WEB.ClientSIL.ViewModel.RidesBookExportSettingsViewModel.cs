@@ -312,10 +312,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
                     }
 
                     switch (value.DeviceType) {
-                    case WatchedDeviceType.Level:
+                    case WatchedDeviceType.LevelGC_072:
                         InitLevel((LevelWatchedDevice)value);
                         break;
-                    case WatchedDeviceType.Sxm:
+                    case WatchedDeviceType.SXMxx:
                         InitSXM((SXMWatchedDevice)value);
                         break;
                     case WatchedDeviceType.Cytedor:

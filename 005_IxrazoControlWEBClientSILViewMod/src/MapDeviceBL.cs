@@ -116,7 +116,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 // context menu. The icon, position and colours keep their previous values.
                 switch (extWatchedDevice.DeviceType)
                 {
-                    case WatchedDeviceType.SXM: //SXM jednotka.
+                    case WatchedDeviceType.SXMxx: //SXM jednotka.
                         // This cast throws InvalidCastException if the object is not an
                         // SXMWatchedDevice. DeviceType and the runtime class must agree. The
                         // extended config uses "as" instead, so a missing or mismatched config
@@ -449,7 +449,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                         // The SXM branch never sets StateImageSources, so any value already on the
                         // marker is kept.
                         break;
-                    case WatchedDeviceType.LEVEL: //AWB2 jednotka.
+                    case WatchedDeviceType.LevelGC_072: //AWB2 jednotka.
                         // For LEVEL, the alarm test uses if/else instead of an early break. This
                         // lets the extended-state icons further down run in every case.
                         LevelWatchedDevice awb2WatchedDevice = (LevelWatchedDevice)extWatchedDevice;
@@ -799,7 +799,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                         // Only LEVEL devices set or clear StateImageSources; every other type
                         // leaves it untouched.
                         break;
-                    case WatchedDeviceType.SGEM_CYTEDOR: // SGEM 2 jednotka.
+                    case WatchedDeviceType.Cytedor: // SGEM 2 jednotka.
                         CytedorWatchedDevice sgem2WatchedDevice = (CytedorWatchedDevice)extWatchedDevice;
                         CytedorWatchedDeviceExtendedConfig sgem2ExtendedConfig = extDeviceExtendedConfig as CytedorWatchedDeviceExtendedConfig;
 
@@ -1114,7 +1114,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                         }
                         break;
-                    case WatchedDeviceType.KKM: // KKM jednotka.
+                    case WatchedDeviceType.KKMicro: // KKM jednotka.
                         KKMWatchedDevice kkmWatchedDevice = (KKMWatchedDevice)extWatchedDevice;
                         KKMWatchedDeviceExtendedConfig kkmExtendedConfig = extDeviceExtendedConfig as KKMWatchedDeviceExtendedConfig;
 

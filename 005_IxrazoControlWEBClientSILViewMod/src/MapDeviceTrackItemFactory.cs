@@ -282,7 +282,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 			{
 				switch (extState.DeviceType)
 				{
-					case WatchedDeviceType.Rec_typ_154:
+					case WatchedDeviceType.SXMxx:
 						SXMWatchedDeviceConfig sxmCfg = extConfig as SXMWatchedDeviceConfig;
 						ISXMWatchedDeviceState sxmState = extState as ISXMWatchedDeviceState;
 						ISXMWatchedDeviceState prevSXMState = extPrevState as ISXMWatchedDeviceState;
@@ -402,7 +402,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 							retObj.IgnitionOn = sxmState.IsIgnitionOn;
 						}
 						break;
-					case WatchedDeviceType.Galt_MiniFlex_xt:
+					case WatchedDeviceType.LevelGC_072:
 						LevelWatchedDeviceConfig levelCfg = extConfig as LevelWatchedDeviceConfig;
 						ILevelWatchedDeviceState levelState = extState as ILevelWatchedDeviceState;
 
@@ -512,7 +512,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 							retObj.IgnitionOn = levelState.IsIgnitionOn;
 						}
 						break;
-					case WatchedDeviceType.ET_ETITAN4_CZ:
+					case WatchedDeviceType.Cytedor:
 						CytedorWatchedDeviceConfig cytedorCfg = extConfig as CytedorWatchedDeviceConfig;
 						ICytedorWatchedDeviceState cytedorState = extState as ICytedorWatchedDeviceState;
 						ICytedorWatchedDeviceState prevCytedorState = extPrevState as ICytedorWatchedDeviceState;
@@ -714,7 +714,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 					retObj.MustBeVisible = true;
 					switch (extState.DeviceType)
 					{
-						case WatchedDeviceType.Rec_typ_154:
+						case WatchedDeviceType.SXMxx:
 							SXMWatchedDeviceConfig sxmCfg = extConfig as SXMWatchedDeviceConfig;
 							ISXMWatchedDeviceState sxmState = extState as ISXMWatchedDeviceState;
 							retObj.PushpinImage = pushpinImageFactory.GetTrackItemPushpinImageRecorderIgnitionOnOrOff(
@@ -744,7 +744,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 								retObj.FlagForeground = pushpinImageFactory.GetTrackItemFlagForeColor_RideBeginOrEnd();
 							}
 							break;
-						case WatchedDeviceType.Galt_MiniFlex_xt:
+						case WatchedDeviceType.LevelGC_072:
 							LevelWatchedDeviceConfig levelCfg = extConfig as LevelWatchedDeviceConfig;
 							ILevelWatchedDeviceState levelState = extState as ILevelWatchedDeviceState;
 							bool flagRideChanged = false;
@@ -826,7 +826,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 								}
 							}
 							break;
-						case WatchedDeviceType.ET_ETITAN4_CZ:
+						case WatchedDeviceType.Cytedor:
 							CytedorWatchedDeviceConfig cytedorCfg = extConfig as CytedorWatchedDeviceConfig;
 							ICytedorWatchedDeviceState cytedorState = extState as ICytedorWatchedDeviceState;
 							retObj.PushpinImage = pushpinImageFactory.GetTrackItemPushpinImageRecorderIgnitionOnOrOff(

@@ -102,7 +102,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             // holding an older device.
             switch (device.DeviceType)
               {
-              case WatchedDeviceType.SXM:
+              case WatchedDeviceType.SXMxx:
             if (sxmDeviceDetailViewModel == null)
               sxmDeviceDetailViewModel = clientGuiServices.MapDeviceDetailViewModel<IDeviceDetailInMapViewSXM>();
             sxmDeviceDetailViewModel.UpdateByDevice(device, (clientServices.Server.CurrentUser != null) ? clientServices.Server.CurrentUser.GUISettings.Units : SupportedUnits.SI, 
@@ -110,7 +110,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             sxmDeviceDetailViewModel.UpdateByDeviceExtendedConfig(devConfigExt);
             DeviceDetailViewModel = sxmDeviceDetailViewModel;
               break;
-              case WatchedDeviceType.Level:
+              case WatchedDeviceType.LevelGC_072:
             if (levelDeviceDetailViewModel == null)
               levelDeviceDetailViewModel = clientGuiServices.MapDeviceDetailViewModel<IDeviceDetailInMapViewLevel>();
             levelDeviceDetailViewModel.UpdateByDevice(device, (clientServices.Server.CurrentUser != null) ? clientServices.Server.CurrentUser.GUISettings.Units : SupportedUnits.SI,
@@ -118,7 +118,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             levelDeviceDetailViewModel.UpdateByDeviceExtendedConfig(devConfigExt);
             DeviceDetailViewModel = levelDeviceDetailViewModel;
               break;
-              case WatchedDeviceType.Estorm:
+              case WatchedDeviceType.Cytedor:
             if (syvaNiaviceDetailViewModel == null)
               syvaNiaviceDetailViewModel = clientGuiServices.MapDeviceDetailViewModel<IDeviceDetailInMapViewCytedor>();
             syvaNiaviceDetailViewModel.UpdateByDevice(device, (clientServices.Server.CurrentUser != null) ? clientServices.Server.CurrentUser.GUISettings.Units : SupportedUnits.SI, 
@@ -126,7 +126,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             syvaNiaviceDetailViewModel.UpdateByDeviceExtendedConfig(devConfigExt);
             DeviceDetailViewModel = syvaNiaviceDetailViewModel;
               break;
-              case WatchedDeviceType.KKM:
+              case WatchedDeviceType.KKMicro:
             if (kkmDeviceDetailViewModel == null)
               kkmDeviceDetailViewModel = clientGuiServices.MapDeviceDetailViewModel<IDeviceDetailInMapViewKKM>();
             kkmDeviceDetailViewModel.UpdateByDevice(device, (clientServices.Server.CurrentUser != null) ? clientServices.Server.CurrentUser.GUISettings.Units : SupportedUnits.SI,
@@ -234,7 +234,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             {
             switch (device.DeviceType)
               {
-              case WatchedDeviceType.SXM:
+              case WatchedDeviceType.SXMxx:
                 //Ensure if require permission of device PositionRequest
                 if (device.Config.DevicePermissionsValid && (!device.Config.DevicePermissions.Contains(DevicePermisionUtil.PositionRequest)))
                   {

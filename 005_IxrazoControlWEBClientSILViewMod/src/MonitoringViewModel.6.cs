@@ -610,7 +610,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
 			        switch (extDevice.DeviceType)
 			        {
-			            case WatchedDeviceType.SXM:
+			            case WatchedDeviceType.SXMxx:
 			            {
 			                // Each cast relies on DeviceType matching the concrete class. A
 			                // mismatch throws InvalidCastException. Unknown types keep their
@@ -629,7 +629,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 			                this.ModemID = dev.SXMConfig.ModemID;
 			            }
 			                break;
-			            case WatchedDeviceType.Level:
+			            case WatchedDeviceType.LevelGC_072:
 			            {
 			                LevelWatchedDevice dev = (LevelWatchedDevice) extDevice;
 			                this.LastEventTime = dev.LevelState.GPSPosition.GPSTime;
@@ -673,7 +673,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 			                this.ModemID = dev.CytedorConfig.RedistributionModemID;
 			            }
 			                break;
-			            case WatchedDeviceType.KKM:
+			            case WatchedDeviceType.KKMicro:
 			            {
 			                KKMWatchedDevice dev = (KKMWatchedDevice) extDevice;
 			                this.LastEventTime = dev.KKMState.StateInfo.StateTime;

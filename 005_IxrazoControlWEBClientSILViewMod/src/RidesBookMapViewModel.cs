@@ -729,7 +729,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                                             // the fuel average.
                                             switch (data.DeviceType)
                                             {
-                                                case WatchedDeviceType.Box:
+                                                case WatchedDeviceType.LevelGC_072:
                                                 {
                                                     LevelWatchedDeviceStateArchive levelData = data as LevelWatchedDeviceStateArchive;
                                                     if (levelData != null)
@@ -903,7 +903,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                                             // and the finally block still clears the busy state.
                                             switch (data.DeviceType)
                                             {
-                                                case WatchedDeviceType.Box:
+                                                case WatchedDeviceType.LevelGC_072:
                                                 {
                                                     trackItem = mapTrackItemFactory.Create(
                                                         data,

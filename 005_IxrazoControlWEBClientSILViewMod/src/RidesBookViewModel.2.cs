@@ -39,7 +39,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             if (SelectedDevice != null)
                 switch (SelectedDevice.DeviceType)
                 {
-                    case WatchedDeviceType.Level:
+                    case WatchedDeviceType.LevelGC_072:
                         // The cast relies on DeviceType matching the concrete class. A Level-typed
                         // device of another class throws InvalidCastException here, and a null
                         // LevelConfig throws NullReferenceException.

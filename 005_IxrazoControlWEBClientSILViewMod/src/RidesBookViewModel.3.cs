@@ -263,7 +263,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
 							// get extended CAN RPM&NitroOxide RIDE data
 							WatchedDevice wdDevice = SelectedDevice;
-							if (wdDevice.DeviceType == WatchedDeviceType.LevelWatchedDevice
+							if (wdDevice.DeviceType == WatchedDeviceType.LevelGC_072
 								&& wdDevice is LevelWatchedDevice
 								&& (wdDevice as LevelWatchedDevice).LevelConfig.CAN_InUse)
 							{

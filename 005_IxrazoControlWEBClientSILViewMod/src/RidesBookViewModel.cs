@@ -92,7 +92,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                                 }
                                 break;
                             }
-                        case WatchedDeviceType.SXM710:
+                        case WatchedDeviceType.SXMxx:
                             {
                                 SXMWatchedDevice sxmVehPos = extDevice as SXMWatchedDevice;
                                 if (sxmVehPos != null)
@@ -225,7 +225,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     switch (extDevice.DeviceType)
                     {
                         case WatchedDeviceType.LevelGC_072:                            
-                        case WatchedDeviceType.SXM710:
+                        case WatchedDeviceType.SXMxx:
                         case WatchedDeviceType.Cytedor:
                         case WatchedDeviceType.Universal:
                         case WatchedDeviceType.TeltonikaFM1000:

@@ -109,8 +109,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             // - dalsi akce co je mozna jen na konkretnich zarizenich
             switch (extWatchedDevice.DeviceType)
             {
-                case WatchedDeviceType.Symbian:
-                    DeviceType = WatchedDeviceType.Symbian;
+                case WatchedDeviceType.SXMxx:
+                    DeviceType = WatchedDeviceType.SXMxx;
 
                     // The cast assumes a Symbian type always comes as SXMWatchedDevice; any other
                     // class gives null and the next line throws NullReferenceException.
@@ -129,8 +129,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                     break;
 
-                case WatchedDeviceType.Galileo:
-                    DeviceType = WatchedDeviceType.Galileo;
+                case WatchedDeviceType.LevelGC_072:
+                    DeviceType = WatchedDeviceType.LevelGC_072;
 
                     var level = extWatchedDevice as LevelWatchedDevice;
                     EngineCounterEnabled = level.LevelConfig.In2IsEngineCounter
@@ -151,8 +151,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                     break;
 
-                case WatchedDeviceType.Eurotac:
-                    DeviceType = WatchedDeviceType.Eurotac;
+                case WatchedDeviceType.Cytedor:
+                    DeviceType = WatchedDeviceType.Cytedor;
 
                     // jediny input je kontakt
                     var eurotac = extWatchedDevice as CytedorWatchedDevice;

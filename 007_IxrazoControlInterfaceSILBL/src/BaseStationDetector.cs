@@ -52,7 +52,7 @@ namespace Ixrazo.Control.Interface.SILBL
             return InsideBaseStation_Cytedor(extCfg, extState as ICytedorWatchedDeviceState, out extBaseStationIndex);
           case Control.InterfaceSIL.WatchedDeviceType.KKMicro:
             return InsideBaseStation_KKMicro(extCfg, extState as IKKMWatchedDeviceState, out extBaseStationIndex);
-          case Control.InterfaceSIL.WatchedDeviceType.Level:
+          case Control.InterfaceSIL.WatchedDeviceType.LevelGC_072:
             return InsideBaseStation_LevelGC_072(extCfg, extState as ILevelWatchedDeviceState, out extBaseStationIndex);
           case Control.InterfaceSIL.WatchedDeviceType.SXMxx:
             return InsideBaseStation_SXMxx(extCfg, extState as ISXMWatchedDeviceState, out extBaseStationIndex);

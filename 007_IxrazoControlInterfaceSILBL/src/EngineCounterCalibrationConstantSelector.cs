@@ -58,7 +58,7 @@ namespace Ixrazo.Control.Interface.SILBL
               return 1;
             }// if
           }//
-          case Control.InterfaceSIL.WatchedDeviceType.Level:
+          case Control.InterfaceSIL.WatchedDeviceType.LevelGC_072:
           {
             LevelWatchedDevice levelDevice = extDevice as LevelWatchedDevice;
             if(levelDevice != null)

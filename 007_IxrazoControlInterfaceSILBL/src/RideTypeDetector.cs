@@ -30,7 +30,7 @@ namespace Ixrazo.Control.Interface.SILBL
             // Cytedor, 10 for UniversalVehicle, and 9 for UniversalFixed.
             switch (extDeviceState.DeviceType)
             {
-                case WatchedDeviceType.SXM:
+                case WatchedDeviceType.SXMxx:
                     // DeviceType and the runtime type of the state must agree. A mismatch throws
                     // rather than silently treating the ride as business.
                     ISXMWatchedDeviceState sxm = extDeviceState as ISXMWatchedDeviceState;

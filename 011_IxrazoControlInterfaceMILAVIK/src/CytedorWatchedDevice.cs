@@ -14,7 +14,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// Both objects are created before anything reads them, because the base DeviceType setter
         /// writes through Config and State.
         /// </summary>
-        public CytedorWatchedDevice() : base(WatchedDeviceType.CYTEDOR)
+        public CytedorWatchedDevice() : base(WatchedDeviceType.Cytedor)
         {
             CytedorState = new CytedorWatchedDeviceState();
             CytedorConfig = new CytedorWatchedDeviceConfig();            

@@ -26,7 +26,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		/// The calibration factors start at 1, so counter values pass through unchanged until a
 		/// calibration is set.
 		/// </summary>
-		public CytedorWatchedDeviceConfig() : base(WatchedDeviceType.Eurotac)
+		public CytedorWatchedDeviceConfig() : base(WatchedDeviceType.Cytedor)
 		{
 			EngineCounter2Calibration = 1;
 			EngineCounter3Calibration = 1;

@@ -22,7 +22,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		public override WatchedDeviceType DeviceType
 		{
 			get {
-				return WatchedDeviceType.Eurotac;
+				return WatchedDeviceType.Cytedor;
 			}
 		}
 	}

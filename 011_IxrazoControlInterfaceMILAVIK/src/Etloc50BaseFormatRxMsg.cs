@@ -19,7 +19,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             // The parameterless constructor still forces DeviceType, so deserialized instances
             // report ETLOC_50 even when that field is missing from the data.
-            DeviceType = WatchedDeviceType.ETLOC_50;
+            DeviceType = WatchedDeviceType.ETLOC50;
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// medium.
         /// </summary>
         public Etloc50BaseFormatRxMsg(DateTime extOriginationTimeUTC, CommunicationMedium extMedium, IPAddress extIP, Guid extIPProviderID, Etloc50RxMsgType extRxMsgType, long extIMEI) :
-            base(extOriginationTimeUTC, WatchedDeviceType.ETLOC_50, extMedium, extIP, extIPProviderID)
+            base(extOriginationTimeUTC, WatchedDeviceType.ETLOC50, extMedium, extIP, extIPProviderID)
         {
             RxMsgType = extRxMsgType;
             IMEI = extIMEI;

@@ -12,7 +12,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		private KKMWatchedDeviceConfig _config;
 
 		public KKMWatchedDevice()
-			: base(WatchedDeviceType.KKM)
+			: base(WatchedDeviceType.KKMicro)
 		{
 		}
 		/// <summary>

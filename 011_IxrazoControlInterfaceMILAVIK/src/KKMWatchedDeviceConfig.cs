@@ -13,7 +13,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		/// Initializes a new instance of the <see cref="KKMWatchedDeviceConfig"/> class.
 		/// </summary>
 		public KKMWatchedDeviceConfig()
-			: base( WatchedDeviceType.KKM )
+			: base( WatchedDeviceType.KKMicro )
 		{
 		}
 		/// <summary>

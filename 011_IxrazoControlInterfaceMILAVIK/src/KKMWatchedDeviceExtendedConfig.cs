@@ -33,7 +33,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 			// the parameterless one that passes Guid.Empty as the device ID.
 			get
 			{
-				return WatchedDeviceType.KKM;
+				return WatchedDeviceType.KKMicro;
 			}
 		}
 	}

@@ -11,7 +11,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// <summary>
         /// Konstruktor inicjalizacyjny
         /// </summary>
-        public KKMWatchedDeviceState() : base(WatchedDeviceType.KKM) { }
+        public KKMWatchedDeviceState() : base(WatchedDeviceType.KKMicro) { }
 
         /// <summary>
         /// Every sub-object field starts null and is created on first read. Readers never need a

@@ -11,13 +11,13 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// <summary>
         /// Konstruktor inicjalizacyjny
         /// </summary>
-        public KKMWatchedDeviceStateArchive() : base(WatchedDeviceType.KKM, DateTime.MinValue) { }
+        public KKMWatchedDeviceStateArchive() : base(WatchedDeviceType.KKMicro, DateTime.MinValue) { }
 
         /// <summary>
         /// Konstruktor inicjalizacyjny
         /// </summary>
         /// <param name="extStateTime">Czas do kiedy sąstatusy archiwalne</param>
-        public KKMWatchedDeviceStateArchive(DateTime extStateTime) : base(WatchedDeviceType.KKM, extStateTime) { }
+        public KKMWatchedDeviceStateArchive(DateTime extStateTime) : base(WatchedDeviceType.KKMicro, extStateTime) { }
 
         /// <summary>
         /// These fields mirror the live state class. Each starts null and is filled on first read

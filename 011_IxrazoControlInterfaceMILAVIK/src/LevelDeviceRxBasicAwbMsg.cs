@@ -19,7 +19,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// <summary>
         /// Konstruktor inicjalizacyjny
         /// </summary>
-        public LevelDeviceRxBasicAwbMsg() { this.DeviceType = WatchedDeviceType.Level; }
+        public LevelDeviceRxBasicAwbMsg() { this.DeviceType = WatchedDeviceType.LevelGC_072; }
 
         /// <summary>
         /// Konstruktor inicjalizacyjny
@@ -33,7 +33,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             String extTlfNum,
             DateTime? extSCTS,
             LevelAwbMsgType extMsgType) :
-            base(extOriginationTimeUTC, WatchedDeviceType.Level, extTlfNum, extSCTS)
+            base(extOriginationTimeUTC, WatchedDeviceType.LevelGC_072, extTlfNum, extSCTS)
         {
             // The value goes through the virtual property, so a subclass override of MsgType also
             // applies during construction.

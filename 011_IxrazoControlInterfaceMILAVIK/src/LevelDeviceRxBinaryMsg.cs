@@ -252,7 +252,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         }
 
         /// <summary>
-        /// Every message built here is tagged WatchedDeviceType.LEVEL. The remaining fields are
+        /// Every message built here is tagged WatchedDeviceType.LevelGC_072. The remaining fields are
         /// assigned through their properties, so each write takes the lock.
         /// </summary>
         public LevelDeviceRxBinaryMsg(DateTime extOriginationTimeUTC,
@@ -264,7 +264,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
                                  byte? extMsgIndex,
                                  byte? extConfirmType,
                                  int extModemID)
-            : base(extOriginationTimeUTC, WatchedDeviceType.LEVEL, extMedium, extIP, extIPProviderID)
+            : base(extOriginationTimeUTC, WatchedDeviceType.LevelGC_072, extMedium, extIP, extIPProviderID)
         {
             PacketType = extPacketType;
             ServiceID = extServiceID;

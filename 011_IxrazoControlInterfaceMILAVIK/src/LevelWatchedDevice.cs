@@ -12,7 +12,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// The device type is passed to the base class; state and config are filled at once, so
         /// neither starts out null.
         /// </summary>
-        public LevelWatchedDevice() : base(WatchedDeviceType.Level)
+        public LevelWatchedDevice() : base(WatchedDeviceType.LevelGC_072)
         {
             LevelState = new LevelWatchedDeviceState();
             _config = new LevelWatchedDeviceConfig();

@@ -153,11 +153,11 @@ namespace Ixrazo.Control.Interface.MILAVIK
 
 
         /// <summary>
-        /// The base type is fixed to WatchedDeviceType.Level. Defaults are set through the property
+        /// The base type is fixed to WatchedDeviceType.LevelGC_072. Defaults are set through the property
         /// setters, so they follow the same locking as any later change.
         /// </summary>
         public LevelWatchedDeviceConfig()
-            : base(WatchedDeviceType.Level)
+            : base(WatchedDeviceType.LevelGC_072)
         {
 
             // Port 0 together with an empty IPAddress means the UDP/IP endpoint is unset, and the

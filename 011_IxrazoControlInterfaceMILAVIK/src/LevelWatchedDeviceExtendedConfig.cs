@@ -18,7 +18,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// </summary>
         public override WatchedDeviceType DeviceType
         {
-            get { return WatchedDeviceType.Level; }
+            get { return WatchedDeviceType.LevelGC_072; }
         }
     }
 

@@ -16,7 +16,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         ILevelWatchedDeviceState
         {
         public LevelWatchedDeviceState()
-            : base(Ixrazo.Control.InterfaceSIL.WatchedDeviceType.CrystalPC)
+            : base(Ixrazo.Control.InterfaceSIL.WatchedDeviceType.LevelGC_072)
             {
             // This is created here, unlike the other objects, because the TimeoutedRequests getter
             // has no lazy fallback. Without this line it would return null until something assigns

@@ -19,7 +19,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// Every reference-typed property then creates its default object the first time it is
         /// read.
         /// </summary>
-        public LevelWatchedDeviceStateArchive() : base(WatchedDeviceType.level, DateTime.MinValue)
+        public LevelWatchedDeviceStateArchive() : base(WatchedDeviceType.LevelGC_072, DateTime.MinValue)
         {
         }
 
@@ -30,7 +30,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// from the caller, not from the source instance.
         /// </summary>
         public LevelWatchedDeviceStateArchive(Guid extDeviceID, DateTime extStateTime, LevelWatchedDeviceState extInstanceForDeepCopy)
-            : base(WatchedDeviceType.level, extStateTime)
+            : base(WatchedDeviceType.LevelGC_072, extStateTime)
         {
             ID = Guid.Empty;
             DeviceID = extDeviceID;

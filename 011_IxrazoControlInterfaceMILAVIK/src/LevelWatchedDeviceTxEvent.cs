@@ -80,7 +80,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		/// </summary>
 		public LevelWatchedDeviceTxEvent(EventType extEventType, Guid extDeviceID, CommunicationMedium extCommMedium, IPAddress extIP, Guid extIPProviderID, DateTime extEventTime, byte extMsgIndex)
 			: 
-			base(extEventType, extDeviceID, WatchedDeviceType.Level, extCommMedium, extIP, extIPProviderID, extEventTime)
+			base(extEventType, extDeviceID, WatchedDeviceType.LevelGC_072, extCommMedium, extIP, extIPProviderID, extEventTime)
 		{
 			// Assigned through the property so the write goes under the same lock as later reads.
 			this.MsgIndex = extMsgIndex;

@@ -136,7 +136,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 			Guid extIPProviderID, DateTime extEventTime, 
 			long extAckReportAddress, string extDeviceAuthPassword)
 			: 
-			base(extEventType, extDeviceID, WatchedDeviceType.Level, extCommMedium, extDestinationIPAddress, extIPProviderID, 
+			base(extEventType, extDeviceID, WatchedDeviceType.LevelGC_072, extCommMedium, extDestinationIPAddress, extIPProviderID, 
 			extEventTime)
 		{
 			this.AckReportAddress = extAckReportAddress;

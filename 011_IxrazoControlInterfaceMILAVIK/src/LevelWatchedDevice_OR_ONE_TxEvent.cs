@@ -119,7 +119,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		public LevelWatchedDevice_OR_ONE_TxEvent(EventType extEventType, Guid extDeviceID, CommunicationMedium extCommMedium, IPAddress extIP, Guid extIPProviderID, DateTime extEventTime, 
 			long extRequestedBeginAddress, long extRequestedEndAddress)
 			: 
-			base(extEventType, extDeviceID, WatchedDeviceType.Level, extCommMedium, extIP, extIPProviderID, extEventTime)
+			base(extEventType, extDeviceID, WatchedDeviceType.LevelGC_072, extCommMedium, extIP, extIPProviderID, extEventTime)
 		{
 			// Begin is assigned before end; both go through the locked setters.
 			this.RequestedBeginAddress = extRequestedBeginAddress;

@@ -91,7 +91,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		public LevelWatchedDevice_SET_ACCESS_TxEvent(EventType extEventType, Guid extDeviceID, CommunicationMedium extCommMedium, IPAddress extIP, Guid extIPProviderID, DateTime extEventTime,
 			string extPassword)
 			: 
-			base(extEventType, extDeviceID, WatchedDeviceType.Level, extCommMedium, extIP, extIPProviderID, extEventTime)
+			base(extEventType, extDeviceID, WatchedDeviceType.LevelGC_072, extCommMedium, extIP, extIPProviderID, extEventTime)
 		{
 			// Uses the setter so the null-to-empty rule also applies to the constructor argument.
 			this.Password = extPassword;

@@ -35,7 +35,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		/// </summary>
 		public SXMDeviceRxMsg(DateTime extOriginationTimeUTC,  string extTlfNum, Nullable<DateTime> extSCTS,
             SXMMsgType extMsgType, Int16 extModemID, Int16 extMsgIndex) 
-			: base(extOriginationTimeUTC, WatchedDeviceType.SXM, extTlfNum, extSCTS)
+			: base(extOriginationTimeUTC, WatchedDeviceType.SXMxx, extTlfNum, extSCTS)
 		{
 			MsgType = extMsgType;
 			ModemID = extModemID;

@@ -10,7 +10,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
   public class SXMWatchedDevice : WatchedDevice
   {
     public SXMWatchedDevice()
-      : base(WatchedDeviceType.SXM)
+      : base(WatchedDeviceType.SXMxx)
     {
       SXMState = new SXMWatchedDeviceState();
       _config = new SXMWatchedDeviceConfig();

@@ -83,7 +83,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// by one rather than by zero.
         /// </summary>
         public SXMWatchedDeviceConfig()
-            : base(WatchedDeviceType.SXM)
+            : base(WatchedDeviceType.SXMxx)
 		{
             // Sets the phone number to empty so it is never null, even before the first read.
             TlfNumber = string.Empty;

@@ -27,7 +27,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// </summary>
         public override WatchedDeviceType DeviceType
         {
-            get { return WatchedDeviceType.SXM; }
+            get { return WatchedDeviceType.SXMxx; }
         }
     }
 }

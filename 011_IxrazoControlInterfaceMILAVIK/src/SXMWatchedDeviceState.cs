@@ -21,7 +21,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// caller.
         /// </summary>
         public SXMWatchedDeviceState()
-            : base(WatchedDeviceType.SXL)
+            : base(WatchedDeviceType.SXMxx)
         {
             // Created once here and exposed through a getter with no setter, so TimeoutedRequests
             // stays non-null for the life of the object unless the field is reassigned inside this

@@ -18,7 +18,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		/// A parameterless constructor for deserialization or later filling. The state time is
 		/// DateTime.MinValue until set, and PlaceName starts as an empty string rather than null.
 		/// </summary>
-		public SXMWatchedDeviceStateArchive() : base(WatchedDeviceType.SXM4x, DateTime.MinValue)
+		public SXMWatchedDeviceStateArchive() : base(WatchedDeviceType.SXMxx, DateTime.MinValue)
 		{
 			PlaceName = string.Empty;
 		}
@@ -29,7 +29,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		/// through this class's setters. The Azimuth range rule and the TlfNum and PlaceName
 		/// truncation therefore apply to the copy as well.
 		/// </summary>
-		public SXMWatchedDeviceStateArchive(Guid extDeviceID, DateTime extStateTime, SXMWatchedDeviceState extInstanceForDeepCopy) : base(WatchedDeviceType.SXM4x, extStateTime)
+		public SXMWatchedDeviceStateArchive(Guid extDeviceID, DateTime extStateTime, SXMWatchedDeviceState extInstanceForDeepCopy) : base(WatchedDeviceType.SXMxx, extStateTime)
 		{
 			// A fresh snapshot starts without an identity of its own. Guid.Empty marks it as not
 			// yet assigned.

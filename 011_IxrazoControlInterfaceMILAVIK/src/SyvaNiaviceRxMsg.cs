@@ -17,7 +17,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// </summary>
         public SyvaNiaviceRxMsg() : base() 
         {
-            DeviceType = WatchedDeviceType.CYTEDOR;
+            DeviceType = WatchedDeviceType.Cytedor;
         }
 
         /// <summary>
@@ -26,7 +26,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// </summary>
         public SyvaNiaviceRxMsg(DateTime extOriginationTimeUTC, CommunicationMedium extMedium, IPAddress extIP, Guid extIPProviderID, 
             bool extACKReqested, SyvaNiaviceRxMsgType extRxMsgType, short extMsgIndex, long extIMEI) :
-            base(extOriginationTimeUTC, WatchedDeviceType.CYTEDOR, extMedium, extIP, extIPProviderID)
+            base(extOriginationTimeUTC, WatchedDeviceType.Cytedor, extMedium, extIP, extIPProviderID)
         {
             ACKReqested = extACKReqested;
             RxMsgType = extRxMsgType;

@@ -44,7 +44,7 @@ namespace Ixrazo.Server.StandIn
             lock (Data.SyncRoot)
             {
                 device = RequireDevice(RequireUser(UserPermision.DevicePositionRequest, UserPermision.SendPositionRequest), extDeviceId);
-                if (device.DeviceType != WatchedDeviceType.SXM
+                if (device.DeviceType != WatchedDeviceType.SXMxx
                     || (device.Config.DevicePermissionsValid && !device.Config.DevicePermissions.Contains(DevicePermisionUtil.PositionRequest)))
                     throw Fault(Msg_AccessDenied);
                 request = new WatchedDeviceEvent(EventType.WebPositionRequest, device.ID, DateTime.Now) { ID = Guid.NewGuid() };

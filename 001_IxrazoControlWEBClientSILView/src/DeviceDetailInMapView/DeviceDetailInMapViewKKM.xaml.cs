@@ -13,7 +13,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.View.DeviceDetailInMapView
 		public WatchedDeviceType DeviceType
 		{
             // Fixed type used by callers to match this pop-up to KKM devices.
-            get { return WatchedDeviceType.KKM; }
+            get { return WatchedDeviceType.KKMicro; }
 		}
 	}
 }

@@ -18,7 +18,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Bottom
         {
             var detector = new RideTypeDetector();
             var cfg = new WatchedDeviceConfig { DistinguishPrivateBusinessRide = true, PrivateBusinessRideInput = 2, InputActiveIsPrivateRide = true };
-            var state = new SXMWatchedDeviceState { DeviceType = WatchedDeviceType.SXM, In2Active = true };
+            var state = new SXMWatchedDeviceState { DeviceType = WatchedDeviceType.SXMxx, In2Active = true };
 
             Assert.Equal(RideType.Private, detector.DetectRideType(cfg, state));
             state.In2Active = false;
@@ -32,7 +32,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Bottom
             var cytedorCfg = new WatchedDeviceConfig { DistinguishPrivateBusinessRide = true, PrivateBusinessRideInput = 4 };
             Assert.Throws<ArgumentOutOfRangeException>(() => detector.DetectRideType(cytedorCfg, new CytedorWatchedDeviceState()));
             cfg.DistinguishPrivateBusinessRide = true;
-            Assert.Throws<InvalidOperationException>(() => detector.DetectRideType(cfg, new CytedorWatchedDeviceState { DeviceType = WatchedDeviceType.SXM }));
+            Assert.Throws<InvalidOperationException>(() => detector.DetectRideType(cfg, new CytedorWatchedDeviceState { DeviceType = WatchedDeviceType.SXMxx }));
         }
 
         [Fact]
