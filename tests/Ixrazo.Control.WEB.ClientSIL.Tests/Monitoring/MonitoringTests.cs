@@ -107,6 +107,23 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
+        public void M2_TheSearchFindsVehiclesByTheirTypesAndUseStatesNames()
+        {
+            StartAnna();
+            var mon = Mon;
+            var all = Get(() => mon.DevicesInfo.Select(i => i.DeviceID).OrderBy(id => id).ToArray()); // anna's seven
+            var man = new Guid("20000000-0000-0000-0000-000000000008"); // the second Level unit
+            foreach (var search in new[] { Tuple.Create("sxm", new[] { OCTAVIA }), Tuple.Create("LevelGC", new[] { IVECO, man }), Tuple.Create("Cytedor", new[] { AVIA }), Tuple.Create("KKMicro", new[] { ZETOR }), Tuple.Create("ACTIVE", all) })
+            {
+                Do(() => mon.DevicesListSearchAndFilterText = search.Item1);
+                Assert.Equal(search.Item2, Get(() => mon.DevicesInfoView.Cast<MonitoringViewModel.MapDeviceInfoItem>().Select(i => i.DeviceID).OrderBy(id => id).ToArray()));
+            }
+            var config = (ConfigViewModel)Resolve<IConfigViewModel>(); // the configuration's vehicle list (C12)
+            Do(() => config.UserDevicesSearchAndFilterText = "sxm");
+            Assert.Equal(new[] { OCTAVIA }, Get(() => config.UserDevicesView.Cast<SelectedDeviceInfoItem>().Select(d => d.DeviceID).ToArray()));
+        }
+
+        [Fact]
         public void M3_SwitchCenterFollowsTheSelectedVehicleAndSwitchesBack()
         {
             StartAnna();
