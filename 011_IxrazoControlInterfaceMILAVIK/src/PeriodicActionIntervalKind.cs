@@ -17,8 +17,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		/// Měsíční
 		/// </summary>
 		MONTHLY,
-		// Names used by the newer code, numbered after the existing members.
-		Monthly,
-		Weekly,
+		// Other names the code uses for the members above.
+		Monthly = MONTHLY,
+		Weekly = WEEKLY,
 	}
 }

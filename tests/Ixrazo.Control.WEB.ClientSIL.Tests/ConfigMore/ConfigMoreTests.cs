@@ -220,6 +220,22 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
+        public void C31_TheDialogShowsAndChecksTheSettingsOfTheExportsInterval()
+        {
+            var cfg = OpenTab(v => v.AutomaticExportsTab);
+            Do(() => cfg.EditAutoExportSettingCommand.Execute(null));
+            var vm = Dialog<EditAutomaticExportSettingViewModel>();
+            Assert.Equal(new[] { Visibility.Visible, Visibility.Collapsed }, Get(() => new[] { vm.WEEKLY_settingsVisible, vm.MONTHLY_settingsVisible }));
+            Do(() => vm.DayOfWeek = (DayOfWeek)7);
+            Assert.False(Get(() => vm.CloseOkCommand.CanExecute(null)));
+            Do(() => vm.CloseCancelCommand.Execute(null));
+            Do(() => cfg.AddAutoExportSettingCommand.Execute(null));
+            vm = Dialog<EditAutomaticExportSettingViewModel>();
+            Assert.Equal(2, Get(() => (int)vm.IntervalKind));
+            Assert.Equal(new[] { Visibility.Collapsed, Visibility.Visible }, Get(() => new[] { vm.WEEKLY_settingsVisible, vm.MONTHLY_settingsVisible }));
+        }
+
+        [Fact]
         public void C32_DeletingAnExportAsksAndRemovesIt()
         {
             Start();
