@@ -29,14 +29,15 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		Device_Monitoring		= 1,
 		Device_WebSendPositionRequest	= 2,
 		Device_Zones		    = 3,
-		// Names used by the newer code, numbered after the existing members.
+		// Names used by the newer code: the member above whose right the code shows, else
+		// numbered after the existing members.
 		HQ_Diagnostics = 4,
 		HQ_LinkVerification = 5,
-		HQ_LocationRequest = 6,
-		HQ_Monitorind = 7,
-		RidesThroughZonesDataDisplayingAllowed = 8,
-		ViewRidesBook = 9,
-		Zone = 10,
+		HQ_LocationRequest = Device_WebSendPositionRequest,
+		HQ_Monitorind = Device_Monitoring,
+		RidesThroughZonesDataDisplayingAllowed = Device_Zones,
+		ViewRidesBook = Device_RidesBook,
+		Zone = Device_Zones,
 	}
 
 	public enum EventSummarizedInfo

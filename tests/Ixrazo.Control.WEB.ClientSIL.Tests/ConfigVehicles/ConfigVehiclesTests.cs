@@ -174,6 +174,44 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
+        public void C16_TheGrantedRightsAreTheOnesTheMonitoringReads()
+        {
+            var config = StartAnna();
+            var mon = (MonitoringViewModel)Resolve<IViewModel<IMonitoringView>>();
+            Action<Guid, DevicePermision> grant = (device, right) =>
+            {
+                Select(config, device);
+                Do(() => config.EditDevicePermissionsCommand.Execute(null));
+                var vm = Dialog<EditDevicePermissionsViewModel>();
+                Do(() => { vm.DevicePermissionsValid = true; vm.SelectedAvailablePermision = right; vm.AddPermisionCommand.Execute(null); });
+                Ok();
+                Assert.Equal(Catalog.Msg_ServerUpdateDevicePermissionsCompletedOK, Message());
+                Do(() => TopWindow().DialogResult = true);
+            };
+            Func<Guid, bool> shown = device => Get(() => mon.DevicesInfo.Any(i => i.DeviceID == device) && mon.MapDevices.Any(d => d.DeviceID == device));
+            Func<Guid, bool> canAsk = device => Get(() =>
+            {
+                mon.SelectedDeviceInfo = mon.DevicesInfo.Single(i => i.DeviceID == device);
+                return mon.SendDevicePositionRequestCommand.CanExecute(null);
+            });
+
+            Assert.True(shown(CYTEDOR) && shown(ZETOR));
+            grant(CYTEDOR, DevicePermision.HQ_Monitorind);
+            grant(ZETOR, DevicePermision.HQ_LocationRequest);
+            Assert.True(shown(CYTEDOR));
+            Assert.False(Get(() => mon.DevicesInfo.Any(i => i.DeviceID == ZETOR) || mon.MapDevices.Any(d => d.DeviceID == ZETOR)));
+
+            grant(OCTAVIA, DevicePermision.HQ_Monitorind);
+            Assert.False(canAsk(OCTAVIA));
+            grant(OCTAVIA, DevicePermision.HQ_LocationRequest);
+            Assert.False(canAsk(IVECO)); // the command reads the rights again on another row's selection
+            Assert.True(canAsk(OCTAVIA));
+            Do(() => mon.SendDevicePositionRequestCommand.Execute(null));
+            Do(() => ((View.MessageBoxPopUpQuestion)TopWindow()).YesCommand.Execute(null));
+            Assert.Equal(Catalog.Msg_SendDevicePositionRequestCompletedOK, Message());
+        }
+
+        [Fact]
         public void C17_EngineCountersAreCalibratedWithFourOrFiveInputsByType()
         {
             var config = StartAnna();
