@@ -710,10 +710,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                             {
                                 switch (device.DeviceType)
                                 {
-                                    // The cast assumes a device reporting ACUConectis_A is always
+                                    // The cast assumes a device reporting LevelGC_072 is always
                                     // a LevelWatchedDevice; any other runtime type throws
                                     // InvalidCastException here.
-                                    case WatchedDeviceType.ACUConectis_A:
+                                    case WatchedDeviceType.LevelGC_072:
                                        
                                         LevelWatchedDevice acuLevel =
                                             (LevelWatchedDevice)device;
@@ -728,7 +728,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                                             !this._selectedDeviceinfo.FilteredPrivateRideInProgress
                                             )
                                         {
-                                            // A missing height becomes 0, while the T, KKM and
+                                            // A missing height becomes 0, while the Cytedor, KKM and
                                             // Universal cases below fall back to
                                             // DEFAULT_DEVICE_POSITION_HIGHT.
                                             newLocation = new MapLocation(this.UIDispatcher)
@@ -755,9 +755,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                                         }
                                         break;
 
-                                    // The cast assumes ACUConectis_B devices are always
+                                    // The cast assumes SXMxx devices are always
                                     // SXMWatchedDevice instances.
-                                    case WatchedDeviceType.ACUConectis_B:
+                                    case WatchedDeviceType.SXMxx:
                                         
                                         SXMWatchedDevice acuSXM =
                                             (SXMWatchedDevice)device;
@@ -788,7 +788,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                                     // This device type supplies no height, so every centred point
                                     // gets DEFAULT_DEVICE_POSITION_HIGHT.
-                                    case WatchedDeviceType.ACUConectis_T:
+                                    case WatchedDeviceType.Cytedor:
                                       
                                         CytedorWatchedDevice acuCytedor =
                                             (CytedorWatchedDevice)device;
@@ -812,9 +812,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                                         }
                                         break;
 
-                                    // Unlike the A and B cases, the KKM height is assigned without
+                                    // Unlike the Level and SXM cases, the KKM height is assigned without
                                     // a cast; only the fallback applies when it is null.
-                                    case WatchedDeviceType.ACU40_KKM_EGTS:
+                                    case WatchedDeviceType.KKMicro:
                                        
                                         KKMWatchedDevice acuKkm =
                                             (KKMWatchedDevice)device;
@@ -842,7 +842,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                                     // Both the EGTS and NDTP universal types share the
                                     // UniversalWatchedDevice state layout.
-                                    case WatchedDeviceType.ACU40_Universal_EGTS:
+                                    case WatchedDeviceType.Universal:
                                     case WatchedDeviceType.ACU40_Universal_NDTP:
                                         
                                         UniversalWatchedDevice acuUniversal =

@@ -121,6 +121,24 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
+        public void M3_SelectingAVehicleCentresTheMapOnItUnlessOneIsPinned()
+        {
+            StartAnna();
+            var mon = Mon;
+            foreach (var v in new[] { Tuple.Create(OCTAVIA, 180271800, 51976080), Tuple.Create(IVECO, 177102360, 59784480),
+                Tuple.Create(AVIA, 180123480, 56812320), Tuple.Create(ZETOR, 179814240, 54965520), Tuple.Create(TATRA, 177102360, 59784480) })
+            {
+                Do(() => mon.SelectedDeviceInfo = mon.DevicesInfo.Single(i => i.DeviceID == v.Item1));
+                Assert.Equal(new[] { v.Item2, v.Item3 }, Get(() => new[] { mon.CenteredPoint.LatitudeMS, mon.CenteredPoint.LongitudeMS }));
+            }
+            Do(() => mon.SelectedDeviceInfo = mon.DevicesInfo.Single(i => i.DeviceID == AVIA));
+            Do(() => mon.SwitchCenterDeviceCommand.Execute(null));
+            Do(() => mon.SelectedDeviceInfo = mon.DevicesInfo.Single(i => i.DeviceID == OCTAVIA));
+            Assert.Null(Get(() => mon.CenteredPoint));
+            Assert.Equal(AVIA, Get(() => mon.CenteredDevice.DeviceID));
+        }
+
+        [Fact]
         public void M4_HoveringAVehicleShowsTheDetailOfItsTypeAndCloseHidesIt()
         {
             StartAnna();
