@@ -22,12 +22,7 @@ namespace Ixrazo.Control.InterfaceSIL
 
         TeltonikaBeacon,
         // Names used by the newer code, numbered after the existing members.
-        ACU40_KKM_EGTS,
-        ACU40_Universal_EGTS,
         ACU40_Universal_NDTP,
-        ACUConectis_A,
-        ACUConectis_B,
-        ACUConectis_T,
         ATM1000,
         AVLSender,
         AVLTransmitter,
