@@ -28,6 +28,7 @@ namespace Ixrazo.Utils.Silverlight
         private IList<T> _actualDataPage;
         private readonly object syncObj = new object();
         private bool _isBusy;
+        private bool _isFetchPending;
         private bool _isPageChanging;
         private int _totalItemsCount;
 
@@ -184,6 +185,16 @@ namespace Ixrazo.Utils.Silverlight
                 // fetches are not blocked forever.
                 IsBusy = false;
                 CallOnCollectionChanged();
+                bool refetch;
+                lock (syncObj)
+                {
+                    refetch = this._isFetchPending;
+                    this._isFetchPending = false;
+                }
+                if (refetch)
+                {
+                    GetDataAsync();
+                }
             }
         }
 
@@ -227,8 +238,8 @@ namespace Ixrazo.Utils.Silverlight
         #region IPagedCollectionView Members
 
         /// <summary>
-        /// Only one request runs at a time: while IsBusy is set, further calls are dropped, not
-        /// queued. A page change during a running fetch therefore loads nothing new. The provider
+        /// Only one request runs at a time: while IsBusy is set, further calls are remembered and a
+        /// single new fetch for the current page starts when the running one completes. The provider
         /// always gets the default resolver.
         /// </summary>
         public virtual void GetDataAsync()
@@ -238,7 +249,12 @@ namespace Ixrazo.Utils.Silverlight
                 if (!this.IsBusy)
                 {
                     this.IsBusy = true;
+                    this._isFetchPending = false;
                     dataProvider.GetDataPageAsync(default(TResolver), this.PageSize, this.PageIndex);
+                }
+                else
+                {
+                    this._isFetchPending = true;
                 }
             }
         }
