@@ -47,12 +47,12 @@ namespace Ixrazo.Utils.Silverlight
                         )
                 );
 
-        public static bool GetCommand(DependencyObject obj)
+        public static ICommand GetCommand(DependencyObject obj)
         {
-            return (bool)obj.GetValue(CommandProperty);
+            return (ICommand)obj.GetValue(CommandProperty);
         }
 
-        public static void SetCommand(DependencyObject obj, bool value)
+        public static void SetCommand(DependencyObject obj, ICommand value)
         {
             obj.SetValue(CommandProperty, value);
         }
@@ -65,8 +65,8 @@ namespace Ixrazo.Utils.Silverlight
                 return;
 
             RegisteredCommandContainer container;
-            // The KeyDown handler is attached only once per element, on the first Command
-            // assignment. Setting Control alone creates an entry but never listens for keys.
+            // The KeyDown handler is attached only once per element, when its entry is first
+            // created by either the Command or the Control assignment.
             if (!registeredCommands.TryGetValue(element, out container))
             {
                 element.KeyDown += new KeyEventHandler(OnKeyDown);
@@ -93,12 +93,12 @@ namespace Ixrazo.Utils.Silverlight
                     )
             );
 
-        public static bool GetControl(DependencyObject obj)
+        public static Control GetControl(DependencyObject obj)
         {
-            return (bool)obj.GetValue(ControlProperty);
+            return (Control)obj.GetValue(ControlProperty);
         }
 
-        public static void SetControl(DependencyObject obj, bool value)
+        public static void SetControl(DependencyObject obj, Control value)
         {
             obj.SetValue(ControlProperty, value);
         }
@@ -112,6 +112,7 @@ namespace Ixrazo.Utils.Silverlight
             RegisteredCommandContainer container;
             if (!registeredCommands.TryGetValue(element, out container))
             {
+                element.KeyDown += new KeyEventHandler(OnKeyDown);
                 container = new RegisteredCommandContainer();
                 registeredCommands[element] = container;
             }
