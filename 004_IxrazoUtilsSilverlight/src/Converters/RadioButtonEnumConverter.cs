@@ -31,7 +31,10 @@ namespace Ixrazo.Utils.Silverlight.Converters
             if (str == null)
                 return DependencyProperty.UnsetValue;
 
-            // Returns the named member whenever the button is checked or unchecked.
+            // Returns the named member only when the button is checked.
+            if (true.Equals(value) == false)
+                return DependencyProperty.UnsetValue;
+
             return Enum.Parse(targetType, str, true);
         }
     }
