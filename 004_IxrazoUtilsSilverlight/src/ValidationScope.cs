@@ -28,25 +28,28 @@ namespace Ixrazo.Utils.Silverlight
         /// <summary>
         /// obj must be a FrameworkElement. Errors from descendants arrive because
         /// BindingValidationError bubbles, and only from bindings with
-        /// NotifyOnValidationError=True. A handler is added on every change of the property and
-        /// none is removed.
+        /// NotifyOnValidationError=True. A single handler is kept attached across changes of the property.
         /// </summary>
         public static void ErrorsChanged(DependencyObject obj, DependencyPropertyChangedEventArgs args)
         {
             FrameworkElement fe = (FrameworkElement)obj;
 
-            fe.BindingValidationError += (sender, e) =>
+            fe.BindingValidationError -= OnBindingValidationError;
+            fe.BindingValidationError += OnBindingValidationError;
+        }
+
+        private static void OnBindingValidationError(object sender, ValidationErrorEventArgs e)
+        {
+            DependencyObject obj = (DependencyObject)sender;
+            if (e.Action == ValidationErrorEventAction.Added)
             {
-                if (e.Action == ValidationErrorEventAction.Added)
-                {
-                    GetErrors(obj).Add(e.Error);
-                }
-                else
-                {
-                    // Removal matches the same ValidationError instance that was added.
-                    GetErrors(obj).Remove(e.Error);
-                }
-            };
+                GetErrors(obj).Add(e.Error);
+            }
+            else
+            {
+                // Removal matches the same ValidationError instance that was added.
+                GetErrors(obj).Remove(e.Error);
+            }
         }
     }
 }
