@@ -477,7 +477,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     // We are need to save request for next time processing
 
                     // Check input params
-                    if (extOnTrackManager != null)
+                    if (extOnTrackManager != null && pendingRequest.Item2.DeviceID != extOnTrackManager.DeviceID)
                     {
                         // Requests that arrive while one is pending are queued, one entry per
                         // device. Repeated calls for the same device do not grow the queue.
