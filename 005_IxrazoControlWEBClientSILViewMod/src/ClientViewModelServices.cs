@@ -987,7 +987,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             else
             {
 
-                watchedDevicesList.Clear();
+                lock (syncObj)
+                {
+                    watchedDevicesList.Clear();
+                }
             }
         }
         #endregion
@@ -1058,10 +1061,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                 // Only the three push subscriptions are removed here. Dispose also runs from the
                 // finalizer, where Server may already have been finalized.
-                Server.DeviceChangedReceived -= deviceChangedReceivedWeakEventHandler.EventHandler;
-                Server.NewWatchedDeviceRxEventReceived -= newWatchedDeviceRxEventReceivedWeakEventHandler.EventHandler;
+                if (Server != null)
+                {
+                    Server.DeviceChangedReceived -= deviceChangedReceivedWeakEventHandler.EventHandler;
+                    Server.NewWatchedDeviceRxEventReceived -= newWatchedDeviceRxEventReceivedWeakEventHandler.EventHandler;
 
-                Server.WebUserChangedReceived -= webUserChangedReceivedWeakEventHandler.EventHandler;
+                    Server.WebUserChangedReceived -= webUserChangedReceivedWeakEventHandler.EventHandler;
+                }
             }
         }
 
@@ -1242,11 +1248,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         {
 
             // An out-of-browser client cannot navigate its host page, so it returns to the main
-            // view model instead. In that case LoginMode is only changed if it was never set,
-            // because its setter ignores later writes.
+            // view model instead. In that case the requested mode is written to the LoginMode
+            // field directly, because the property setter ignores later writes.
             if (currentAppServices.IsRunningOutOfBrowser)
             {
-                LoginMode = LoginModes.AUTOLOGOUT;
+                lock (syncObj) { _loginMode = extRequestedLoginMode; }
                 clientGuiServices.SetActiveViewModel(clientGuiServices.MainPageViewModel);
             }
             else
