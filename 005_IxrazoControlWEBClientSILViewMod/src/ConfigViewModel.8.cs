@@ -322,7 +322,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     Guid checksum = (Guid)e.UserState;
 
                     //проеряем, не сменилось ли оборудованиенам время асинхронной обработки
-                    if (checksum == SelectedUserDevice.DeviceID)
+                    if (SelectedUserDevice != null && checksum == SelectedUserDevice.DeviceID)
                     {
                         WatchedDeviceExtendedConfig wdec = e.Result;
 
