@@ -132,12 +132,15 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         #endregion
 
         /// <summary>
-        /// Busy-spins until the first driver list has arrived. If the user is not logged in, no
-        /// request is ever made and this never returns.
+        /// Waits until the first driver list has arrived. If the user is not logged in, or the
+        /// call is made on the UI thread that delivers the reply, it returns without waiting.
         /// </summary>
         public string GetDriverNameWait(Int64 extDriverID, Int64? extAssignedDriver)
         {
-            while (!Ready);
+            while (!Ready && server.UserLoggedIn && !System.Windows.Deployment.Current.Dispatcher.CheckAccess())
+            {
+                Thread.Sleep(10);
+            }
             return GetDriverNameNoWait(extDriverID, extAssignedDriver);
         }
 
