@@ -9,8 +9,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
     /// <summary>
     /// View model behind the dialog that edits a vehicle's basic settings. Every bindable property
-    /// raises PropertyChanged through CallPropertyChanged when its value actually changes, except
-    /// MergeRelatedRides and MergeRelatedRidesIntervalS, which never raise it.
+    /// raises PropertyChanged through CallPropertyChanged when its value actually changes.
     /// </summary>
     public class EditDeviceBasicConfigViewModel: DialogViewModelBaseWithValidation<IEditDeviceBasicConfigView, IEditDeviceBasicConfigViewModel>, IEditDeviceBasicConfigViewModel
     {
@@ -293,23 +292,36 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         }
 
         /// <summary>
-        /// This setter raises no PropertyChanged, so a bound control will not see the new value
-        /// when it is set in code after binding; it only shows what was read when the binding was
-        /// made.
+        /// This setter raises PropertyChanged when the value changes, so a bound control sees a
+        /// new value set in code after binding.
         /// </summary>
         public virtual Boolean MergeRelatedRides
         {
             get { return this._mergeRelatedRides; }
-            set { this._mergeRelatedRides = value; }
+            set
+            {
+                if (value != this._mergeRelatedRides)
+                {
+                    this._mergeRelatedRides = value;
+                    CallPropertyChanged("MergeRelatedRides");
+                }
+            }
         }
 
         /// <summary>
-        /// Like MergeRelatedRides, this setter sends no change notification.
+        /// Like MergeRelatedRides, this setter sends a change notification when the value changes.
         /// </summary>
         public virtual Int32 MergeRelatedRidesIntervalS
         {
             get { return this._mergeRelatedRidesIntervalS; }
-            set { this._mergeRelatedRidesIntervalS = value; }
+            set
+            {
+                if (value != this._mergeRelatedRidesIntervalS)
+                {
+                    this._mergeRelatedRidesIntervalS = value;
+                    CallPropertyChanged("MergeRelatedRidesIntervalS");
+                }
+            }
         }
 
         private Visibility _speedLimitNotificationVisible;
