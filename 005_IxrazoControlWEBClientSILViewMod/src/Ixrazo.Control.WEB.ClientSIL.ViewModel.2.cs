@@ -312,7 +312,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     #endregion Duplex
 
                     // The user's credentials go on every rebuilt client, so a reconnect after a
-                    // fault or close logs in as the same user. They are set before the client is
+                    // close logs in as the same user. They are set before the client is
                     // published, which means before any call can open the channel.
                     lWS.ClientCredentials.UserName.UserName = UserName;
                     lWS.ClientCredentials.UserName.Password = UserPassword;
@@ -322,6 +322,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     // reaches the handlers.
                     lWS.InnerChannel.Closing += new EventHandler(_serverChannelClosing);
                     lWS.InnerChannel.Closed += new EventHandler(_serverChannelClosed);
+                    lWS.InnerChannel.Faulted += new EventHandler(_serverChannelFaulted);
 
                     // The client is published only after every handler and the credentials are in
                     // place. Any caller that gets it through the getter can therefore never start
