@@ -243,7 +243,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                     if (appSettings.Contains(LocalStorageSettingsProvider.CLIENT_MODE))
                     {
-                        return (ClientModes)appSettings[LocalStorageSettingsProvider.CLIENT_MODE];
+                        return (ClientModes?)appSettings[LocalStorageSettingsProvider.CLIENT_MODE];
                     }
                     else
                     {
