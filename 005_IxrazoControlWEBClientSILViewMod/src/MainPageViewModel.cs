@@ -55,6 +55,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         private WeakReferenceEventHandler<GetVersionCompletedEventArgs> onGetVersionCompletedWeakEventHandler = null;
         // ochrana unlinkovani eventu
         private bool alreadyDisposed = false;
+        // opetovne spusteni zjisteni verze jiz provedeno
+        private bool getVersionRetried = false;
 
         #endregion Private fields
 
@@ -676,8 +678,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                         }
                     }
                 }
-                else
+                else if (!this.getVersionRetried)
                 { // je detekovana chyba - provede se opetovne spusteni
+                    this.getVersionRetried = true;
                     this.clientServices.ServerFree.GetVersionCompleted += this.onGetVersionCompletedWeakEventHandler.EventHandler;
                     this.clientServices.ServerFree.GetVersionAsync();
                 }
