@@ -437,6 +437,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 				if (dqExistRequest != null)
 				{
 					this.requestsQueue.Add(dqExistRequest);
+					dqListAllRequests.RemoveAll(r => r.Item2.Item1 == dqExistRequest.Item2.Item1 && r.Item2.Item2.Date == dqExistRequest.Item2.Item2.Date);
 				}
 				this.requestsQueue.AddRange(dqListAllRequests);
 
