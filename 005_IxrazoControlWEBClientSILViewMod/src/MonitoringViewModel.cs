@@ -212,9 +212,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 if (this.MapTracesMode == MonitoringViewModel.MonitoringMapTraceModes.BY_BASE_STATION && !deviceInfo.FilteredPrivateRideInProgress)
                 {
                     this.baseStationMapTracesManager.AddDevice(extDevice);
-                    // Unlike the permission checks above, CurrentUser is dereferenced here without
-                    // a null check.
-                    if (this.clientServices.Server.CurrentUser.GUISettings.AutoSwitchOnTracesByBaseStation)
+                    // As with the permission checks above, a missing CurrentUser leaves the trace
+                    // switched off.
+                    WebUser traceUser = this.clientServices.Server.CurrentUser;
+                    if (traceUser != null && traceUser.GUISettings.AutoSwitchOnTracesByBaseStation)
                     {
                         // Setting ShowTraceInMap on the list entry switches the trace on
                         // automatically when the user's GUI settings ask for it. Without that
