@@ -403,6 +403,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     {
                         log.Debug("updatePaymentCardCompleted() canceled");
                         clientGuiServices.MessageBoxPopUpInfo(Resources.Catalog.Msg_ServerUpdatePaymentCardCanceled);
+                        ReloadPaymentCards();
                     }
                 }
                 else
@@ -410,6 +411,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     log.Error("updatePaymentCardCompleted() ERROR returned", e.Error);
                     clientGuiServices.MessageBoxPopUpError(string.Format(Resources.Catalog.Msg_ServerUpdatePaymentCardError,
                         (e.Error is System.ServiceModel.FaultException) ? e.Error.Message : Resources.Catalog.Exception_CommunicationError));
+                    ReloadPaymentCards();
                 }
             }
             finally
@@ -594,8 +596,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     if (!SelectedCard.Card.DeviceIDs.Contains(SelectedDeviceForAssign.DeviceID))
                     {
                         // The ID is added to the selected card's own DeviceIDs list before the
-                        // call, so the local card already shows the link; a failed update leaves
-                        // that local change until the next reload.
+                        // call, so the local card already shows the link; a failed or cancelled
+                        // update is undone by the reload that follows it.
                         SelectedCard.Card.DeviceIDs.Add(SelectedDeviceForAssign.DeviceID);
                         IsBusy = true;
                         BusyMessage = Resources.Catalog.BusyIndicator_SavingPaymentCard;
