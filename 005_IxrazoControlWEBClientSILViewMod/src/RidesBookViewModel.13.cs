@@ -851,7 +851,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 								// load), it is only mirrored locally. Only a change made through
 								// the binding or other callers is copied into GUISettings and sent
 								// back to the server.
-								if (!this.dontShowNullRidesChangeInProgressFromOutside)
+								if (!this.dontShowNullRidesChangeInProgressFromOutside && this._guiSettings != null)
 								{
 									// GUISettings is read here while syncObj is already held. This
 									// works only because Monitor is re-entrant for the owning
