@@ -467,8 +467,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             RidesBook_Rides_Column35VisibleEx = GUISettings.RidesBook_Rides_Column35Visible && trueVisibleCAN;
             RidesBook_Rides_Column36VisibleEx = GUISettings.RidesBook_Rides_Column36Visible && trueVisibleCAN;
             RidesBook_Rides_Column37VisibleEx = GUISettings.RidesBook_Rides_Column37Visible && trueVisibleCAN;
-            RidesBook_RidesThroughState_Column9_SI_VisibleEx = false;
-            RidesBook_RidesThroughState_Column9_IMP_VisibleEx = false;
+            RidesBook_RidesThroughState_Column9_SI_VisibleEx = trueVisibleCAN && GUISettings.Units != SupportedUnits.USA;
+            RidesBook_RidesThroughState_Column9_IMP_VisibleEx = trueVisibleCAN && GUISettings.Units == SupportedUnits.USA;
             RidesBook_RideThroughStateSums_Column4_SI_VisibleEx = false;
             RidesBook_RideThroughStateSums_Column4_IMP_VisibleEx = false;
 
