@@ -199,7 +199,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                     // The boolean CAN_FuelTankLevelUnitsPercent maps to the enum: true gives
                     // Percent, false gives Litre.
-                    if (universal.UniversalConfig.CAN_Enabled)
+                    if (universal != null && universal.UniversalConfig.CAN_Enabled)
                     {
                         FuelTankLevelUnits = universal.UniversalConfig.CAN_FuelTankLevelUnitsPercent
                             ? CAN_FuelTankLevelUnits.Percent
@@ -210,7 +210,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                         FuelTankLevelUnits = null;
                     }
 
-                    ModemID = universal.UniversalConfig.RedistributionModemID;
+                    ModemID = universal != null ? universal.UniversalConfig.RedistributionModemID : ModemID;
 
                     break;
 
@@ -230,7 +230,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                         EngineCounterEnabled = false;
                     }
                     FuelTankLevelUnits = null;
-                    ModemID = universalES.UniversalConfig.RedistributionModemID;
+                    ModemID = universalES != null ? universalES.UniversalConfig.RedistributionModemID : ModemID;
 
                     break;
 
