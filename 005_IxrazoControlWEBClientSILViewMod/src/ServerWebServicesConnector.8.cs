@@ -86,7 +86,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
          {
             // The WebClient event args are copied into the interface's own args type, so callers
             // never depend on System.Net event types.
-            var args = new OpenReadCompletedEventArgs(e.Result, e.Cancelled, e.Error, e.UserState);
+            var args = new OpenReadCompletedEventArgs((e.Error == null && !e.Cancelled) ? e.Result : null, e.Cancelled, e.Error, e.UserState);
             // The completion callback is required; only the progress callback may be null.
             extDownloadCompletedCallback(sender, args);
          };
@@ -117,9 +117,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             }
          }
 
-         // Only the scheme and host of the application source are reused. The port of the source
-         // is not passed here.
-         uriBuilder = new UriBuilder(Application.Current.Host.Source.Scheme, Application.Current.Host.Source.Host);
+         // The scheme, host and port of the application source are reused.
+         uriBuilder = new UriBuilder(Application.Current.Host.Source.Scheme, Application.Current.Host.Source.Host, Application.Current.Host.Source.Port);
          uriBuilder.Path = pathBuilder + "Download.ashx";
          // "def" selects a download of a file exported on request. The file name is appended to
          // the query as it is given.
@@ -135,7 +134,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
          WebClient webClient = new WebClient();
          webClient.OpenReadCompleted += (sender, e) =>
          {
-            var args = new OpenReadCompletedEventArgs(e.Result, e.Cancelled, e.Error, e.UserState);
+            var args = new OpenReadCompletedEventArgs((e.Error == null && !e.Cancelled) ? e.Result : null, e.Cancelled, e.Error, e.UserState);
             extDownloadCompletedCallback(sender, args);
          };
 
@@ -164,7 +163,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             }
          }
 
-         uriBuilder = new UriBuilder(Application.Current.Host.Source.Scheme, Application.Current.Host.Source.Host);
+         uriBuilder = new UriBuilder(Application.Current.Host.Source.Scheme, Application.Current.Host.Source.Host, Application.Current.Host.Source.Port);
          uriBuilder.Path = pathBuilder + "Download.ashx";
          // "daef" selects an automatically exported file, which is located by file name together
          // with the user id.
