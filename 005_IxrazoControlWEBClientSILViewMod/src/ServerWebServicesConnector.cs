@@ -36,7 +36,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
 				string[] arrSourcePath = Application.Current.Host.Source.AbsolutePath.Split('/');
 				StringBuilder sbWebUIServicePath = new StringBuilder();
 				// projdi jednotlive casti cesty
-				foreach (string strPath in arrSourcePath) {
+				foreach (string strPath in arrSourcePath.Take(arrSourcePath.Length - 1)) {
 					// jen casti, ktere nejsou prazdne a stringy
 					if(strPath.Length>0) {
 						// ptokud je strana "ClientBin", tak konec procházení cesty. Adresáře až po něm do souboru .xap neexistují, tudíž už nereprezentují  cestu do WEB serveru, kde je .xap "vložen"
