@@ -61,7 +61,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 else
                 {
                     // device missing, do not count
-                    return rc;
+                    continue;
                 }
             }
 
