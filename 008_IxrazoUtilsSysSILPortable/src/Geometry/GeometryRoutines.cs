@@ -37,17 +37,17 @@ namespace Ixrazo.Utils.SysSIL.Portable.Geometry
             if (extFirstPoint != null && extSecondPoint != null)
             {
                 StraightLine sl = new StraightLine();
-                if (Math.Abs(Math.Abs(extSecondPoint.Y) - Math.Abs(extFirstPoint.Y)) >= MIN_DIFFERENCE)
+                if (Math.Abs(extSecondPoint.Y - extFirstPoint.Y) >= MIN_DIFFERENCE)
                 {
-                    if (Math.Abs(Math.Abs(extSecondPoint.X) - Math.Abs(extFirstPoint.X)) >= MIN_DIFFERENCE)
+                    if (Math.Abs(extSecondPoint.X - extFirstPoint.X) >= MIN_DIFFERENCE)
                     {
                         // Sloped line, normalised to A = 1. Example: (0,1) and (2,3) give C =
-                        // 2/2·3 − 2 = 1 and B = (−1 − 0)/1 = −1, so x − y + 1 = 0, which both
+                        // 2/2·3 − 2 = 1 and B = −2/2 = −1, so x − y + 1 = 0, which both
                         // points satisfy.
                         sl.A = 1D;
                         sl.C = (extSecondPoint.X - extFirstPoint.X)/(extSecondPoint.Y - extFirstPoint.Y)*extSecondPoint.Y -
                                extSecondPoint.X;
-                        sl.B = (-sl.C - extFirstPoint.X)/extFirstPoint.Y;
+                        sl.B = -(extSecondPoint.X - extFirstPoint.X)/(extSecondPoint.Y - extFirstPoint.Y);
                     }
                     else
                     {
@@ -57,7 +57,7 @@ namespace Ixrazo.Utils.SysSIL.Portable.Geometry
                         sl.C = -extFirstPoint.X;
                     }
                 }
-                else if (Math.Abs(Math.Abs(extSecondPoint.X) - Math.Abs(extFirstPoint.X)) >= MIN_DIFFERENCE)
+                else if (Math.Abs(extSecondPoint.X - extFirstPoint.X) >= MIN_DIFFERENCE)
                 {
                     // No change in Y: the horizontal line y = y1, stored with A = 0 and B = 1.
                     sl.A = 0;
