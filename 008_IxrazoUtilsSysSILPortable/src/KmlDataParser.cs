@@ -127,9 +127,9 @@ namespace Ixrazo.Utils.SysSIL.Portable
                 log.DebugFormat(">>> ParseKmlLineData( '{0}') >>>", extKmlLineData ?? "null");
                 if (extKmlLineData != null)
                 {
-                    // Only the space character separates tuples. Tokens of two characters or
+                    // Spaces, tabs and line breaks separate tuples. Tokens of two characters or
                     // fewer, such as the empty ones from repeated spaces, are skipped.
-                    string[] vals = extKmlLineData.Split(' ');
+                    string[] vals = extKmlLineData.Split(new[] { ' ', '\t', '\n', '\r' });
                     log.DebugFormat("'LineString' contains: {0} positions", vals.Length);
                     var listPoint = new List<Point3D>(vals.Length);
                     for (int i = 0; i < vals.Length; i++)
