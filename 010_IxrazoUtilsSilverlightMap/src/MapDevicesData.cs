@@ -246,11 +246,14 @@ namespace Ixrazo.Utils.SilverlightMap
         private void ReplaceDevice(int extItemIndex, MapDevice extOldDevice, MapDevice extNewDevice)
         {
             extOldDevice.PropertyChanged -= OnDevicePropertyChanged;
+            var oldIndex = devicesInMapInformations.FindIndex(di => di.Device == extOldDevice);
+            if (oldIndex >= 0)
+                extItemIndex = oldIndex;
 
             #region Обработка изменения төкущей позиции устройства на карте
 
-            // The index refers to the list of containers, which follows the source collection's
-            // order only while every change goes through these handlers.
+            // The slot is that of the old device's container; the given index is used only
+            // when the old device is not tracked.
             if (extItemIndex < devicesInMapInformations.Count)
             {
                 // подписка на события от объекта
@@ -353,10 +356,9 @@ namespace Ixrazo.Utils.SilverlightMap
                     var toDel = new List<MapDevice>(devicesInMapInformations.Count);
                     foreach (var devInfo in devicesInMapInformations)
                     {
-                        // Devices are matched by DeviceID, so a device whose ID is still present
-                        // keeps its existing marker and subscription even if the object itself
-                        // differs.
-                        if (newDevices.Where(x => x.DeviceID == devInfo.Device.DeviceID).FirstOrDefault() == null)
+                        // Devices are matched by object, so a device that is still present keeps
+                        // its existing marker and subscription.
+                        if (newDevices.Where(x => x == devInfo.Device).FirstOrDefault() == null)
                         {
                             toDel.Add(devInfo.Device);
                         }
@@ -532,7 +534,7 @@ namespace Ixrazo.Utils.SilverlightMap
                 }
                 else
                 {
-                    dLat = 6f.MinToMs();
+                    dLat = 6d / 60;
                 }
 
                 if (dLong > 0)
@@ -541,15 +543,15 @@ namespace Ixrazo.Utils.SilverlightMap
                 }
                 else
                 {
-                    dLong = 6f.MinToMs();
+                    dLong = 6d / 60;
                 }
 
                 // Bounds are clamped to these limits so the margin cannot push the region past
                 // them.
-                minLat = Math.Max(minLat - dLat, -324000000d);
-                maxLat = Math.Min(maxLat + dLat, 324000000d);
-                minLong = Math.Max(minLong - dLong, -648000000d);
-                maxLong = Math.Min(maxLong + dLong, 648000000d);
+                minLat = Math.Max(minLat - dLat, -90d);
+                maxLat = Math.Min(maxLat + dLat, 90d);
+                minLong = Math.Max(minLong - dLong, -180d);
+                maxLong = Math.Min(maxLong + dLong, 180d);
 
                 // LocationRect takes the north-west corner first, then the south-east corner.
                 return new LocationRect(new Location(maxLat, minLong), new Location(minLat, maxLong));
