@@ -124,7 +124,9 @@ namespace Ixrazo.Utils.SilverlightMap
         /// </summary>
         public MapPushpin()
         {
+            this.DataContext = this;
             this.InitializeComponent();
+            SizeChanged += MapPushpin_SizeChanged;
             _descriptionFlag.Visibility = Visibility.Collapsed;
             _descriptionFlagBorder.Visibility = Visibility.Collapsed;
             _flagLine.Visibility = Visibility.Collapsed;
