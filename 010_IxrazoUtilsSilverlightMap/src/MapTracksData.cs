@@ -336,8 +336,7 @@ namespace Ixrazo.Utils.SilverlightMap {
         if (extTrackItem.PushpinImage != null)
           pp = new MapPushpin(extTrackItem.PushpinImage as Image, mapLocation,
                               extTrackItem.FlagText, extTrackItem.FlagBackground as Brush, extTrackItem.FlagForeground as Brush);
-        // The container constructor sets Pushpin.Visibility without a null check, so it expects
-        // PushpinImage to be set and a pushpin to exist.
+        // The container constructor accepts a null pushpin when PushpinImage is not set.
         TrackItem_Location_Pushpin_Container cont = new TrackItem_Location_Pushpin_Container(extTrackItem, mapLocation, pp,
                                                                                              this.trackPointMouseEnter, this.trackPointMouseLeave, extVisible, this.map,
                                                                                              this.trackpointMouseRightButtonDown, this.trackpointMouseRightButtonUp);
@@ -368,23 +367,24 @@ namespace Ixrazo.Utils.SilverlightMap {
       }
       //
       /// <summary>
-      /// Items in collection trackInMap.Locations probably are not the same as in collection mapDataPairs
+      /// Items in collection trackInMap.Locations parallel those in collection mapDataPairs, index for index.
       /// Items in trackInMap can be of equals location.
       /// This method remove all items of extTrackItem found in mapDataPairs from trackInMap.Locations and remove from mapDataPairs.
       /// </summary>
       /// <param name="extTrackItem"></param>
       private void RemoveTrackItem(MapDeviceTrackItem extTrackItem) {
-        // Every container for this item is removed. Locations.Remove takes away the first equal
-        // Location, and that may be a different point with the same coordinates.
+        // Every container for this item is removed. Its Location is removed at the container's
+        // index, because the polyline parallels mapDataPairs.
         extTrackItem.PropertyChanged -= new PropertyChangedEventHandler(OnTrackItemPropertyChanged);
         List<TrackItem_Location_Pushpin_Container> listToRemove = new List<TrackItem_Location_Pushpin_Container>();
         for (int i = 0; i < this.mapDataPairs.Count; i++)
           if (this.mapDataPairs[i].TrackItem == extTrackItem)
             listToRemove.Add(this.mapDataPairs[i]);
         //
-        foreach (TrackItem_Location_Pushpin_Container item in listToRemove) { // Find the first Location in trackInMap of equals location
-          trackInMap.Locations.Remove(item.MapLocation);
-          mapDataPairs.Remove(item);
+        foreach (TrackItem_Location_Pushpin_Container item in listToRemove) { // Remove the Location at the same index in trackInMap
+          int index = mapDataPairs.IndexOf(item);
+          trackInMap.Locations.RemoveAt(index);
+          mapDataPairs.RemoveAt(index);
           if (item.Pushpin != null) trackPointsLayer.Children.Remove(item.Pushpin);
           item.Dispose();
         }
@@ -493,6 +493,7 @@ namespace Ixrazo.Utils.SilverlightMap {
       }
       //
       private void MapViewChanged(object sender, MapEventArgs e) {
+        if (this.Pushpin == null) return;
         //
         if (OriginalVisibility == Visibility.Collapsed) {
           // A sampled-out point appears only past half the mode's zoom range, and only inside the
@@ -526,7 +527,7 @@ namespace Ixrazo.Utils.SilverlightMap {
         } else {
           this.OriginalVisibility = extOriginalVisibility;
         }
-        this.Pushpin.Visibility = this.OriginalVisibility;
+        if (this.Pushpin != null) this.Pushpin.Visibility = this.OriginalVisibility;
         //
         this.trackPointMouseEnter = extTrackPointMouseEnter;
         this.trackPointMouseLeave = extTrackPointMouseLeave;
@@ -549,10 +550,12 @@ namespace Ixrazo.Utils.SilverlightMap {
         this.mapViewChangedWeakEventHandler = new WeakReferenceEventHandler<MapEventArgs>(this.mapViewChangedReference);
         //
         map.ViewChangeEnd += mapViewChangedWeakEventHandler.EventHandler;
-        Pushpin.MouseEnter += mouseEnterWeakEventHandler.EventHandler;
-        Pushpin.MouseLeave += mouseLeaveWeakEventHandler.EventHandler;
-        Pushpin.MouseRightButtonUp += mouseRightButtonUpWeakEventHandler.EventHandler;
-        Pushpin.MouseRightButtonDown += mouseRightButtonDownWeakEventHandler.EventHandler;
+        if (Pushpin != null) {
+          Pushpin.MouseEnter += mouseEnterWeakEventHandler.EventHandler;
+          Pushpin.MouseLeave += mouseLeaveWeakEventHandler.EventHandler;
+          Pushpin.MouseRightButtonUp += mouseRightButtonUpWeakEventHandler.EventHandler;
+          Pushpin.MouseRightButtonDown += mouseRightButtonDownWeakEventHandler.EventHandler;
+        }
       }
       //
       #region Properties
@@ -596,7 +599,7 @@ namespace Ixrazo.Utils.SilverlightMap {
             if (extDisposing) {
               // The pushpin is disposed only on an explicit Dispose. From the finalizer it may
               // already have been collected.
-              Pushpin.Dispose();
+              if (Pushpin != null) Pushpin.Dispose();
             }
             // Any failure while unsubscribing is ignored, so that disposing never throws, even
             // from the finalizer path.
@@ -660,10 +663,11 @@ namespace Ixrazo.Utils.SilverlightMap {
           // show tracks again.
           CleaTracks();
           break;
+        // Track order does not affect drawing, so a move needs no change on the map.
+        case NotifyCollectionChangedAction.Move: break;
 
         default:
-          // This default is only reached for Move, which throws here, while the per-track handler
-          // ignores it.
+          // This default is not reached for any known action.
           throw new ArgumentOutOfRangeException("Unsupported collection operation");
       }
     }
