@@ -102,6 +102,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		/// </summary>
 		public virtual bool Equals(BusinessObjectBase extObj)
 		{
+		  Guid extId = (extObj == null) ? Guid.Empty : extObj.ID;
 		  lock (syncObj)
 		  {
 		    // Objects of different runtime types are never equal, even with the same ID.
@@ -110,7 +111,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		      return false;
 		    }
 		
-		    if (!Object.Equals(this.ID, extObj.ID))
+		    if (!Object.Equals(this.ID, extId))
 		    {
 		      return false;
 		    }
