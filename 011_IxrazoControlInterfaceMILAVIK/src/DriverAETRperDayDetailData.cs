@@ -7,7 +7,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
     /// <summary>
     /// Length given to TimePeriods when none is set.
     /// </summary>
-    public const int TIME_PERIODS_PER_DAY_COUNT = 70;
+    public const int TIME_PERIODS_PER_DAY_COUNT = 72;
 
     private object _syncObj;
     /// <summary>
