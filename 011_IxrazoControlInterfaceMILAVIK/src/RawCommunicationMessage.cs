@@ -13,7 +13,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         private CommunicationMedium medium;
         /// <summary>
         /// Stays null after the parameterless constructor until Data is assigned, so Data's getter
-        /// throws on an object built that way.
+        /// returns null on an object built that way.
         /// </summary>
         private ThreadSafeCollection<byte> _data;
 
@@ -57,7 +57,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             {
                 // Returns a new array on every read; changing the returned array leaves the stored
                 // bytes unchanged.
-                return this._data.ToArray();
+                return this._data == null ? null : this._data.ToArray();
             }
             set
             {
