@@ -33,8 +33,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         public TeltonikaRxAVL_UDP_Msg()
             : base()
         { 
-          // Only the parameterless constructor sets the device type. The parameterised one leaves
-          // it to the base.
+          // Both constructors set the device type.
           this.DeviceType = WatchedDeviceType.TELTONIKA_FMXXXX;
         }
         //---------------------------------------------------------
@@ -47,6 +46,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
                  extIP, 
                  extIPProviderID)
         {
+          this.DeviceType = WatchedDeviceType.TELTONIKA_FMXXXX;
         }
         //=====================================================================
         #endregion
