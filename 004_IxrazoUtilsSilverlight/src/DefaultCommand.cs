@@ -31,12 +31,12 @@ namespace Ixrazo.Utils.Silverlight
         /// </summary>
         private static Dictionary<object, RegisteredCommandContainer> registeredCommands =new Dictionary<object, RegisteredCommandContainer>();
 
-         public static bool GetCommand(DependencyObject obj)
+         public static ICommand GetCommand(DependencyObject obj)
          {
-             return (bool) obj.GetValue(CommandProperty);
+             return (ICommand) obj.GetValue(CommandProperty);
          }
 
-         public static void SetCommand(DependencyObject obj, bool value)
+         public static void SetCommand(DependencyObject obj, ICommand value)
          {
              obj.SetValue(CommandProperty, value);
          }
@@ -55,8 +55,6 @@ namespace Ixrazo.Utils.Silverlight
              // register element if not exists
              if (registeredCommands.TryGetValue(element, out buttonContainer) == false)
              {
-                 // KeyDown is hooked only here, so an element that gets only Control never reacts
-                 // to Enter.
                  element.KeyDown += OnKeyDown;
                  buttonContainer = new RegisteredCommandContainer();
                  registeredCommands[element] = buttonContainer;
@@ -65,12 +63,12 @@ namespace Ixrazo.Utils.Silverlight
              buttonContainer.Command = e.NewValue as ICommand;
          }
 
-         public static bool GetControl(DependencyObject obj)
+         public static Control GetControl(DependencyObject obj)
          {
-             return (bool) obj.GetValue(ControlProperty);
+             return (Control) obj.GetValue(ControlProperty);
          }
 
-         public static void SetControl(DependencyObject obj, bool value)
+         public static void SetControl(DependencyObject obj, Control value)
          {
              obj.SetValue(ControlProperty, value);
          }
@@ -87,6 +85,7 @@ namespace Ixrazo.Utils.Silverlight
              // register element if not exists
              if (registeredCommands.TryGetValue(element, out buttonContainer) == false)
              {
+                 element.KeyDown += OnKeyDown;
                  buttonContainer = new RegisteredCommandContainer();
                  registeredCommands[element] = buttonContainer;
              }
