@@ -50,7 +50,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Utils
             Assert.False(view.MoveToPage(3));
             Assert.False(view.MoveToNextPage());
 
-            // While a page is loading a further move fetches nothing more.
+            // While a page is loading a further move waits for it.
             Assert.True(view.MoveToFirstPage());
             Assert.True(view.MoveToNextPage());
             Assert.Equal(new[] { 0, 2, 0 }, rows.RequestedPages);
@@ -59,6 +59,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Utils
             rows.Answer(false, 10);
             Assert.Empty(view);
             Assert.Equal(0, view.ItemCount);
+
+            // Then the page moved to meanwhile is fetched and shown.
+            Assert.Equal(new[] { 0, 2, 0, 1 }, rows.RequestedPages);
+            rows.Answer(true, 10);
+            Assert.Equal(Enumerable.Range(10, 10), view);
         }
 
         [Fact]
