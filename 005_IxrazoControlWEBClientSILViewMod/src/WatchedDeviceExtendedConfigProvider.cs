@@ -403,10 +403,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             {
                 alreadyDisposed = true;
 
-                clientServices.Server.LoginCompleted -= loginCompletedWeakEventhandler.EventHandler;
-                clientServices.Server.GetNewerThanDeviceExtendedConfigCompleted -= getNewerThanDeviceExtendedConfigCompletedWeakEventhandler.EventHandler;
-                clientServices.Server.GetDeviceExtendedConfigCompleted_DirectServer -= getDeviceExtendedConfigAsync_DirectServerCompletedWeakEventhandler.EventHandler;
-                clientServices.Server.DeviceExtendedConfigChangedReceived -= deviceExtendedConfigChangedReceivedWeakEventHandler.EventHandler;
+                if (clientServices != null)
+                {
+                    clientServices.Server.LoginCompleted -= loginCompletedWeakEventhandler.EventHandler;
+                    clientServices.Server.GetNewerThanDeviceExtendedConfigCompleted -= getNewerThanDeviceExtendedConfigCompletedWeakEventhandler.EventHandler;
+                    clientServices.Server.GetDeviceExtendedConfigCompleted_DirectServer -= getDeviceExtendedConfigAsync_DirectServerCompletedWeakEventhandler.EventHandler;
+                    clientServices.Server.DeviceExtendedConfigChangedReceived -= deviceExtendedConfigChangedReceivedWeakEventHandler.EventHandler;
+                }
             }
         }
         #endregion
