@@ -144,6 +144,17 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Start
             Do(() => processor.UserInactivityTimeoutPassed());
             Assert.StartsWith("MainPage", ActivePage());
             Assert.Equal(Catalog.Msg_UserAutomaticallyLoggedOutBecauseInactivity, Get(() => ((TextBlock)TopWindow().FindName("_msg")).Text));
+            Host.Dispose();
+
+            // Out of browser the login page comes back without a reload and says so too.
+            Start("", outOfBrowser: true);
+            LogIn("anna", "anna123");
+            var notice = AwaitWindow();
+            Do(() => notice.DialogResult = true);
+            processor = Resolve<IUserInactivityTimeoutProcessor>();
+            Do(() => processor.UserInactivityTimeoutPassed());
+            Assert.StartsWith("MainPage", ActivePage());
+            Assert.Equal(Catalog.Msg_UserAutomaticallyLoggedOutBecauseInactivity, Get(() => ((TextBlock)TopWindow().FindName("_msg")).Text));
         }
 
         [Fact]
