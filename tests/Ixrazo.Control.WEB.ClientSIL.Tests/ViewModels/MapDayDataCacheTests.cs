@@ -81,6 +81,17 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ViewModels
         }
 
         [Fact]
+        public void SteppingToAQueuedNeighbourWhileADayIsFetchedAsksForItOnce()
+        {
+            cache.GetDayData(Car, Day(10), Day(9), Day(11));
+            cache.GetDayData(Car, Day(11), Day(10), Day(12));
+            AssertAsked(1, Day(11));
+            server.Answer(1, 2);
+            AssertAsked(2, Day(12));
+            Assert.Equal(new[] { Tuple.Create(Day(11), 2, false) }, shown);
+        }
+
+        [Fact]
         public void CancellingTellsTheMapTheDayWasCancelledWithoutAskingTheServer_TheLateAnswerIsCachedNotShown()
         {
             cache.GetDayData(Car, Day(10), null, null);
