@@ -207,6 +207,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
             Assert.Equal(3, Get(() => mon.TracesInMap.Single(t => t.DeviceID == TATRA).DeviceTrackItems.Count));
             Do(() => item.ShowTraceInMap = false);
             Assert.Empty(Get(() => mon.TracesInMap));
+
+            // the vehicle comes anew and its trace is shown while its history is still asked for
+            var traces = Resolve<IBaseStationMapTracesManager>();
+            var tatra = Get(() => Resolve<IClientViewModelServices>().GetDevices().Single(d => d.ID == TATRA));
+            Do(() => { traces.DeviceRemoved(tatra); traces.AddDevice(tatra); item.ShowTraceInMap = true; });
+            Assert.Equal(3, Get(() => mon.TracesInMap.Single(t => t.DeviceID == TATRA).DeviceTrackItems.Count));
         }
 
         [Fact]
