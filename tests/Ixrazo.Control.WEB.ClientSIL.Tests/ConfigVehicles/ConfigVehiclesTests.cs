@@ -142,6 +142,18 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
+        public void C14_AnExtendedConfigArrivingAfterTheSelectionWasClearedIsDropped()
+        {
+            var config = StartAnna();
+            var notice = TopWindow();
+            int shown = Get(() => System.Windows.MessageBox.Shown.Count);
+            Select(config, IVECO);
+            Do(() => { config.EditDeviceExtendedConfigCommand.Execute(null); config.SelectedUserDevice = null; });
+            Assert.Same(notice, TopWindow());
+            Assert.DoesNotContain(Get(() => System.Windows.MessageBox.Shown.Skip(shown).ToArray()), m => m.StartsWith("Application_UnhandledException"));
+        }
+
+        [Fact]
         public void C15_TheFuelVolumePerTickIsStored()
         {
             var config = StartAnna();
