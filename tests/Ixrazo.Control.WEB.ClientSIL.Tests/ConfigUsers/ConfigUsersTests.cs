@@ -194,6 +194,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
             AwaitWindow();
             var config = Config;
             Do(() => config.SelectedTabItem = config.View.CommonTab);
+            Assert.Equal("3: 2/0", Get(() => config.SubordinateUsersInfo.Single(u => u.Name == "petr").DevicesCountInfo));
             Select(config, "petr");
             Do(() => config.EditUserCommand.Execute(null));
             Assert.Equal(string.Format(Catalog.Msg_DeviceAssignedToUserDoesntExists, FabiaID), PopUpText());
