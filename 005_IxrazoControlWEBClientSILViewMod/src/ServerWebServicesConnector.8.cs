@@ -7,6 +7,7 @@ using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
 using DanielVaughan.Logging;
 using System;
+using System.Linq;
 using System.Net;
 using System.Text;
 using Ixrazo.Utils.SysSIL.Portable;
@@ -105,7 +106,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
          // exclude "clientbin" from the path and append the download handler
          string[] appPath = (Application.Current.Host.Source.AbsolutePath).Split('/');
          StringBuilder pathBuilder = new StringBuilder();
-         foreach (string element in appPath)
+         foreach (string element in appPath.Take(appPath.Length - 1))
          {
             if (element.Length > 0)
             {
@@ -152,7 +153,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
          // The path is built the same way as in DownloadExportedFileAsync; see the example there.
          string[] appPath = (Application.Current.Host.Source.AbsolutePath).Split('/');
          StringBuilder pathBuilder = new StringBuilder();
-         foreach (string element in appPath)
+         foreach (string element in appPath.Take(appPath.Length - 1))
          {
             if (element.Length > 0)
             {
