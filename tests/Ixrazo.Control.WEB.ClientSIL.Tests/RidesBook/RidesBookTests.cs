@@ -294,6 +294,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
             export = (RidesBookExportSettingsViewModel)Get(() => TopWindow().DataContext);
             path = ExportTo(export, e => e.ExportEngineCounter3 = true);
             Assert.Contains("1AB 2345;3;2024-05-14 07:00;2024-05-14 08:10", System.IO.File.ReadAllText(path));
+
+            // A download that fails (the handler answers 404) is reported to the user.
+            DownloadHandler.Unregister(new Uri("http://localhost/Download.ashx"));
+            Do(() => book.ExportDataCommand.Execute(null));
+            ExportTo((RidesBookExportSettingsViewModel)Get(() => TopWindow().DataContext), e => e.ExportRides = true);
+            Assert.Equal(string.Format(Catalog.Msg_ExportedDataDownloadError, "The remote server returned an error: (404) Not Found."), Msg());
         }
 
         [Fact]
@@ -323,6 +329,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
             Assert.Equal(11, Get(() => book.CANReportChartData.TotalItemCount));
             // The Level vehicle's position over the RPM warning limit, in Austria on 13 May.
             Assert.Equal(175200120, Get(() => book.EngineRPMLimitExceededList.Single().LatitudeMs));
+            // The rides through states show the CAN distance of this CAN vehicle.
+            Assert.True(Get(() => book.RidesBook_RidesThroughState_Column9_SI_VisibleEx));
         }
     
         /// <summary>Imports a CCS transactions file up to the card choice; returns the card dialog.</summary>
