@@ -86,6 +86,16 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Bottom
         }
 
         [Fact]
+        public void RouteGuardBandHoldsARouteAcrossThePrimeMeridian()
+        {
+            // In London, from 0.02° W to 0.02° E, rising slightly to the north.
+            Point[] route = { new Point(Conversion.StDecimalToMs(-0.02), Conversion.StDecimalToMs(51.499)), new Point(Conversion.StDecimalToMs(0.02), Conversion.StDecimalToMs(51.501)) };
+            Quadrilateral[] band = Tools().CreateRouteCheckGuardBand(System.Guid.NewGuid(), route, 100);
+            var onRoute = new Point(Conversion.StDecimalToMs(0.01), Conversion.StDecimalToMs(51.5005));
+            Assert.Contains(band, q => new GeometryRoutines().IsPointInsideQuadrilateral(onRoute, q));
+        }
+
+        [Fact]
         public void PointInQuadrilateralCountsTheOutlineAsInside()
         {
             var g = new GeometryRoutines();

@@ -39,5 +39,15 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Bottom
 
             Assert.Empty(parser.ParseKml(null));
         }
+
+        [Fact]
+        public void TuplesMaySeparateByLineBreaksAndTabs()
+        {
+            const string kml = "<kml><Placemark><name>R</name><LineString><coordinates>\n\t14.4378,50.0755,200\n\t14.50,49.95\r\n14.6836,49.7816\n</coordinates></LineString></Placemark></kml>";
+            var route = Assert.Single(new KmlDataParser(new QuietLogger<KmlDataParser>()).ParseKml(new MemoryStream(Encoding.UTF8.GetBytes(kml))));
+            Assert.Equal(3, route.Item2.Length);
+            Assert.Equal(200, route.Item2[0].Z);
+            Assert.Equal(Conversion.StDecimalToMs(14.50), route.Item2[1].X);
+        }
     }
 }
