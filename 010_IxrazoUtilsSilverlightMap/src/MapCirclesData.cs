@@ -123,9 +123,12 @@ namespace Ixrazo.Utils.SilverlightMap
 					CleaCircles();
 					break;
 
+				// A move changes no circle, so the map is left as it is.
+				case NotifyCollectionChangedAction.Move:
+					break;
+
 				default:
-					// Move and any other action are rejected. A Move reaching here throws instead
-					// of being ignored.
+					// Any other action is rejected.
 					throw new ArgumentOutOfRangeException("Unsupported collection operation");
 			}
 		}
