@@ -323,8 +323,10 @@ namespace Ixrazo.Utils.SilverlightMap
                 case NotifyCollectionChangedAction.Reset:
                     ClearPolygons();
                     break;
-                // Move and any other action throw, so a source collection that reorders items ends
-                // this handler with an exception.
+                // A move changes no polygon, so the map is left as it is.
+                case NotifyCollectionChangedAction.Move:
+                    break;
+                // Any other action throws.
                 default:
                     throw new ArgumentOutOfRangeException("Unsupported collection operation");
             }
