@@ -75,24 +75,20 @@ namespace Ixrazo.Control.Interface.MILAVIK
     /// </summary>
     public virtual bool Equals(VersionedBusinessObjectBase extObj)
     {
-      lock (syncObj)
+      if (!base.Equals(extObj))
       {
-
-        if (!base.Equals(extObj))
-        {
-          return false;
-        }
-      
-      
-        // Same ID but different version means a stale copy in the optimistic-locking scenario, so
-        // it is not equal.
-        if (this.ObjectVersion != extObj.ObjectVersion)
-        {
-          return false;
-        }
-      
-        return true;
+        return false;
       }
+      
+      
+      // Same ID but different version means a stale copy in the optimistic-locking scenario, so
+      // it is not equal.
+      if (this.ObjectVersion != extObj.ObjectVersion)
+      {
+        return false;
+      }
+      
+      return true;
     }
     #endregion
   }
