@@ -80,14 +80,11 @@ namespace Ixrazo.Control.Interface.MILAVIK
 
         public virtual bool Equals(IPAddress extObj)
         {
-            lock (syncObj)
-            {
-                // Objects without an ID are compared by address and port; once an ID exists only
-                // the base equality decides.
-                return base.Equals(extObj) ||
-                       (extObj.ID == Guid.Empty && ID == Guid.Empty) && extObj.Address == Address &&
-                       extObj.Port == Port;
-            }
+            // Objects without an ID are compared by address and port; once an ID exists only
+            // the base equality decides.
+            return base.Equals(extObj) ||
+                   (extObj.ID == Guid.Empty && ID == Guid.Empty) && extObj.Address == Address &&
+                   extObj.Port == Port;
         }
 
         /// <summary>
