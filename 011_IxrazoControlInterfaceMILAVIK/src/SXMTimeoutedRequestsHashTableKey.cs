@@ -57,22 +57,19 @@ namespace Ixrazo.Control.Interface.MILAVIK
         //=====================================================================
         public virtual bool Equals(SXMTimeoutedRequestsHashTableKey extObj)
         {
-            lock (syncObj)
-            {
-                // The exact runtime type must match, so a subclass instance never equals a
-                // base-class key.
-                if (extObj == null || this.GetType() != extObj.GetType())
-                    return false;
-                // Keys whose IDs differ are never equal, even when their type and index match.
-                if (!object.Equals(this.ID, extObj.ID))
-                    return false;
-                // Only this ID case falls back to comparing the message fields. Keys sharing any
-                // other ID are equal without comparing them.
-                if (this.ID.Equals(Guid.Empty))
-                    return this.MsgIndex == extObj.MsgIndex &&
-                           this.MsgType == extObj.MsgType;
-                return true;
-            }
+            // The exact runtime type must match, so a subclass instance never equals a
+            // base-class key.
+            if (extObj == null || this.GetType() != extObj.GetType())
+                return false;
+            // Keys whose IDs differ are never equal, even when their type and index match.
+            if (!object.Equals(this.ID, extObj.ID))
+                return false;
+            // Only this ID case falls back to comparing the message fields. Keys sharing any
+            // other ID are equal without comparing them.
+            if (this.ID.Equals(Guid.Empty))
+                return this.MsgIndex == extObj.MsgIndex &&
+                       this.MsgType == extObj.MsgType;
+            return true;
         }
         //---------------------------------------------------------
         public override bool Equals(object obj)
