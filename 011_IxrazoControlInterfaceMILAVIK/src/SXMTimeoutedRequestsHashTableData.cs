@@ -143,7 +143,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             // Two entries are equal when their derived keys are equal, whatever their deadlines or
             // referenced events.
-            lock (syncObj) { return Key.Equals(extObj.Key); }
+            return Key.Equals(extObj.Key);
         }
         //---------------------------------------------------------
         public override bool Equals(object obj)
