@@ -1,4 +1,6 @@
 using System;
+using System.Threading;
+using System.Threading.Tasks;
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.Interface.SILBL;
 using Ixrazo.Control.Interface.SILBL.Interface;
@@ -108,6 +110,21 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Bottom
 
             new RidesBookRideFuelAccountingReceiptProcessor().PairFuelAccountingReceiptToRide(new[] { a }, null, out pairs);
             Assert.Empty(pairs);
+        }
+
+        [Fact]
+        public void TwoThreadsComparingTheSameTwoVehiclesCrosswiseBothFinish()
+        {
+            var a = new KKMWatchedDevice { ID = Guid.NewGuid() };
+            var b = new KKMWatchedDevice { ID = a.ID };
+            var bBusy = new ManualResetEventSlim();
+            // b's lock object is handed out under lock(b), so holding it keeps b busy until b.Equals(a) runs.
+            var bWithA = Task.Factory.StartNew(() => { lock (b) { bBusy.Set(); Thread.Sleep(200); return b.Equals(a); } }, TaskCreationOptions.LongRunning);
+            bBusy.Wait();
+            var aWithB = Task.Factory.StartNew(() => a.Equals(b), TaskCreationOptions.LongRunning);
+
+            Assert.True(Task.WaitAll(new Task[] { aWithB, bWithA }, 5000));
+            Assert.True(aWithB.Result && bWithA.Result);
         }
 
         static RidesBookRide Ride(DateTime begin, DateTime end)
