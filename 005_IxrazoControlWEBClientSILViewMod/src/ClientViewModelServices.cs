@@ -1260,12 +1260,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 // The page URL is rebuilt from the path segments that come before "ClientBin".
                 // Example: "/app/ClientBin/x.xap" becomes "app/". Empty segments from leading or
                 // double slashes are skipped, and matching "ClientBin" ignores case. If no such
-                // segment exists, every segment is kept.
+                // segment exists, every segment but the .xap file name is kept.
                 string[] pathSegments = Application.Current.Host.Source.AbsolutePath.Split('/');
 
                 StringBuilder pathBuilder = new StringBuilder();
 
-                foreach (string currentPathSegment in pathSegments)
+                foreach (string currentPathSegment in pathSegments.Take(pathSegments.Length - 1))
                 {
                     if (currentPathSegment.Length > 0)
                     {
