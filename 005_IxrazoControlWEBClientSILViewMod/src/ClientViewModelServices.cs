@@ -987,7 +987,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             else
             {
 
-                watchedDevicesList.Clear();
+                lock (syncObj)
+                {
+                    watchedDevicesList.Clear();
+                }
             }
         }
         #endregion
@@ -1058,10 +1061,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                 // Only the three push subscriptions are removed here. Dispose also runs from the
                 // finalizer, where Server may already have been finalized.
-                Server.DeviceChangedReceived -= deviceChangedReceivedWeakEventHandler.EventHandler;
-                Server.NewWatchedDeviceRxEventReceived -= newWatchedDeviceRxEventReceivedWeakEventHandler.EventHandler;
+                if (Server != null)
+                {
+                    Server.DeviceChangedReceived -= deviceChangedReceivedWeakEventHandler.EventHandler;
+                    Server.NewWatchedDeviceRxEventReceived -= newWatchedDeviceRxEventReceivedWeakEventHandler.EventHandler;
 
-                Server.WebUserChangedReceived -= webUserChangedReceivedWeakEventHandler.EventHandler;
+                    Server.WebUserChangedReceived -= webUserChangedReceivedWeakEventHandler.EventHandler;
+                }
             }
         }
 
@@ -1242,11 +1248,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         {
 
             // An out-of-browser client cannot navigate its host page, so it returns to the main
-            // view model instead. In that case LoginMode is only changed if it was never set,
-            // because its setter ignores later writes.
+            // view model instead. In that case the requested mode is written to the LoginMode
+            // field directly, because the property setter ignores later writes.
             if (currentAppServices.IsRunningOutOfBrowser)
             {
-                LoginMode = LoginModes.AUTOLOGOUT;
+                lock (syncObj) { _loginMode = extRequestedLoginMode; }
                 clientGuiServices.SetActiveViewModel(clientGuiServices.MainPageViewModel);
             }
             else
@@ -1254,12 +1260,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 // The page URL is rebuilt from the path segments that come before "ClientBin".
                 // Example: "/app/ClientBin/x.xap" becomes "app/". Empty segments from leading or
                 // double slashes are skipped, and matching "ClientBin" ignores case. If no such
-                // segment exists, every segment is kept.
+                // segment exists, every segment but the .xap file name is kept.
                 string[] pathSegments = Application.Current.Host.Source.AbsolutePath.Split('/');
 
                 StringBuilder pathBuilder = new StringBuilder();
 
-                foreach (string currentPathSegment in pathSegments)
+                foreach (string currentPathSegment in pathSegments.Take(pathSegments.Length - 1))
                 {
                     if (currentPathSegment.Length > 0)
                     {

@@ -7,6 +7,7 @@ using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
 using DanielVaughan.Logging;
 using System;
+using System.Linq;
 using System.Net;
 using System.Text;
 using Ixrazo.Utils.SysSIL.Portable;
@@ -86,7 +87,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
          {
             // The WebClient event args are copied into the interface's own args type, so callers
             // never depend on System.Net event types.
-            var args = new OpenReadCompletedEventArgs(e.Result, e.Cancelled, e.Error, e.UserState);
+            var args = new OpenReadCompletedEventArgs((e.Error == null && !e.Cancelled) ? e.Result : null, e.Cancelled, e.Error, e.UserState);
             // The completion callback is required; only the progress callback may be null.
             extDownloadCompletedCallback(sender, args);
          };
@@ -105,7 +106,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
          // exclude "clientbin" from the path and append the download handler
          string[] appPath = (Application.Current.Host.Source.AbsolutePath).Split('/');
          StringBuilder pathBuilder = new StringBuilder();
-         foreach (string element in appPath)
+         foreach (string element in appPath.Take(appPath.Length - 1))
          {
             if (element.Length > 0)
             {
@@ -117,9 +118,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             }
          }
 
-         // Only the scheme and host of the application source are reused. The port of the source
-         // is not passed here.
-         uriBuilder = new UriBuilder(Application.Current.Host.Source.Scheme, Application.Current.Host.Source.Host);
+         // The scheme, host and port of the application source are reused.
+         uriBuilder = new UriBuilder(Application.Current.Host.Source.Scheme, Application.Current.Host.Source.Host, Application.Current.Host.Source.Port);
          uriBuilder.Path = pathBuilder + "Download.ashx";
          // "def" selects a download of a file exported on request. The file name is appended to
          // the query as it is given.
@@ -135,7 +135,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
          WebClient webClient = new WebClient();
          webClient.OpenReadCompleted += (sender, e) =>
          {
-            var args = new OpenReadCompletedEventArgs(e.Result, e.Cancelled, e.Error, e.UserState);
+            var args = new OpenReadCompletedEventArgs((e.Error == null && !e.Cancelled) ? e.Result : null, e.Cancelled, e.Error, e.UserState);
             extDownloadCompletedCallback(sender, args);
          };
 
@@ -153,7 +153,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
          // The path is built the same way as in DownloadExportedFileAsync; see the example there.
          string[] appPath = (Application.Current.Host.Source.AbsolutePath).Split('/');
          StringBuilder pathBuilder = new StringBuilder();
-         foreach (string element in appPath)
+         foreach (string element in appPath.Take(appPath.Length - 1))
          {
             if (element.Length > 0)
             {
@@ -164,7 +164,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             }
          }
 
-         uriBuilder = new UriBuilder(Application.Current.Host.Source.Scheme, Application.Current.Host.Source.Host);
+         uriBuilder = new UriBuilder(Application.Current.Host.Source.Scheme, Application.Current.Host.Source.Host, Application.Current.Host.Source.Port);
          uriBuilder.Path = pathBuilder + "Download.ashx";
          // "daef" selects an automatically exported file, which is located by file name together
          // with the user id.
