@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Bottom
 {
-    /// <summary>Route import (C35) reads a KML file through KmlDataParser.</summary>
+    /// <summary>Route import reads a KML file through KmlDataParser.</summary>
     public class KmlDataParserTests
     {
         const string Kml =

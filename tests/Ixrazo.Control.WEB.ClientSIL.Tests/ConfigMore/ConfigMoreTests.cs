@@ -16,7 +16,7 @@ using Catalog = Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources.Catalog;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
 {
-    /// <summary>Jobs C25-C39: service appointments, automatic exports, guarded routes and custom place names on the config page.</summary>
+    /// <summary>Service appointments, automatic exports, guarded routes and custom place names on the config page.</summary>
     public class ConfigMoreTests : ClientTest, IDisposable
     {
         private readonly ITestOutputHelper output;
@@ -29,7 +29,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
             Console.SetError(log);
         }
 
-        /// <summary>Starts as anna and waits for the passed service appointment's notice (C25) that her login brings.</summary>
+        /// <summary>Starts as anna and waits for the passed service appointment's notice that her login brings.</summary>
         private new ClientHost Start(string query = ANNA, bool outOfBrowser = false, bool freshData = true)
         {
             base.Start(query, outOfBrowser, freshData);
@@ -75,7 +75,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         private static readonly Guid Octavia = new Guid("20000000-0000-0000-0000-000000000001");
 
         [Fact]
-        public void C25_AppointmentsTabListsTheAppointments_APassedOneIsNoticedOncePerDay()
+        public void AppointmentsTabListsTheAppointments_APassedOneIsNoticedOncePerDay()
         {
             Start();
             Assert.Equal(string.Format(Catalog.Msg_ReportedAppointmentPassed, "Technická kontrola (STK)"), TopMessage());
@@ -107,7 +107,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C26_AnAddedAppointmentIsStored_NoVehicleNoDescriptionOrAPastTimeCannotBeSaved()
+        public void AnAddedAppointmentIsStored_NoVehicleNoDescriptionOrAPastTimeCannotBeSaved()
         {
             var cfg = OpenTab(v => v.ReportedAppointmentsTab);
             Do(() => cfg.AddReportedAppointmentCommand.Execute(null));
@@ -127,7 +127,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C26_CopyingAnAppointmentOpensItsDataInTheAddDialog()
+        public void CopyingAnAppointmentOpensItsDataInTheAddDialog()
         {
             var cfg = OpenTab(v => v.ReportedAppointmentsTab);
             Do(() => cfg.SelectedAppointment = cfg.ReportedAppointments.First(a => a.AppointmentDescription == "Výměna oleje"));
@@ -139,7 +139,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C27_AnEditedAppointmentIsStored()
+        public void AnEditedAppointmentIsStored()
         {
             var cfg = OpenTab(v => v.ReportedAppointmentsTab);
             Do(() => cfg.SelectedAppointment = cfg.ReportedAppointments.First(a => a.AppointmentDescription == "Výměna oleje"));
@@ -152,7 +152,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C28_DeletingAnAppointmentAsksAndRemovesIt()
+        public void DeletingAnAppointmentAsksAndRemovesIt()
         {
             var cfg = OpenTab(v => v.ReportedAppointmentsTab);
             Do(() => cfg.SelectedAppointment = cfg.ReportedAppointments.First(a => a.AppointmentDescription == "Výměna oleje"));
@@ -166,7 +166,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         private static readonly Guid Tatra = new Guid("20000000-0000-0000-0000-000000000003");
 
         [Fact]
-        public void C29_ExportsTabListsTheExportsAndTheirFiles_NewFilesAreNoticedOnce()
+        public void ExportsTabListsTheExportsAndTheirFiles_NewFilesAreNoticedOnce()
         {
             Start();
             var cfg = Config;
@@ -186,7 +186,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C30_AnAddedExportIsStoredAndRuns_WithoutAVehicleItCannotBeSaved()
+        public void AnAddedExportIsStoredAndRuns_WithoutAVehicleItCannotBeSaved()
         {
             var cfg = OpenTab(v => v.AutomaticExportsTab);
             Do(() => cfg.AddAutoExportSettingCommand.Execute(null));
@@ -206,7 +206,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C31_AnEditedExportIsStored()
+        public void AnEditedExportIsStored()
         {
             Start();
             var cfg = Config;
@@ -220,7 +220,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C31_TheDialogShowsAndChecksTheSettingsOfTheExportsInterval()
+        public void TheDialogShowsAndChecksTheSettingsOfTheExportsInterval()
         {
             var cfg = OpenTab(v => v.AutomaticExportsTab);
             Do(() => cfg.EditAutoExportSettingCommand.Execute(null));
@@ -236,7 +236,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C32_DeletingAnExportAsksAndRemovesIt()
+        public void DeletingAnExportAsksAndRemovesIt()
         {
             Start();
             var cfg = Config;
@@ -249,7 +249,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C33_DownloadingAnExportedFileSavesWhatWasExported()
+        public void DownloadingAnExportedFileSavesWhatWasExported()
         {
             Start();
             var cfg = Config;
@@ -292,7 +292,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C34_RoutesTabListsOwnedRoutes_PushedChangesReachTheList()
+        public void RoutesTabListsOwnedRoutes_PushedChangesReachTheList()
         {
             var cfg = OpenTab(v => v.RoutesTab);
             Assert.Equal(new[] { "Brno – Ostrava přes Olomouc", "Praha – Brno po D1" }, RouteNames(cfg));
@@ -313,7 +313,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C35_RoutesImportedFromKmlAreSelectedNamedAndStored_ANonKmlFileGivesParseError()
+        public void RoutesImportedFromKmlAreSelectedNamedAndStored_ANonKmlFileGivesParseError()
         {
             var cfg = OpenTab(v => v.RoutesTab);
             ImportFile(cfg, "this is no KML");
@@ -334,7 +334,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C36_AnEditedRouteIsStored_AnEmptyDescriptionCannotBeSaved()
+        public void AnEditedRouteIsStored_AnEmptyDescriptionCannotBeSaved()
         {
             var cfg = OpenTab(v => v.RoutesTab);
             Do(() => cfg.SelectedRoute = cfg.RoutesList.Single(r => r.RouteData.ID == PrahaBrno));
@@ -349,7 +349,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C37_DeletingARouteAsksAndRemovesIt()
+        public void DeletingARouteAsksAndRemovesIt()
         {
             var cfg = OpenTab(v => v.RoutesTab);
             Do(() => cfg.SelectedRoute = cfg.RoutesList.Single(r => r.RouteData.ID == PrahaBrno));
@@ -377,7 +377,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C38_PlaceNamesAreCreatedAndEdited_SaveAndCancelStayDisabledWhileNothingChanged()
+        public void PlaceNamesAreCreatedAndEdited_SaveAndCancelStayDisabledWhileNothingChanged()
         {
             var cfg = OpenPlaceNames();
             var brno = Get(() => cfg.SelectedCustomPlaceNameCircle);
@@ -401,7 +401,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigMore
         }
 
         [Fact]
-        public void C39_DeletingAPlaceNameAsksAndRemovesIt()
+        public void DeletingAPlaceNameAsksAndRemovesIt()
         {
             var cfg = OpenPlaceNames();
             Do(() => cfg.DeleteCustomPlaceNameDefinitionCommand.Execute(null));

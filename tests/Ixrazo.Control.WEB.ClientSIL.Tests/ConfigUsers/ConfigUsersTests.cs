@@ -15,7 +15,7 @@ using Catalog = Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources.Catalog;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
 {
-    /// <summary>Jobs C1-C11: the configuration tab's users, passwords and drivers, logged in as anna (who may manage both).</summary>
+    /// <summary>The configuration tab's users, passwords and drivers, logged in as anna (who may manage both).</summary>
     public class ConfigUsersTests : ClientTest
     {
         private static readonly Guid AnnaID = new Guid("10000000-0000-0000-0000-000000000001");
@@ -36,7 +36,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
 
         private ConfigViewModel Config { get { return (ConfigViewModel)Resolve<IConfigViewModel>(); } }
 
-        /// <summary>Starts as anna, closes the passed service appointment's notice (C25) and opens the configuration's common tab (which loads sub-users and drivers).</summary>
+        /// <summary>Starts as anna, closes the passed service appointment's notice and opens the configuration's common tab (which loads sub-users and drivers).</summary>
         private ConfigViewModel OpenCommonTab()
         {
             Start(ANNA);
@@ -85,7 +85,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
         }
 
         [Fact]
-        public void C1_TheCommonTabListsSubUsersAndDrivers()
+        public void TheCommonTabListsSubUsersAndDrivers()
         {
             var config = OpenCommonTab();
             Assert.Equal(new[] { "petr" }, Get(() => config.SubordinateUsersInfo.Select(u => u.Name).ToArray()));
@@ -99,7 +99,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
         }
 
         [Fact]
-        public void C2_AddingAWebUserWithVehiclesRightsAndAPresetCreatesIt()
+        public void AddingAWebUserWithVehiclesRightsAndAPresetCreatesIt()
         {
             var config = OpenCommonTab();
             Do(() => config.AddUserCommand.Execute(null));
@@ -148,7 +148,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
         }
 
         [Fact]
-        public void C3_EditingAWebUserStoresRightsVehiclesValidityAndFlags()
+        public void EditingAWebUserStoresRightsVehiclesValidityAndFlags()
         {
             var config = OpenCommonTab();
             Select(config, "petr");
@@ -186,7 +186,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
         }
 
         [Fact]
-        public void C3_AUserWithAVehicleTheClientDoesNotKnowIsNotEdited()
+        public void AUserWithAVehicleTheClientDoesNotKnowIsNotEdited()
         {
             ServerStandIn.ResetData();
             Account("petr").User.DeviceIDs.Add(FabiaID);
@@ -201,7 +201,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
         }
 
         [Fact]
-        public void C4_DeletingAWebUserAfterConfirmationRemovesIt()
+        public void DeletingAWebUserAfterConfirmationRemovesIt()
         {
             var config = OpenCommonTab();
             Select(config, "petr");
@@ -214,7 +214,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
         }
 
         [Fact]
-        public void C5_SettingASubUsersPasswordLetsItLogInWithTheNewOne()
+        public void SettingASubUsersPasswordLetsItLogInWithTheNewOne()
         {
             var config = OpenCommonTab();
             Select(config, "petr");
@@ -233,7 +233,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
         }
 
         [Fact]
-        public void C6_ChangingOnesOwnPasswordRebuildsTheChannelWithTheNewOne()
+        public void ChangingOnesOwnPasswordRebuildsTheChannelWithTheNewOne()
         {
             var config = OpenCommonTab();
             Do(() => config.ChangePasswordCommand.Execute(null));
@@ -257,7 +257,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
         }
 
         [Fact]
-        public void C7_ExportingTheUsersVehiclesSavesTheOverviewFile()
+        public void ExportingTheUsersVehiclesSavesTheOverviewFile()
         {
             var config = OpenCommonTab();
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ConfigUsers_" + Guid.NewGuid().ToString("N") + ".xlsx");
@@ -278,7 +278,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
         }
 
         [Fact]
-        public void C8_ShowingTheSMSSentForASubUserListsItsRecords()
+        public void ShowingTheSMSSentForASubUserListsItsRecords()
         {
             var config = OpenCommonTab();
             Select(config, "petr");
@@ -289,7 +289,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
         }
 
         [Fact]
-        public void C9_AddingADriverWithItsCardOrAFictiousCardCreatesIt()
+        public void AddingADriverWithItsCardOrAFictiousCardCreatesIt()
         {
             var config = OpenCommonTab();
             Do(() => config.AddDriverCommand.Execute(null));
@@ -322,7 +322,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
         }
 
         [Fact]
-        public void C10_EditingADriverStoresTheChanges()
+        public void EditingADriverStoresTheChanges()
         {
             var config = OpenCommonTab();
             Do(() => config.SelectedSubordinateDriverInfo = config.SubordinateDriversInfo.Single(d => d.DriverName == "Lucie Černá"));
@@ -338,7 +338,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
         }
 
         [Fact]
-        public void C11_DeletingADriverAfterConfirmationRemovesIt()
+        public void DeletingADriverAfterConfirmationRemovesIt()
         {
             var config = OpenCommonTab();
             Do(() => config.SelectedSubordinateDriverInfo = config.SubordinateDriversInfo.Single(d => d.DriverName == "Jan Novák"));
@@ -350,7 +350,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigUsers
         }
 
         [Fact]
-        public void C3_ALoggedInUserWhoIsChangedGetsTheChange()
+        public void ALoggedInUserWhoIsChangedGetsTheChange()
         {
             Start("USER=petr&PASSWORD=petr123&AUTOLOGIN");
             var connector = (ServerWebServicesConnector)Resolve<IClientViewModelServices>().Server;

@@ -14,7 +14,7 @@ using Catalog = Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources.Catalog;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
 {
-    /// <summary>Jobs C12-C24: the user's vehicles and their settings in the configuration tab.</summary>
+    /// <summary>The user's vehicles and their settings in the configuration tab.</summary>
     public class ConfigVehiclesTests : ClientTest
     {
         static readonly Guid OCTAVIA = new Guid("20000000-0000-0000-0000-000000000001");
@@ -27,7 +27,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
 
         ConfigViewModel Config { get { return (ConfigViewModel)Resolve<IConfigViewModel>(); } }
 
-        /// <summary>Starts as anna and waits for the passed service appointment's notice (C25) that her login brings.</summary>
+        /// <summary>Starts as anna and waits for the passed service appointment's notice that her login brings.</summary>
         ConfigViewModel StartAnna()
         {
             Start(ANNA);
@@ -58,7 +58,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C12_TheConfigListShowsAllOwnVehiclesAndFilters()
+        public void TheConfigListShowsAllOwnVehiclesAndFilters()
         {
             var config = StartAnna();
             Assert.Equal(7, Get(() => config.UserDevices.Count));
@@ -70,7 +70,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C13_EditingTheBasicConfigStoresItAndTheListFollows()
+        public void EditingTheBasicConfigStoresItAndTheListFollows()
         {
             var config = StartAnna();
             Select(config, IVECO);
@@ -111,7 +111,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C14_TheExtendedConfigTakesAnIconImage_AnImageOver600pxIsRefused()
+        public void TheExtendedConfigTakesAnIconImage_AnImageOver600pxIsRefused()
         {
             var config = StartAnna();
             var dialogs = new[] { Tuple.Create(OCTAVIA, typeof(XC.EditDeviceExtendedConfigSXMViewModel)), Tuple.Create(TATRA, typeof(XC.EditDeviceExtendedConfigUniversalViewModel)), Tuple.Create(CYTEDOR, typeof(XC.EditDeviceExtendedConfigCytedorViewModel)) };
@@ -142,7 +142,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C14_AnExtendedConfigArrivingAfterTheSelectionWasClearedIsDropped()
+        public void AnExtendedConfigArrivingAfterTheSelectionWasClearedIsDropped()
         {
             var config = StartAnna();
             var notice = TopWindow();
@@ -154,7 +154,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C15_TheFuelVolumePerTickIsStored()
+        public void TheFuelVolumePerTickIsStored()
         {
             var config = StartAnna();
             Select(config, OCTAVIA);
@@ -166,7 +166,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C16_TheDevicePermissionsAreStored()
+        public void TheDevicePermissionsAreStored()
         {
             var config = StartAnna();
             Select(config, TATRA);
@@ -186,7 +186,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C16_TheGrantedRightsAreTheOnesTheMonitoringReads()
+        public void TheGrantedRightsAreTheOnesTheMonitoringReads()
         {
             var config = StartAnna();
             var mon = (MonitoringViewModel)Resolve<IViewModel<IMonitoringView>>();
@@ -224,7 +224,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C17_EngineCountersAreCalibratedWithFourOrFiveInputsByType()
+        public void EngineCountersAreCalibratedWithFourOrFiveInputsByType()
         {
             var config = StartAnna();
 
@@ -245,7 +245,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C18_TheFmsCanFuelTankVolumeIsStoredInMillilitres()
+        public void TheFmsCanFuelTankVolumeIsStoredInMillilitres()
         {
             var config = StartAnna();
             Select(config, MAN);
@@ -257,7 +257,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C19_TheMonthlySmsLimitIsStored()
+        public void TheMonthlySmsLimitIsStored()
         {
             var config = StartAnna();
             Select(config, OCTAVIA);
@@ -269,7 +269,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C20_Gt06SmsAlarmsAreStored_APhoneNumberNot12To15DigitsIsRefused()
+        public void Gt06SmsAlarmsAreStored_APhoneNumberNot12To15DigitsIsRefused()
         {
             var config = StartAnna();
             Select(config, GT06);
@@ -292,7 +292,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C21_OwnPlaceNamesAreAppliedToAndClearedFromTheSelectedVehicles()
+        public void OwnPlaceNamesAreAppliedToAndClearedFromTheSelectedVehicles()
         {
             var config = StartAnna();
             var anna = Get(() => Resolve<IClientViewModelServices>().Server.CurrentUser.ID);
@@ -315,7 +315,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C22_TheRidesBookCommonSettingsAreStored()
+        public void TheRidesBookCommonSettingsAreStored()
         {
             var config = StartAnna();
             Do(() => config.ChangeRidesBookCommonSettingsCommand.Execute(null));
@@ -327,7 +327,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C23_TheNewsletterIsLeft_ActiveWithoutEmailCannotBeSaved()
+        public void TheNewsletterIsLeft_ActiveWithoutEmailCannotBeSaved()
         {
             var config = StartAnna();
             Do(() => config.ChangeNewsletterSettingsCommand.Execute(null));
@@ -349,7 +349,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.ConfigVehicles
         }
 
         [Fact]
-        public void C24_ACustomEmailSenderAddressIsStored()
+        public void ACustomEmailSenderAddressIsStored()
         {
             var config = StartAnna();
             Do(() => config.ChangeCustomEmailSenderAddressCommand.Execute(null));

@@ -14,7 +14,7 @@ using Catalog = Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources.Catalog;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Dialogs
 {
-    /// <summary>Jobs O1-O6: the About box, the help, the after-login notices and the payment cards.</summary>
+    /// <summary>The About box, the help, the after-login notices and the payment cards.</summary>
     public class DialogsTests : ClientTest
     {
         private const string PETR = "USER=petr&PASSWORD=petr123&AUTOLOGIN";
@@ -51,7 +51,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Dialogs
         }
 
         [Fact]
-        public void O1_TheAboutBoxShowsTheApplicationsVersion()
+        public void TheAboutBoxShowsTheApplicationsVersion()
         {
             Start(ANNA);
             var workspace = Workspace;
@@ -62,7 +62,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Dialogs
         }
 
         [Fact]
-        public void O2_ReadingTheHelpShowsWhatsNewAndTheServerRecordsIt()
+        public void ReadingTheHelpShowsWhatsNewAndTheServerRecordsIt()
         {
             Start(ANNA);
             var workspace = Workspace;
@@ -75,7 +75,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Dialogs
         }
 
         [Fact]
-        public void O3_TheNewsletterReminderActivates_NotWithoutAnEmail()
+        public void TheNewsletterReminderActivates_NotWithoutAnEmail()
         {
             Start(PETR);
             var reminder = Dialog<NewsletterSettingsReminderViewModel>();
@@ -93,7 +93,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Dialogs
         }
 
         [Fact]
-        public void O3_TheNewsletterReminderIsPostponedOrCancelled()
+        public void TheNewsletterReminderIsPostponedOrCancelled()
         {
             Start(PETR);
             var reminder = Dialog<NewsletterSettingsReminderViewModel>();
@@ -115,7 +115,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Dialogs
         }
 
         [Fact]
-        public void O4_TheNewWebNoticeOnceConfirmedIsNotShownAgain()
+        public void TheNewWebNoticeOnceConfirmedIsNotShownAgain()
         {
             Start(PETR);
             var notice = Dialog<NewWebNotificationViewModel>();
@@ -143,7 +143,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Dialogs
         }
 
         [Fact]
-        public void O5_PaymentCardsAreAddedEditedAndDeleted_AnEmptyNumberCannotBeSaved()
+        public void PaymentCardsAreAddedEditedAndDeleted_AnEmptyNumberCannotBeSaved()
         {
             var cards = OpenPaymentCards();
             Assert.Equal(2, Get(() => cards.CardsView.Cast<PaymentCardInfo>().Count()));
@@ -174,7 +174,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Dialogs
         }
 
         [Fact]
-        public void O6_ACardIsAssignedToAVehicleAndTakenOff_AVehicleThatHasItAlreadyIsRefused()
+        public void ACardIsAssignedToAVehicleAndTakenOff_AVehicleThatHasItAlreadyIsRefused()
         {
             var cards = OpenPaymentCards();
             Do(() => cards.SelectedCard = cards.Cards.Single(c => c.Card.CardNumber == "7077 1200 0045 6612"));

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Map
 {
-    /// <summary>The circles (custom place names, C38-C39) and general polygons (route corridor, M11) on the map.</summary>
+    /// <summary>The circles (custom place names) and general polygons (route corridor) on the map.</summary>
     public class MapAreasLayerTests : MapBench
     {
         private MapCircle Circle(int radiusM)

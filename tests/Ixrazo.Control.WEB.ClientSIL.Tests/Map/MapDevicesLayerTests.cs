@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Map
 {
-    /// <summary>Which devices MapDevicesData puts on the devices layer and takes off (M1).</summary>
+    /// <summary>Which devices MapDevicesData puts on the devices layer and takes off.</summary>
     public class MapDevicesLayerTests : MapBench
     {
         private sealed class ResettableCollection<T> : ObservableCollection<T>

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Map
 {
-    /// <summary>What MapTracksData puts on the map for device tracks and takes off (M5, RM1-RM4).</summary>
+    /// <summary>What MapTracksData puts on the map for device tracks and takes off.</summary>
     public class MapTracksLayerTests : MapBench
     {
         [Fact]

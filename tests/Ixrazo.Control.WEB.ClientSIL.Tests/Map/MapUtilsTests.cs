@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Map
 {
-    /// <summary>Where an info box opens next to a hovered vehicle or track point: toward the map's interior (M4).</summary>
+    /// <summary>Where an info box opens next to a hovered vehicle or track point: toward the map's interior.</summary>
     public class MapUtilsTests
     {
         [Theory]

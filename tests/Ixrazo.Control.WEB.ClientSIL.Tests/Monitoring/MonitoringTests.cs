@@ -18,7 +18,7 @@ using StandInServer = Ixrazo.Server.StandIn.Server;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
 {
-    /// <summary>Jobs M1-M13: the monitoring tab, from the program's start (anna's vehicles).</summary>
+    /// <summary>The monitoring tab, from the program's start (anna's vehicles).</summary>
     public class MonitoringTests : ClientTest
     {
         private static readonly Guid OCTAVIA = new Guid("20000000-0000-0000-0000-000000000001"); // SXM
@@ -57,7 +57,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M1_TheVehiclesAppearOnTheMapAndInTheListAndFollowTheServersPushes()
+        public void TheVehiclesAppearOnTheMapAndInTheListAndFollowTheServersPushes()
         {
             StartAnna();
             var mon = Mon;
@@ -75,7 +75,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M1_AChangedExtendedConfigReachesTheOpenDetailByThePush()
+        public void AChangedExtendedConfigReachesTheOpenDetailByThePush()
         {
             StartAnna();
             var mon = Mon;
@@ -95,7 +95,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M2_SearchTextFiltersTheListAndClearIsOnlyOfferedWithText()
+        public void SearchTextFiltersTheListAndClearIsOnlyOfferedWithText()
         {
             StartAnna();
             var mon = Mon;
@@ -107,7 +107,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M2_TheSearchFindsVehiclesByTheirTypesAndUseStatesNames()
+        public void TheSearchFindsVehiclesByTheirTypesAndUseStatesNames()
         {
             StartAnna();
             var mon = Mon;
@@ -118,13 +118,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
                 Do(() => mon.DevicesListSearchAndFilterText = search.Item1);
                 Assert.Equal(search.Item2, Get(() => mon.DevicesInfoView.Cast<MonitoringViewModel.MapDeviceInfoItem>().Select(i => i.DeviceID).OrderBy(id => id).ToArray()));
             }
-            var config = (ConfigViewModel)Resolve<IConfigViewModel>(); // the configuration's vehicle list (C12)
+            var config = (ConfigViewModel)Resolve<IConfigViewModel>(); // the configuration's vehicle list
             Do(() => config.UserDevicesSearchAndFilterText = "sxm");
             Assert.Equal(new[] { OCTAVIA }, Get(() => config.UserDevicesView.Cast<SelectedDeviceInfoItem>().Select(d => d.DeviceID).ToArray()));
         }
 
         [Fact]
-        public void M3_SwitchCenterFollowsTheSelectedVehicleAndSwitchesBack()
+        public void SwitchCenterFollowsTheSelectedVehicleAndSwitchesBack()
         {
             StartAnna();
             var mon = Mon;
@@ -138,7 +138,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M3_SelectingAVehicleCentresTheMapOnItUnlessOneIsPinned()
+        public void SelectingAVehicleCentresTheMapOnItUnlessOneIsPinned()
         {
             StartAnna();
             var mon = Mon;
@@ -156,7 +156,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M4_HoveringAVehicleShowsTheDetailOfItsTypeAndCloseHidesIt()
+        public void HoveringAVehicleShowsTheDetailOfItsTypeAndCloseHidesIt()
         {
             StartAnna();
             var mon = Mon;
@@ -173,7 +173,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M5_TheTraceOfTheRideInProgressIsShownExtendedLiveAndHidden_ShowingItTwiceIsRefused()
+        public void TheTraceOfTheRideInProgressIsShownExtendedLiveAndHidden_ShowingItTwiceIsRefused()
         {
             var mon = StartAndSelect(OCTAVIA);
             var item = Get(() => mon.SelectedDeviceInfo);
@@ -195,7 +195,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M5_ByBaseStationTheTraceSinceLeavingTheBaseIsShownAndHidden()
+        public void ByBaseStationTheTraceSinceLeavingTheBaseIsShownAndHidden()
         {
             ServerStandIn.ResetData();
             ServerStandIn.Data.FindUserByName("anna").Permisions.Remove(UserPermision.MonitoringMapByRideTraceShow);
@@ -216,7 +216,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M6_APositionRequestIsSentAndAnsweredByTheVehicle()
+        public void APositionRequestIsSentAndAnsweredByTheVehicle()
         {
             var mon = StartAndSelect(OCTAVIA);
             Do(() => mon.SendDevicePositionRequestCommand.Execute(null));
@@ -228,7 +228,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M6_AVehicleWithoutThePositionRequestPermissionCannotBeAsked()
+        public void AVehicleWithoutThePositionRequestPermissionCannotBeAsked()
         {
             var mon = StartAndSelect(OCTAVIA, d => { d.Config.DevicePermissionsValid = true; d.Config.DevicePermissions.Add(DevicePermisionUtil.Visible); });
             Assert.False(Get(() => mon.SendDevicePositionRequestCommand.CanExecute(null)));
@@ -237,7 +237,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M7_TheVehiclesPositionAndATracePointOpenInAnExternalMap()
+        public void TheVehiclesPositionAndATracePointOpenInAnExternalMap()
         {
             StartAnna();
             var mon = Mon;
@@ -255,7 +255,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M8_TheVehiclesRidesBookOpensInItsTab()
+        public void TheVehiclesRidesBookOpensInItsTab()
         {
             var mon = StartAndSelect(OCTAVIA);
             Do(() => mon.OpenDeviceRidesBookCommand.Execute(null));
@@ -265,7 +265,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M9_TheUsersWhoSeeTheVehicleAreListed()
+        public void TheUsersWhoSeeTheVehicleAreListed()
         {
             var mon = StartAndSelect(IVECO);
             Do(() => mon.ShowFirstLevelUsersForDeviceCommand.Execute(null));
@@ -274,7 +274,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M9_AUserWithoutThePermissionCannotListTheUsers()
+        public void AUserWithoutThePermissionCannotListTheUsers()
         {
             Start("USER=petr&PASSWORD=petr123&AUTOLOGIN");
             var mon = Mon;
@@ -283,7 +283,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M10_ChosenListColumnsAreSavedOnTheServer()
+        public void ChosenListColumnsAreSavedOnTheServer()
         {
             StartAnna();
             var mon = Mon;
@@ -297,7 +297,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M11_TheGuardedRouteCorridorIsShownAndHidden()
+        public void TheGuardedRouteCorridorIsShownAndHidden()
         {
             var mon = StartAndSelect(OCTAVIA, d => { d.Config.GuardedRoute.GuardedRouteCheckActive = true; d.Config.GuardedRoute.GuardedRouteID = ROUTE; d.Config.GuardedRoute.RouteWidthM = 500; });
             Assert.Equal(ROUTE, Get(() => mon.ActualVehicleRoutePolygon.Single().ID)); // shown on selection (AutoShowActiveRouteInMap)
@@ -312,7 +312,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M11_ARouteThatIsNotLoadedIsReported()
+        public void ARouteThatIsNotLoadedIsReported()
         {
             var mon = StartAndSelect(OCTAVIA, d => { d.Config.GuardedRoute.GuardedRouteCheckActive = true; d.Config.GuardedRoute.GuardedRouteID = Guid.NewGuid(); });
             Do(() => mon.ShowActiveRouteInMapCommand.Execute(null));
@@ -321,7 +321,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M12_RouteCheckingSettingsAreChanged_OKNeedsALoadedRoute()
+        public void RouteCheckingSettingsAreChanged_OKNeedsALoadedRoute()
         {
             var mon = StartAndSelect(OCTAVIA);
             Do(() => mon.ChangeDeviceSettingsCommand.Execute(null));
@@ -341,7 +341,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M13_AnOutOfRouteAlarmPopsUp()
+        public void AnOutOfRouteAlarmPopsUp()
         {
             StartAnna();
             StandInServer.PushNewPosition(OCTAVIA, null, null, null, null, EventType.SysRouteAlarmFinished);
@@ -350,12 +350,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M13_NoAlarmPopupWhenTheUserTurnedItOff()
+        public void NoAlarmPopupWhenTheUserTurnedItOff()
         {
             ServerStandIn.ResetData();
             ServerStandIn.Data.FindUserByName("anna").GUISettings.ShowRouteAlarmOnWeb = false;
             StartAnna(false);
-            var notice = AwaitWindow(); // the passed service appointment's (C25)
+            var notice = AwaitWindow(); // the passed service appointment's
             Do(() => notice.DialogResult = true);
             StandInServer.PushNewPosition(OCTAVIA, null, null, null, null, EventType.SysRouteAlarmFinished);
             Do(() => { });
@@ -363,7 +363,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Monitoring
         }
 
         [Fact]
-        public void M1_AnAlarmedVehicleShowsItsAlarmColourInTheListAfterAPush()
+        public void AnAlarmedVehicleShowsItsAlarmColourInTheListAfterAPush()
         {
             StartAndSelect(OCTAVIA, d => ((SXMWatchedDevice)d).SXMState.UnitState_Alarm = true);
             StandInServer.PushNewPosition(OCTAVIA, null, null, 30, true);

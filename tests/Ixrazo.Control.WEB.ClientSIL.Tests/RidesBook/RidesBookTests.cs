@@ -15,7 +15,7 @@ using Catalog = Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources.Catalog;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
 {
-    /// <summary>Jobs R1-R17: the rides book of a vehicle, from the program's start.</summary>
+    /// <summary>The rides book of a vehicle, from the program's start.</summary>
     public class RidesBookTests : ClientTest
     {
         static readonly Guid OCTAVIA = new Guid("20000000-0000-0000-0000-000000000001");
@@ -24,7 +24,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
 
         private RidesBookViewModel Book { get { return (RidesBookViewModel)Resolve<IRidesBookControlViewModel>(); } }
 
-        /// <summary>Opens the vehicle's rides book through the select-device dialog, as R1 does.</summary>
+        /// <summary>Opens the vehicle's rides book through the select-device dialog.</summary>
         private RidesBookViewModel Open(Guid device)
         {
             if (Host == null) Start(ANNA);
@@ -57,7 +57,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
 
         [Fact]
-        public void R1_OpeningARidesBookLoadsTheRidesDaysAndMonths()
+        public void OpeningARidesBookLoadsTheRidesDaysAndMonths()
         {
             var book = Open(OCTAVIA);
             Assert.Equal(OCTAVIA, Get(() => book.SelectedDevice.ID));
@@ -71,7 +71,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
     
         [Fact]
-        public void R2_AnotherMonthReplacesTheRides_AnsweredNoKeepsTheOldMonth()
+        public void AnotherMonthReplacesTheRides_AnsweredNoKeepsTheOldMonth()
         {
             var book = Open(OCTAVIA);
             Assert.Equal(new[] { "2024-4", "2024-5" }, Get(() => book.RidesBookAvailableMonths.Select(m => m.Year + "-" + m.Month).ToArray()));
@@ -90,7 +90,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
 
         [Fact]
-        public void R3_ReloadShowsWhatTheServerHoldsNow()
+        public void ReloadShowsWhatTheServerHoldsNow()
         {
             var book = Open(TATRA);
             Assert.Equal(4, Get(() => book.Rides.Count));
@@ -102,7 +102,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
 
         [Fact]
-        public void R4_TheReasonOfSelectedRidesIsSetOnTheServer_NoSelectionDisablesIt()
+        public void TheReasonOfSelectedRidesIsSetOnTheServer_NoSelectionDisablesIt()
         {
             var book = Open(OCTAVIA);
             Assert.False(Get(() => book.SetRidesReasonCommand.CanExecute(null)));
@@ -115,7 +115,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
 
         [Fact]
-        public void R5_SelectedRidesBecomePrivate_NoSelectionDisablesIt()
+        public void SelectedRidesBecomePrivate_NoSelectionDisablesIt()
         {
             var book = Open(TATRA);
             Assert.False(Get(() => book.SetRidesTypeCommand.CanExecute("Private")));
@@ -128,7 +128,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
     
         [Fact]
-        public void R9_AnOdometerReadingIsSavedAndSetsTheRides_ValidationErrorsBlockOk()
+        public void AnOdometerReadingIsSavedAndSetsTheRides_ValidationErrorsBlockOk()
         {
             var book = Open(OCTAVIA);
             Do(() => book.NewDeviceMileageCommand.Execute(null));
@@ -150,7 +150,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
 
         [Fact]
-        public void R10_DeletingAllReadingsEmptiesTheList()
+        public void DeletingAllReadingsEmptiesTheList()
         {
             ServerStandIn.ResetData();
             ServerStandIn.Data.Mileages.Add(new RidesBookDeviceMileage(OCTAVIA, DateTime.UtcNow, new DateTime(2024, 5, 1), 48000));
@@ -164,7 +164,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
     
         [Fact]
-        public void R11_HidingARidesColumnIsKeptOnTheServer()
+        public void HidingARidesColumnIsKeptOnTheServer()
         {
             var book = Open(OCTAVIA);
             Do(() => book.EditRidesColumnsSettingsCommand.Execute(null));
@@ -175,7 +175,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
 
         [Fact]
-        public void R12_NullRidesAreHiddenAndTheSortOrderIsKept()
+        public void NullRidesAreHiddenAndTheSortOrderIsKept()
         {
             ServerStandIn.ResetData();
             ServerStandIn.Data.Rides.Add(new RidesBookRide { ID = Guid.NewGuid(), DeviceID = OCTAVIA, BeginTime = new DateTime(2024, 5, 14, 12, 0, 0), EndTime = new DateTime(2024, 5, 14, 12, 2, 0), KmLength = 0.2f });
@@ -202,7 +202,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
     
         [Fact]
-        public void R13_AFuelReceiptIsAddedEditedAndDeleted()
+        public void AFuelReceiptIsAddedEditedAndDeleted()
         {
             var book = Open(OCTAVIA);
             Do(() => book.NewFuelAccountingReceiptCommand.Execute(null));
@@ -225,7 +225,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
 
         [Fact]
-        public void R14_AMonthlyFuelTankRestIsAddedEditedAndDeleted()
+        public void AMonthlyFuelTankRestIsAddedEditedAndDeleted()
         {
             var book = Open(OCTAVIA);
             Do(() => book.NewMonthlyFuelTankRestCommand.Execute(null));
@@ -249,7 +249,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
     
         [Fact]
-        public void R8_ARideOpensInGoogleMapsWithItsTrackAsKml()
+        public void ARideOpensInGoogleMapsWithItsTrackAsKml()
         {
             var book = Open(OCTAVIA);
             Do(() => book.SelectedRide = book.Rides[0]);
@@ -273,7 +273,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
 
         [Fact]
-        public void R6_TheRidesOfOneVehicleAreExportedToTheChosenFile_NoKindChosenSaysSo()
+        public void TheRidesOfOneVehicleAreExportedToTheChosenFile_NoKindChosenSaysSo()
         {
             var book = Open(OCTAVIA);
             Do(() => book.ExportDataCommand.Execute(null));
@@ -303,7 +303,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
 
         [Fact]
-        public void R7_TheRidesOfSeveralVehiclesAreExportedToOneFile()
+        public void TheRidesOfSeveralVehiclesAreExportedToOneFile()
         {
             var book = Open(OCTAVIA);
             Do(() => book.BulkExportDataCommand.Execute(null));
@@ -318,7 +318,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
     
         [Fact]
-        public void R15_TheCanReportOfTheMonthIsRead()
+        public void TheCanReportOfTheMonthIsRead()
         {
             var book = Open(IVECO);
             Assert.True(Get(() => book.ReadCANTelemetricDataReportCommand.CanExecute(null)));
@@ -344,7 +344,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
 
         [Fact]
-        public void R16_CardTransactionsBecomeFuelReceipts_NoCardChosenSaysSo()
+        public void CardTransactionsBecomeFuelReceipts_NoCardChosenSaysSo()
         {
             var book = Open(OCTAVIA);
             var cards = ImportUpToTheCardChoice(book);
@@ -362,7 +362,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBook
         }
     
         [Fact]
-        public void R17_SelectedRidesBecomeAGuardedRouteInTheConfig_AnEmptyDescriptionIsRefused()
+        public void SelectedRidesBecomeAGuardedRouteInTheConfig_AnEmptyDescriptionIsRefused()
         {
             var book = Open(OCTAVIA);
             SelectRides(book, 0);

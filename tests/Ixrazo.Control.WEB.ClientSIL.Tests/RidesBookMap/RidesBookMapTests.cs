@@ -12,7 +12,7 @@ using Catalog = Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources.Catalog;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBookMap
 {
-    /// <summary>Jobs RM1-RM6: rides, days and engine-counter intervals on the rides book's map, from the program's start.</summary>
+    /// <summary>Rides, days and engine-counter intervals on the rides book's map, from the program's start.</summary>
     public class RidesBookMapTests : ClientTest
     {
         static readonly Guid OCTAVIA = new Guid("20000000-0000-0000-0000-000000000001");
@@ -63,7 +63,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBookMap
         }
 
         [Fact]
-        public void RM1_ARideIsShownInTheMap_ARideWithoutPositionsSaysSo()
+        public void ARideIsShownInTheMap_ARideWithoutPositionsSaysSo()
         {
             var book = Open(OCTAVIA);
             SelectRide(book, new DateTime(2024, 5, 13, 6, 10, 0));
@@ -82,7 +82,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBookMap
         }
 
         [Fact]
-        public void RM1_AnEngineCounterIntervalIsShownInTheMap()
+        public void AnEngineCounterIntervalIsShownInTheMap()
         {
             var book = Open(OCTAVIA);
             // The record the user picks on the engine counter's tab: the SXM Octavia's input 3 on the morning of 14 May.
@@ -101,7 +101,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBookMap
         }
 
         [Fact]
-        public void RM2_ADayIsShownInTheMap_ADayWithoutDataSaysSo()
+        public void ADayIsShownInTheMap_ADayWithoutDataSaysSo()
         {
             var book = Open(OCTAVIA, data => RemovePositions(data, OCTAVIA, MAY14, MAY14.AddDays(1)));
             SelectDay(book, MAY13);
@@ -119,7 +119,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBookMap
         }
 
         [Fact]
-        public void RM2_ABorderCrossingDayIsShownInTheMap()
+        public void ABorderCrossingDayIsShownInTheMap()
         {
             var book = Open(IVECO);
             // The row of the rides-through-states tab the user picks: the Iveco in Austria on 13 May.
@@ -130,7 +130,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBookMap
         }
 
         [Fact]
-        public void RM3_ADaysRideIsShownByGsmBaseStations()
+        public void ADaysRideIsShownByGsmBaseStations()
         {
             var book = Open(OCTAVIA);
             SelectDay(book, MAY14);
@@ -147,7 +147,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBookMap
         }
 
         [Fact]
-        public void RM4_StepsToTheNextAndPreviousDay_DisabledAtTheEnds()
+        public void StepsToTheNextAndPreviousDay_DisabledAtTheEnds()
         {
             var book = Open(OCTAVIA);
             SelectDay(book, MAY13);
@@ -168,7 +168,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBookMap
         }
 
         [Fact]
-        public void RM5_CancellingASlowLoadEndsTheBusyState()
+        public void CancellingASlowLoadEndsTheBusyState()
         {
             var book = Open(OCTAVIA);
             SelectRide(book, new DateTime(2024, 5, 13, 6, 10, 0));
@@ -201,7 +201,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.RidesBookMap
         }
 
         [Fact]
-        public void RM6_ATrackPointOpensInTheExternalMap_NoPointSaysSo()
+        public void ATrackPointOpensInTheExternalMap_NoPointSaysSo()
         {
             var book = Open(OCTAVIA);
             SelectRide(book, new DateTime(2024, 5, 13, 6, 10, 0));

@@ -14,7 +14,7 @@ using Catalog = Ixrazo.Control.WEB.ClientSIL.ViewModel.Resources.Catalog;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Start
 {
-    /// <summary>Jobs L1-L5 and W1-W4: the login page and the workspace, from the program's start.</summary>
+    /// <summary>The login page and the workspace, from the program's start.</summary>
     public class StartTests : ClientTest
     {
         private MainPageViewModel MainPage { get { return (MainPageViewModel)Resolve<IViewModel<IMainPageView>>(); } }
@@ -39,7 +39,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Start
         }
 
         [Fact]
-        public void L1_LoggingInOpensTheWorkspace_AWrongPasswordShowsLoginFailed()
+        public void LoggingInOpensTheWorkspace_AWrongPasswordShowsLoginFailed()
         {
             Start("");
             Assert.StartsWith("MainPage", ActivePage());
@@ -55,7 +55,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Start
         }
 
         [Fact]
-        public void L2_AutoLoginAndTheRememberedLoginLogInWithoutTheButton()
+        public void AutoLoginAndTheRememberedLoginLogInWithoutTheButton()
         {
             Start(ANNA);
             Assert.Equal("WorkspacePage", ActivePage());
@@ -72,7 +72,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Start
         }
 
         [Fact]
-        public void L3_ChoosingALanguageSwitchesTheUICulture()
+        public void ChoosingALanguageSwitchesTheUICulture()
         {
             Start("");
             var main = MainPage;
@@ -83,7 +83,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Start
         }
 
         [Fact]
-        public void L4_InstallingOutOfBrowserHidesTheInstallButton()
+        public void InstallingOutOfBrowserHidesTheInstallButton()
         {
             Start("");
             var main = MainPage;
@@ -94,7 +94,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Start
         }
 
         [Fact]
-        public void L5_OutOfBrowserANewerServerVersionIsNoticedAndTheWindowClosesForTheUpdate()
+        public void OutOfBrowserANewerServerVersionIsNoticedAndTheWindowClosesForTheUpdate()
         {
             ServerStandIn.ResetData();
             ServerStandIn.Data.ClientVersion.Major += 1;
@@ -107,7 +107,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Start
         }
 
         [Fact]
-        public void W1_LoggingOutReloadsTheLoginPage()
+        public void LoggingOutReloadsTheLoginPage()
         {
             Start(ANNA);
             var workspace = Workspace;
@@ -118,7 +118,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Start
         }
 
         [Fact]
-        public void W2_TabsFollowThePermissions()
+        public void TabsFollowThePermissions()
         {
             Start(ANNA);
             var workspace = Workspace;
@@ -137,7 +137,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Start
         }
 
         [Fact]
-        public void W3_InactivityLogsOutAndTheLoginPageSaysWhy()
+        public void InactivityLogsOutAndTheLoginPageSaysWhy()
         {
             Start(ANNA);
             var processor = Resolve<IUserInactivityTimeoutProcessor>();
@@ -158,7 +158,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Start
         }
 
         [Fact]
-        public void W4_TheAfterLoginNoticeShowsOnceAndTheServerRecordsIt()
+        public void TheAfterLoginNoticeShowsOnceAndTheServerRecordsIt()
         {
             ServerStandIn.ResetData();
             var anna = ServerStandIn.Data.FindUserByName("anna");

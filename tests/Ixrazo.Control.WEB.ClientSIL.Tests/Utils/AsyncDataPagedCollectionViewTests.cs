@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Utils
 {
-    /// <summary>Job R15 (CAN report chart): the view pages through data that a provider delivers asynchronously.</summary>
+    /// <summary>The CAN report chart: the view pages through data that a provider delivers asynchronously.</summary>
     public class AsyncDataPagedCollectionViewTests
     {
         /// <summary>The server side of the report: 25 rows; each request is answered when the test says.</summary>

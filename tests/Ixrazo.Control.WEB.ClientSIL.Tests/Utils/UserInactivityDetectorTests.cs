@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Utils
 {
-    /// <summary>Job W3: the user is logged out after the inactivity timeout, on the UI thread, unless he works.</summary>
+    /// <summary>The user is logged out after the inactivity timeout, on the UI thread, unless he works.</summary>
     public class UserInactivityDetectorTests
     {
         private readonly QueueUIDispatcher dispatcher = new QueueUIDispatcher();

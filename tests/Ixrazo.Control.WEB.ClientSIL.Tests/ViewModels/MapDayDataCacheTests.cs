@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.ViewModels
 {
-    /// <summary>Jobs RM2, RM4, RM5: a day on the map, with its neighbours fetched ahead, stepping through days, cancelling.</summary>
+    /// <summary>A day on the map, with its neighbours fetched ahead, stepping through days, cancelling.</summary>
     public class MapDayDataCacheTests
     {
         private static readonly Guid Car = Guid.NewGuid();

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.ViewModels
 {
-    /// <summary>Job L2: the remembered login is kept in local storage, encrypted, and read back at the next start.</summary>
+    /// <summary>The remembered login is kept in local storage, encrypted, and read back at the next start.</summary>
     public class RememberedLoginTests
     {
         private static LocalStorageSettingsProvider NewProvider()

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.ViewModels
 {
-    /// <summary>Job R11: the columns chosen for the rides, days and months grids are stored for the user and come back.</summary>
+    /// <summary>The columns chosen for the rides, days and months grids are stored for the user and come back.</summary>
     public class RidesBookColumnsSettingsTests
     {
         private static readonly Regex ColumnFlag = new Regex(@"^RidesBook_(Rides|Days|Months)_Column(\d+)Visible$");

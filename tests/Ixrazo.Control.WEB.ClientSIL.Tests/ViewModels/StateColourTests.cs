@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.ViewModels
 {
-    /// <summary>The colours that tell states apart: the vehicle list (job M1) and the rides and months grids of the rides book.</summary>
+    /// <summary>The colours that tell states apart: the vehicle list and the rides and months grids of the rides book.</summary>
     public class StateColourTests
     {
         private const string Green = "#FF00FF00", Pink = "#FFFF96FF", Orange = "#FFFFA500", Black = "#FF000000", White = "#FFFFFFFF", Red = "#FFFF0000";
