@@ -1,5 +1,5 @@
 // Stand-in for the server's IWebUIServicesFree service (no login needed): the version of the
-// client that the server offers, which the login page compares with its own (L2, L5).
+// client that the server offers, which the login page compares with its own.
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Host;
 
