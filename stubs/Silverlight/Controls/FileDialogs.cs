@@ -56,8 +56,6 @@ namespace System.Windows.Controls
         public int FilterIndex { get; set; } = 1;
         public string DefaultExt { get; set; }
 
-        /// <summary>The file name picked, without its folder (Silverlight shows no more).</summary>
-
         public bool? ShowDialog()
         {
             chosenPath = null;
