@@ -341,10 +341,10 @@ namespace System.Windows.Xaml
             {
                 MethodInfo set = p.GetSetMethod(true);
                 if (set == null) { Report("read-only property " + p.DeclaringType.Name + "." + p.Name); return; }
-                Invoke2(set, target, value, p.DeclaringType.Name + "." + p.Name);
+                Invoke(set, target, value, p.DeclaringType.Name + "." + p.Name);
             }
 
-            private static void Invoke2(MethodInfo method, object target, object value, string what)
+            private static void Invoke(MethodInfo method, object target, object value, string what)
             {
                 try { method.Invoke(target, new[] { value }); }
                 catch (Exception ex)
@@ -367,7 +367,7 @@ namespace System.Windows.Xaml
                             : Delegate.CreateDelegate(ev.EventHandlerType, component, m, false);
                         if (d == null) continue;
                         MethodInfo add = ev.GetAddMethod(true);
-                        Invoke2(add, target, d, "event " + ev.Name);
+                        Invoke(add, target, d, "event " + ev.Name);
                         return;
                     }
                 }
