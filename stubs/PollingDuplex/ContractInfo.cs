@@ -82,8 +82,7 @@ namespace System.ServiceModel.PollingDuplex
             string prefix = Namespace.EndsWith("/") ? Namespace : Namespace + "/";
 
             var contractKnownTypes = KnownTypes(contractType.GetCustomAttributes<ServiceKnownTypeAttribute>(), contractType).ToList();
-            IEnumerable<MethodInfo> methods = new[] { contractType }.Concat(contractType.GetInterfaces()).SelectMany(t => t.GetMethods());
-            List<MethodInfo> all = methods.ToList();
+            List<MethodInfo> all = new[] { contractType }.Concat(contractType.GetInterfaces()).SelectMany(t => t.GetMethods()).ToList();
 
             foreach (MethodInfo m in all)
             {
