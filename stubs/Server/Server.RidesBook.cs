@@ -211,7 +211,7 @@ namespace Ixrazo.Server.StandIn
         static RidesBookDay ToDay(Guid deviceID, DateTime date, IList<RidesBookRide> rides)
         {
             RidesBookRide first = rides.First(), last = rides.Last();
-            var day = new RidesBookDay
+            return new RidesBookDay
             {
                 ID = Guid.NewGuid(), DeviceID = deviceID, BeginTime = first.BeginTime, EndTime = last.EndTime,
                 DayMonth = date.Month, DayYear = date.Year,
@@ -224,7 +224,6 @@ namespace Ixrazo.Server.StandIn
                 TimeLengthPRIVATE = Span(rides.Where(r => r.RideType == RideType.PRIVATE)),
                 SpeedMaxKmH = rides.Max(r => r.SpeedMaxKmH),
             };
-            return day;
         }
 
         static RidesBookMonth ToMonth(Guid deviceID, DateTime month, IList<RidesBookRide> rides)
