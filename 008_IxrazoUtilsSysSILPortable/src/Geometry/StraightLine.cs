@@ -84,11 +84,11 @@ namespace Ixrazo.Utils.SysSIL.Portable.Geometry
         /// </returns>
         public virtual bool IsValid()
         {
-            // A line needs A or B away from zero; if both are within 1e-10 of zero there is no
-            // line, whatever C is. The bound matches GeometryRoutines.MIN_DIFFERENCE. A
-            // default-constructed line has A = B = 0 and so is invalid.
-            if ((A > -1e-10) && (A < 1e-10) &&
-                (B > -1e-10) && (B < 1e-10))
+            // A line needs A or B away from zero; if both are within MIN_DIFFERENCE of zero
+            // there is no line, whatever C is. A default-constructed line has A = B = 0 and so
+            // is invalid.
+            if ((A > -GeometryRoutines.MIN_DIFFERENCE) && (A < GeometryRoutines.MIN_DIFFERENCE) &&
+                (B > -GeometryRoutines.MIN_DIFFERENCE) && (B < GeometryRoutines.MIN_DIFFERENCE))
             {
                 return false;
             }
