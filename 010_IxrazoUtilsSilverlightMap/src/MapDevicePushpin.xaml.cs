@@ -320,7 +320,7 @@ namespace Ixrazo.Utils.SilverlightMap
 		{
 			get
 			{
-				return (double)this.rotateImageTransform.Angle;
+				return this.rotateImageTransform.Angle;
 			}
 			set
 			{

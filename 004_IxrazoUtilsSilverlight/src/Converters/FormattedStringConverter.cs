@@ -20,7 +20,7 @@ namespace Ixrazo.Utils.Silverlight.Converters
                 String strFormat;
                 if (parameter != null)
                 {
-                    strFormat = (string)parameter.ToString();
+                    strFormat = parameter.ToString();
                 }
                 else
                 {
