@@ -94,7 +94,6 @@ namespace Ixrazo.Utils.SilverlightMap
 		/// <param name="e">the event args</param>
 		private static void OnAnimatePosition_ChangedCallback(DependencyObject extDependencyObject, DependencyPropertyChangedEventArgs e)
 		{
-			Point originalPosition = (Point)e.OldValue;
 			Point newPosition = (Point)e.NewValue;
 			// Each animation tick moves the pushpin on the map. Latitude comes from Y and
 			// longitude from X, mirroring AnimatePositionChange.

@@ -131,15 +131,10 @@ namespace Ixrazo.Utils.SilverlightMap
             private void MapViewChangeStart(object sender, MapEventArgs e)
             {
                 polygonInMap.Visibility = Visibility.Collapsed;
-                double lCurrentZoomLevel = map.TargetZoomLevel;
-                double lZoomCenter = (map.Mode.ZoomRange.To - map.Mode.ZoomRange.From)/2d;
             }
 
             private void MapViewChangeEnd(object sender, MapEventArgs e)
             {
-                double lCurrentZoomLevel = map.TargetZoomLevel;
-                double lZoomCenter = (map.Mode.ZoomRange.To - map.Mode.ZoomRange.From)/2d;
-
                 polygonInMap.Visibility = Visibility.Visible;
             }
 

@@ -354,7 +354,6 @@ namespace Ixrazo.Utils.SilverlightMap
                 // finalizer, so a disposed control no longer holds its image as a child.
                 if (extDisposing)
                 {
-                    Image lContent = _content.Content as Image;
                     _content.Content = null;
                 }
             }

@@ -89,7 +89,6 @@ namespace Ixrazo.Utils.SilverlightMap
 
         private static void OnAnimatePosition_ChangedCallback(DependencyObject extDependencyObject, DependencyPropertyChangedEventArgs e)
         {
-            Point pntOldPosition = (Point)e.OldValue;
             Point pntNewPosition = (Point)e.NewValue;
 
             TrackDirectionArrow currentObject = (TrackDirectionArrow)extDependencyObject;
