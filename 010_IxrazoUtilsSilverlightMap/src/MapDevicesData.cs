@@ -603,7 +603,7 @@ namespace Ixrazo.Utils.SilverlightMap
             private bool alreadyDisposed;
 
             public Device_Location_Pushpin_Container(OpenStreetMap extMap, MapDevice extDevice, Location extMapLocation, MapDevicePushpin extPushpin,
-                Action<Device_Location_Pushpin_Container, Point> extTrackPointMouseEnter, Action extTrackPointMouseLeave)
+                Action<Device_Location_Pushpin_Container, Point> extDeviceMouseEnter, Action extDeviceMouseLeave)
             {
                 map = extMap;
                 Device = extDevice;
@@ -611,8 +611,8 @@ namespace Ixrazo.Utils.SilverlightMap
                 Pushpin = extPushpin;
                 if (Pushpin != null)
                     Pushpin.LayoutRoot.SetValue(ContextMenuService.ContextMenuProperty, extDevice.ContextMenu);
-                deviceMouseEnter = extTrackPointMouseEnter;
-                deviceMouseLeave = extTrackPointMouseLeave;
+                deviceMouseEnter = extDeviceMouseEnter;
+                deviceMouseLeave = extDeviceMouseLeave;
                 if (Pushpin != null)
                 {
                     Pushpin.MouseEnter += MouseEnter;
