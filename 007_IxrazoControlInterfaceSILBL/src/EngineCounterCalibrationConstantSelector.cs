@@ -84,15 +84,15 @@ namespace Ixrazo.Control.Interface.SILBL
           }//
           case Control.InterfaceSIL.WatchedDeviceType.Cytedor:
           {
-            CytedorWatchedDevice syvaNiavice = extDevice as CytedorWatchedDevice;
-            if(syvaNiavice != null)
+            CytedorWatchedDevice cytedorDevice = extDevice as CytedorWatchedDevice;
+            if(cytedorDevice != null)
             {
               switch(extEngineCounterInput)
               {
                 case 2:
-                  return syvaNiavice.CytedorConfig.EngineCounter2Calibration;
+                  return cytedorDevice.CytedorConfig.EngineCounter2Calibration;
                 case 3:
-                  return syvaNiavice.CytedorConfig.EngineCounter3Calibration;
+                  return cytedorDevice.CytedorConfig.EngineCounter3Calibration;
                 default:
                   return 1;
               }// switch
