@@ -82,7 +82,7 @@ namespace Ixrazo.Control.Interface.SILBL
       // changed.
       List<Ride_FuelAccountingReceiptPair> pairs = new List<Ride_FuelAccountingReceiptPair>();
       RidesBookDeviceFuelAccountingReceipt frCurrent = fuelAccountingReceiptQueue.Count > 0
-        ? (RidesBookDeviceFuelAccountingReceipt)(fuelAccountingReceiptQueue.Dequeue())
+        ? fuelAccountingReceiptQueue.Dequeue()
         : null;
 
       // A ride gets at most one receipt. Once a ride is paired, the next receipt is compared with
@@ -105,7 +105,7 @@ namespace Ixrazo.Control.Interface.SILBL
           // Выписана до начала текущего Ride
           pairs.Add(new Ride_FuelAccountingReceiptPair(extRides[indxRide], frCurrent));
           frCurrent = fuelAccountingReceiptQueue.Count > 0
-            ? (RidesBookDeviceFuelAccountingReceipt)(fuelAccountingReceiptQueue.Dequeue())
+            ? fuelAccountingReceiptQueue.Dequeue()
             : null ;
         }
         else
@@ -115,7 +115,7 @@ namespace Ixrazo.Control.Interface.SILBL
           pairs.Add(new Ride_FuelAccountingReceiptPair(extRides[indxRide], frCurrent));
 
           frCurrent = fuelAccountingReceiptQueue.Count > 0
-            ? (RidesBookDeviceFuelAccountingReceipt)(fuelAccountingReceiptQueue.Dequeue())
+            ? fuelAccountingReceiptQueue.Dequeue()
             : null ;
 
         } // if
