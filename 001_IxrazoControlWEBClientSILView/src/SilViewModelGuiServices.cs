@@ -546,11 +546,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.View
     {
       // The about box view model is resolved per call, and it is not returned. Callers cannot
       // reach it after it is shown.
-      IAboutBoxViewModel ownedWindowMenuViewModel = iocContainer.Resolve<IAboutBoxViewModel>();
+      IAboutBoxViewModel aboutBoxViewModel = iocContainer.Resolve<IAboutBoxViewModel>();
 
       // Show is called on the view directly, so the view model must already expose a window-like
       // View when it comes out of the container.
-      ownedWindowMenuViewModel.View.Show();
+      aboutBoxViewModel.View.Show();
     }
 
     /// <summary>
