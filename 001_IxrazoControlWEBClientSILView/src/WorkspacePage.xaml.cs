@@ -81,9 +81,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.View
 
             // The binding path has no Source, so it resolves against this control's DataContext;
             // two-way mode lets a change made on the page flow back to that context.
-            var test = new System.Windows.Data.Binding("ShowAfterLoginNotice");
-            test.Mode = System.Windows.Data.BindingMode.TwoWay;
-            this.SetBinding(ShowAfterLoginNoticeProperty, test);
+            var showAfterLoginNoticeBinding = new System.Windows.Data.Binding("ShowAfterLoginNotice");
+            showAfterLoginNoticeBinding.Mode = System.Windows.Data.BindingMode.TwoWay;
+            this.SetBinding(ShowAfterLoginNoticeProperty, showAfterLoginNoticeBinding);
         }
 
     }
