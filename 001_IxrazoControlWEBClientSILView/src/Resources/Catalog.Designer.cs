@@ -1,4 +1,4 @@
-// Strongly typed access to Catalog.resx (the generated part of the resource file, missing from the first commit).
+// Strongly typed access to Catalog.resx (the generated part of the resource file).
 namespace Ixrazo.Control.WEB.ClientSIL.View.Resources {
     using System;
 
