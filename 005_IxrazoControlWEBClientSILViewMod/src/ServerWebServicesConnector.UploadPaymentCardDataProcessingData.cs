@@ -7,7 +7,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
     public partial class ServerWebServicesConnector : IServerServices
     {
         /// <summary>
-        ///     The part of UploadPaymentCardDataProcessingData that ServerWebServicesConnector.14.cs
+        ///     The part of UploadPaymentCardDataProcessingData that ServerWebServicesConnector.PlaceNamesAndSentSMS.cs
         ///     lacks: the handlers of one upload, the name under which the server keeps the file,
         ///     the card data type and the progress.
         /// </summary>
