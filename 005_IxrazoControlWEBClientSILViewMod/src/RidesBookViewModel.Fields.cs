@@ -17,8 +17,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 {
     /// <summary>
     /// The fields of the rides book view model, and the few properties that the other pieces read
-    /// or announce but do not declare. The constructors are in RidesBookViewModel.10.cs (designer)
-    /// and RidesBookViewModel.11.cs (the one the container uses), the lock object in .10.
+    /// or announce but do not declare. The constructors are in RidesBookViewModel.DesignerConstructor.cs
+    /// (designer) and RidesBookViewModel.Constructor.cs (the one the container uses), the lock object in the first.
     /// </summary>
     public partial class RidesBookViewModel : ViewModelBase, IRidesBookControlViewModel, IViewModel<IRidesBookView>, IGeneralViewModel, AsyncDataPagedCollectionView<LevelWatchedDeviceStateArchive, AsyncPagedDataProvider_Resolver_CANReportChartData>.IAsyncPagedDataProvider<LevelWatchedDeviceStateArchive, AsyncPagedDataProvider_Resolver_CANReportChartData>, IRidesBookDayDataInfoProvider, IReinitializable
     {
@@ -255,7 +255,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         private RelayCommand _createGuardedRouteFromDayCommand;
         #endregion
 
-        #region Backing fields of the column visibility flags (RidesBookViewModel.13-.15 and below)
+        #region Backing fields of the column visibility flags (RidesBookViewModel.ViewProperties.cs, .RidesAndDaysColumns.cs, .DaysAndMonthsColumns.cs and below)
         private bool _ridesBook_Rides_Column8_SI_VisibleEx;
         private bool _ridesBook_Rides_Column8_IMP_VisibleEx;
         private bool _ridesBook_Rides_Column13_SI_VisibleEx;
@@ -629,7 +629,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
         /// <summary>
         /// The interval that the report and its chart pages are asked for. Choosing a month sets
-        /// it to the whole month (RidesBookViewModel.12.cs).
+        /// it to the whole month (RidesBookViewModel.DataProperties.cs).
         /// </summary>
         public DateTime CANTelemetricDataReportRequestedIntervalBegin
         {
@@ -746,7 +746,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
         #endregion
 
-        #region Context menu commands over the private command methods of RidesBookViewModel.7.cs
+        #region Context menu commands over the private command methods of RidesBookViewModel.MenuCommands.cs
 
         /// <summary>
         /// Created lazily under the lock like the other commands, so every binding gets the same
@@ -889,11 +889,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
         #endregion
 
-        #region Column visibility flags set by UpdateColumnsVisibilityBy_CAN_InUseAndGUIUnits (RidesBookViewModel.2.cs)
+        #region Column visibility flags set by UpdateColumnsVisibilityBy_CAN_InUseAndGUIUnits (RidesBookViewModel.ColumnsVisibility.cs)
 
         /// <summary>
         /// The engine counter, months and rides-through-state columns whose flags no other piece
-        /// declares; the same pattern as RidesBookViewModel.13-.15: private setter, notification
+        /// declares; the same pattern as RidesBookViewModel.ViewProperties.cs, .RidesAndDaysColumns.cs and
+        /// .DaysAndMonthsColumns.cs: private setter, notification
         /// only on a real change.
         /// </summary>
         public virtual bool RidesBook_EngineCounters_Column6_SI_VisibleEx
