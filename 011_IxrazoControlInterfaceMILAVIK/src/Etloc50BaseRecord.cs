@@ -21,7 +21,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             : base()
         {
             // With no arguments the type byte starts as 0xFE instead of 0.
-            TypeBinary = 0xFE;
+            TypeBinary = (byte)ETLOC50RecordType.UNKNOWN;
         }
 
         public Etloc50BaseRecord(byte extRecordTypeBinary, DateTime? extRecordTimeUTC, int extPCZ)

@@ -18,7 +18,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// </summary>
         public Etloc50_POSITION_Record()
         {
-            TypeBinary = 1;
+            TypeBinary = (byte)ETLOC50RecordType.POSITION;
         }
 
         /// <summary>

@@ -14,14 +14,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// </summary>
         public Etloc50_RFID_Record() : base()
         {
-            TypeBinary = 194;
+            TypeBinary = (byte)ETLOC50RecordType.RFID;
         }
 
         /// <summary>
         /// The code is passed as a byte cast so it matches the base constructor's byte parameter.
         /// </summary>
         public Etloc50_RFID_Record(DateTime extRecordTimeUTC, int extPCZ) :
-            base((byte)194, extRecordTimeUTC, extPCZ)
+            base((byte)ETLOC50RecordType.RFID, extRecordTimeUTC, extPCZ)
         { }
 
         private long _rfid;

@@ -57,7 +57,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             // Fixes the type code so Type and the serializer identify this class; other values set
             // later through TypeBinary would change that.
-            TypeBinary = 34;
+            TypeBinary = (byte)LevelReportRecordType.CANHIST;
         }
 
         public virtual LevelGC072_Inputs Inputs

@@ -18,7 +18,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// </summary>
         public LevelReport_FMS3D_Record()
         {
-            TypeBinary = 32;
+            TypeBinary = (byte)LevelReportRecordType.FMS3D;
         }
 
         /// <summary>

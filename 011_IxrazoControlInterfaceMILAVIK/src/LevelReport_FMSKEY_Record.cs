@@ -17,7 +17,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// must stay unique.
         /// </summary>
         public LevelReport_FMSKEY_Record()
-        { TypeBinary = 29;}
+        { TypeBinary = (byte)LevelReportRecordType.FMSKEY;}
 
         private LevelGC072_Inputs _inputs;
         public virtual LevelGC072_Inputs Inputs {

@@ -14,7 +14,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// <summary>
         /// The derived constructor runs after this one and overwrites 15 with its own value.
         /// </summary>
-        public LevelReport_GPSSMALL_Record() { TypeBinary = 15;}
+        public LevelReport_GPSSMALL_Record() { TypeBinary = (byte)LevelReportRecordType.GPSSMALL;}
 
         #region Geo
 

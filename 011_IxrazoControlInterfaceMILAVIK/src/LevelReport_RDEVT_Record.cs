@@ -27,7 +27,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         public LevelReport_RDEVT_Record()
         {
             //binary report type
-            TypeBinary = 35;
+            TypeBinary = (byte)LevelReportRecordType.RDEVT;
         }
 
         protected bool _positionValid = false;

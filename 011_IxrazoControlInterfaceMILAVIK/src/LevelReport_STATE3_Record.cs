@@ -17,7 +17,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// </summary>
         public LevelReport_STATE3_Record()
         {
-            TypeBinary = 26;
+            TypeBinary = (byte)LevelReportRecordType.STATE3;
         }
 
 
