@@ -175,9 +175,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
 					{
 						// Input over 30 characters is silently cut to its first 30; a string of
 						// exactly 30 is kept whole.
-						if (value.Length > 30)
+						if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength)
 						{
-							_tlfNum = value.Substring(0, 30);
+							_tlfNum = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength);
 						}
 						else
 						{

@@ -83,13 +83,13 @@ namespace Ixrazo.Control.Interface.MILAVIK
 				{
 					if (value!=null)
 					{
-						if (value.Length <= 30)
+						if (value.Length <= StringPropertiesLengthLimits.TlfNumColumnLength)
 						{
 							_tlfNumber = value;
 						}
 						else
 						{
-							_tlfNumber = value.Substring(0, 30);
+							_tlfNumber = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength);
 						}
 					}
 					else

@@ -197,9 +197,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
 					{
 						// A number longer than 30 characters is truncated without any error, so 35
 						// characters in gives the first 30 back out.
-						if (value.Length > 30)
+						if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength)
 						{
-							_tlfNum = value.Substring(0, 30);
+							_tlfNum = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength);
 						}
 						else
 						{

@@ -281,8 +281,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // 29.
                     if (value != null)
                     {
-                        if (value.Length > 30)
-                            _tlfNumber = value.Substring(0, 30);
+                        if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength)
+                            _tlfNumber = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength);
                         else
                             _tlfNumber = value;
                     }
@@ -435,8 +435,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     {
                         value = value.Trim();
 
-                        if (value.Length > 20)
-                            _ipAddress = value.Substring(0, 20);
+                        if (value.Length > StringPropertiesLengthLimits.IPAddressColumnLength)
+                            _ipAddress = value.Substring(0, StringPropertiesLengthLimits.IPAddressColumnLength);
                         else
                             _ipAddress = value;
                     }
@@ -1625,8 +1625,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     {
                         // Uses the same 30-character limit as TlfNumber. A longer number is cut to
                         // its first 30 characters.
-                        if (value.Length > 30)
-                            _userSmsNotificationTlfNum = value.Substring(0, 30);
+                        if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength)
+                            _userSmsNotificationTlfNum = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength);
                         else
                             _userSmsNotificationTlfNum = value;
                     }

@@ -481,9 +481,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                             // Numbers longer than 30 characters are cut to their first 30; a
                             // 35-character value keeps only characters 0..29, with no error
                             // raised.
-                            if (value.Length > 30)
+                            if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength)
                             {
-                                _tlfNum = value.Substring(0, 30);
+                                _tlfNum = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength);
                             }
                             else
                             {

@@ -92,11 +92,11 @@ namespace Ixrazo.Control.Interface.MILAVIK
 					// so "sk" is stored as "SK".
 					if (value != null)
 					{
-						if (value.Length > 40)
+						if (value.Length > StringPropertiesLengthLimits.CountryCodeColumnLength)
 						{
 							// Truncation happens before ToUpper, so at most 40 characters are
 							// kept.
-							_lastCountryCode = value.Substring(0, 40).ToUpper();
+							_lastCountryCode = value.Substring(0, StringPropertiesLengthLimits.CountryCodeColumnLength).ToUpper();
 						}
 						else
 						{

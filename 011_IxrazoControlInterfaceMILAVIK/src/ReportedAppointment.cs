@@ -763,9 +763,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     {
                         // The phone number limit is the literal 30. A 35-character value keeps
                         // only its first 30 characters, and nothing checks the format.
-                        if (value.Length > 30)
+                        if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength)
                         {
-                            this._reportSMSTlfNum = value.Substring(0, 30);
+                            this._reportSMSTlfNum = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength);
                         }
                         else
                         {

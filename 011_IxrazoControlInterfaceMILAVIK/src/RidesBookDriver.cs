@@ -212,8 +212,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if (value != null)
                     {
-                        if (value.Length > 20)
-                            this._companyIDNo = value.Substring(0, 20);
+                        if (value.Length > StringPropertiesLengthLimits.CompanyIDNoColumnLength)
+                            this._companyIDNo = value.Substring(0, StringPropertiesLengthLimits.CompanyIDNoColumnLength);
                         else
                             this._companyIDNo = value;
                     }

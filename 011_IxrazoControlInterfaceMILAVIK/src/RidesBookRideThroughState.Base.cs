@@ -92,9 +92,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // 40, so the field never holds null after a set.
                     if (value != null)
                     {
-                        if (value.Length > 40)
+                        if (value.Length > StringPropertiesLengthLimits.CountryCodeColumnLength)
                         {
-                            _countryCode = value.Substring(0, 40);
+                            _countryCode = value.Substring(0, StringPropertiesLengthLimits.CountryCodeColumnLength);
                         }
                         else
                         {

@@ -74,9 +74,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // matching the ride records.
                     if (value != null)
                     {
-                        if (value.Length > 40)
+                        if (value.Length > StringPropertiesLengthLimits.CountryCodeColumnLength)
                         {
-                            _countryCode = value.Substring(0, 40);
+                            _countryCode = value.Substring(0, StringPropertiesLengthLimits.CountryCodeColumnLength);
                         }
                         else
                         {

@@ -155,8 +155,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // without an error. For example, a 35-character value keeps characters 0 to
                     // 29.
                     if (value != null)
-                        if (value.Length > 30)
-                            _tlfNumber = value.Substring(0, 30);
+                        if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength)
+                            _tlfNumber = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength);
                         else
                             _tlfNumber = value;
                     else

@@ -1462,9 +1462,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     {
                         // Numbers longer than 30 characters are cut silently to their first 30
                         // rather than rejected. A 35-character value keeps characters 0 to 29.
-                        if (value.Length > 30)
+                        if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength)
                         {
-                            this._tlfNum = value.Substring(0, 30);
+                            this._tlfNum = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength);
                         }
                         else
                         {

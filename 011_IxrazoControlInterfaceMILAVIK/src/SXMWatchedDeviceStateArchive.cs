@@ -1142,8 +1142,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
 						// Longer numbers are cut to their first 30 characters, not rejected. For
 						// example, a 35-character string keeps characters 0 to 29. Null is stored
 						// as an empty string.
-						if(value.Length > 30)
-							_tlfNum = value.Substring(0, 30);
+						if(value.Length > StringPropertiesLengthLimits.TlfNumColumnLength)
+							_tlfNum = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength);
 						else
 							_tlfNum = value;
 					}

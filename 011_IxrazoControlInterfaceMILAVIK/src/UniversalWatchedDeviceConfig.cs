@@ -243,9 +243,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                         // Longer input is silently cut to the first 30 characters, with no error.
                         // For example, a 35-character string keeps characters 0 to 29. An empty
                         // string is stored as it is.
-                        if ((value.Length > 30))
+                        if ((value.Length > StringPropertiesLengthLimits.TlfNumColumnLength))
                         {
-                            _tlfNumber = value.Substring(0, 30);
+                            _tlfNumber = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength);
                         }
                         else
                         {

@@ -258,7 +258,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_regNo == null) { _regNo = String.Empty; } return _regNo; } }
             // Registration numbers are cut to their first 30 characters; null becomes an empty
             // string.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _regNo = value.Substring(0, 30); } else { _regNo = value; } } else { _regNo = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.RegNoColumnLength) { _regNo = value.Substring(0, StringPropertiesLengthLimits.RegNoColumnLength); } else { _regNo = value; } } else { _regNo = String.Empty; } } }
         }
 
 
@@ -463,7 +463,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { return _homeCountryCode; } }
             // Null is stored as an empty string, and values longer than 40 characters keep only
             // their first 40.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 40) { _homeCountryCode = value.Substring(0, 40); } else { _homeCountryCode = value; } } else { _homeCountryCode = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.CountryCodeColumnLength) { _homeCountryCode = value.Substring(0, StringPropertiesLengthLimits.CountryCodeColumnLength); } else { _homeCountryCode = value; } } else { _homeCountryCode = String.Empty; } } }
         }
 
 
@@ -958,7 +958,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             // Null on read becomes an empty string and is stored.
             get { lock (syncObj) { if (_outOfRouteSMSNotificationDestinationTlfNum == null) { _outOfRouteSMSNotificationDestinationTlfNum = String.Empty; } return _outOfRouteSMSNotificationDestinationTlfNum; } }
             // Phone numbers are cut to their first 30 characters; null becomes an empty string.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _outOfRouteSMSNotificationDestinationTlfNum = value.Substring(0, 30); } else { _outOfRouteSMSNotificationDestinationTlfNum = value; } } else { _outOfRouteSMSNotificationDestinationTlfNum = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _outOfRouteSMSNotificationDestinationTlfNum = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _outOfRouteSMSNotificationDestinationTlfNum = value; } } else { _outOfRouteSMSNotificationDestinationTlfNum = String.Empty; } } }
         }
 
 
@@ -1060,14 +1060,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
             // Both SMS numbers for an alert kind follow the same rule: null becomes empty and more
             // than 30 characters keep the first 30.
             get { lock (syncObj) { if (_userAlarmNotificationSMSTlfNumber1 == null) { _userAlarmNotificationSMSTlfNumber1 = String.Empty; } return _userAlarmNotificationSMSTlfNumber1; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userAlarmNotificationSMSTlfNumber1 = value.Substring(0, 30); } else { _userAlarmNotificationSMSTlfNumber1 = value; } } else { _userAlarmNotificationSMSTlfNumber1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userAlarmNotificationSMSTlfNumber1 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userAlarmNotificationSMSTlfNumber1 = value; } } else { _userAlarmNotificationSMSTlfNumber1 = String.Empty; } } }
         }
 
 
         public virtual string UserAlarmNotificationSMSTlfNumber2
         {
             get { lock (syncObj) { if (_userAlarmNotificationSMSTlfNumber2 == null) { _userAlarmNotificationSMSTlfNumber2 = String.Empty; } return _userAlarmNotificationSMSTlfNumber2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userAlarmNotificationSMSTlfNumber2 = value.Substring(0, 30); } else { _userAlarmNotificationSMSTlfNumber2 = value; } } else { _userAlarmNotificationSMSTlfNumber2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userAlarmNotificationSMSTlfNumber2 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userAlarmNotificationSMSTlfNumber2 = value; } } else { _userAlarmNotificationSMSTlfNumber2 = String.Empty; } } }
         }
 
 
@@ -1091,14 +1091,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         public virtual string UserEvent_2_NotificationSMSTlfNumber1
         {
             get { lock (syncObj) { if (_userEvent_2_NotificationSMSTlfNumber1 == null) { _userEvent_2_NotificationSMSTlfNumber1 = String.Empty; } return _userEvent_2_NotificationSMSTlfNumber1; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_2_NotificationSMSTlfNumber1 = value.Substring(0, 30); } else { _userEvent_2_NotificationSMSTlfNumber1 = value; } } else { _userEvent_2_NotificationSMSTlfNumber1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_2_NotificationSMSTlfNumber1 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_2_NotificationSMSTlfNumber1 = value; } } else { _userEvent_2_NotificationSMSTlfNumber1 = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_2_NotificationSMSTlfNumber2
         {
             get { lock (syncObj) { if (_userEvent_2_NotificationSMSTlfNumber2 == null) { _userEvent_2_NotificationSMSTlfNumber2 = String.Empty; } return _userEvent_2_NotificationSMSTlfNumber2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_2_NotificationSMSTlfNumber2 = value.Substring(0, 30); } else { _userEvent_2_NotificationSMSTlfNumber2 = value; } } else { _userEvent_2_NotificationSMSTlfNumber2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_2_NotificationSMSTlfNumber2 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_2_NotificationSMSTlfNumber2 = value; } } else { _userEvent_2_NotificationSMSTlfNumber2 = String.Empty; } } }
         }
 
 
@@ -1122,14 +1122,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         public virtual string UserEvent_3_NotificationSMSTlfNumber1
         {
             get { lock (syncObj) { if (_userEvent_3_NotificationSMSTlfNumber1 == null) { _userEvent_3_NotificationSMSTlfNumber1 = String.Empty; } return _userEvent_3_NotificationSMSTlfNumber1; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_3_NotificationSMSTlfNumber1 = value.Substring(0, 30); } else { _userEvent_3_NotificationSMSTlfNumber1 = value; } } else { _userEvent_3_NotificationSMSTlfNumber1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_3_NotificationSMSTlfNumber1 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_3_NotificationSMSTlfNumber1 = value; } } else { _userEvent_3_NotificationSMSTlfNumber1 = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_3_NotificationSMSTlfNumber2
         {
             get { lock (syncObj) { if (_userEvent_3_NotificationSMSTlfNumber2 == null) { _userEvent_3_NotificationSMSTlfNumber2 = String.Empty; } return _userEvent_3_NotificationSMSTlfNumber2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_3_NotificationSMSTlfNumber2 = value.Substring(0, 30); } else { _userEvent_3_NotificationSMSTlfNumber2 = value; } } else { _userEvent_3_NotificationSMSTlfNumber2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_3_NotificationSMSTlfNumber2 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_3_NotificationSMSTlfNumber2 = value; } } else { _userEvent_3_NotificationSMSTlfNumber2 = String.Empty; } } }
         }
 
 
@@ -1153,14 +1153,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         public virtual string UserEvent_4_NotificationSMSTlfNumber1
         {
             get { lock (syncObj) { if (_userEvent_4_NotificationSMSTlfNumber1 == null) { _userEvent_4_NotificationSMSTlfNumber1 = String.Empty; } return _userEvent_4_NotificationSMSTlfNumber1; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_4_NotificationSMSTlfNumber1 = value.Substring(0, 30); } else { _userEvent_4_NotificationSMSTlfNumber1 = value; } } else { _userEvent_4_NotificationSMSTlfNumber1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_4_NotificationSMSTlfNumber1 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_4_NotificationSMSTlfNumber1 = value; } } else { _userEvent_4_NotificationSMSTlfNumber1 = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_4_NotificationSMSTlfNumber2
         {
             get { lock (syncObj) { if (_userEvent_4_NotificationSMSTlfNumber2 == null) { _userEvent_4_NotificationSMSTlfNumber2 = String.Empty; } return _userEvent_4_NotificationSMSTlfNumber2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_4_NotificationSMSTlfNumber2 = value.Substring(0, 30); } else { _userEvent_4_NotificationSMSTlfNumber2 = value; } } else { _userEvent_4_NotificationSMSTlfNumber2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_4_NotificationSMSTlfNumber2 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_4_NotificationSMSTlfNumber2 = value; } } else { _userEvent_4_NotificationSMSTlfNumber2 = String.Empty; } } }
         }
 
 
@@ -1184,14 +1184,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         public virtual string UserEvent_5_NotificationSMSTlfNumber1
         {
             get { lock (syncObj) { if (_userEvent_5_NotificationSMSTlfNumber1 == null) { _userEvent_5_NotificationSMSTlfNumber1 = String.Empty; } return _userEvent_5_NotificationSMSTlfNumber1; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_5_NotificationSMSTlfNumber1 = value.Substring(0, 30); } else { _userEvent_5_NotificationSMSTlfNumber1 = value; } } else { _userEvent_5_NotificationSMSTlfNumber1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_5_NotificationSMSTlfNumber1 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_5_NotificationSMSTlfNumber1 = value; } } else { _userEvent_5_NotificationSMSTlfNumber1 = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_5_NotificationSMSTlfNumber2
         {
             get { lock (syncObj) { if (_userEvent_5_NotificationSMSTlfNumber2 == null) { _userEvent_5_NotificationSMSTlfNumber2 = String.Empty; } return _userEvent_5_NotificationSMSTlfNumber2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_5_NotificationSMSTlfNumber2 = value.Substring(0, 30); } else { _userEvent_5_NotificationSMSTlfNumber2 = value; } } else { _userEvent_5_NotificationSMSTlfNumber2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_5_NotificationSMSTlfNumber2 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_5_NotificationSMSTlfNumber2 = value; } } else { _userEvent_5_NotificationSMSTlfNumber2 = String.Empty; } } }
         }
 
 
@@ -1420,14 +1420,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_userOutOfHomeCountrySMSTlfNumber1 == null) { _userOutOfHomeCountrySMSTlfNumber1 = String.Empty; } return _userOutOfHomeCountrySMSTlfNumber1; } }
             // Out-of-home-country numbers use the same 30-character limit as the other SMS
             // numbers.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userOutOfHomeCountrySMSTlfNumber1 = value.Substring(0, 30); } else { _userOutOfHomeCountrySMSTlfNumber1 = value; } } else { _userOutOfHomeCountrySMSTlfNumber1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userOutOfHomeCountrySMSTlfNumber1 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userOutOfHomeCountrySMSTlfNumber1 = value; } } else { _userOutOfHomeCountrySMSTlfNumber1 = String.Empty; } } }
         }
 
 
         public virtual string UserOutOfHomeCountrySMSTlfNumber2
         {
             get { lock (syncObj) { if (_userOutOfHomeCountrySMSTlfNumber2 == null) { _userOutOfHomeCountrySMSTlfNumber2 = String.Empty; } return _userOutOfHomeCountrySMSTlfNumber2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userOutOfHomeCountrySMSTlfNumber2 = value.Substring(0, 30); } else { _userOutOfHomeCountrySMSTlfNumber2 = value; } } else { _userOutOfHomeCountrySMSTlfNumber2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userOutOfHomeCountrySMSTlfNumber2 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userOutOfHomeCountrySMSTlfNumber2 = value; } } else { _userOutOfHomeCountrySMSTlfNumber2 = String.Empty; } } }
         }
 
 
@@ -1492,14 +1492,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userNotificationNoDriverIdSMSTlfNumber1 == null) { _userNotificationNoDriverIdSMSTlfNumber1 = String.Empty; } return _userNotificationNoDriverIdSMSTlfNumber1; } }
             // No-driver-card numbers use the same 30-character limit.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userNotificationNoDriverIdSMSTlfNumber1 = value.Substring(0, 30); } else { _userNotificationNoDriverIdSMSTlfNumber1 = value; } } else { _userNotificationNoDriverIdSMSTlfNumber1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userNotificationNoDriverIdSMSTlfNumber1 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userNotificationNoDriverIdSMSTlfNumber1 = value; } } else { _userNotificationNoDriverIdSMSTlfNumber1 = String.Empty; } } }
         }
 
 
         public virtual string UserNotificationNoDriverIdSMSTlfNumber2
         {
             get { lock (syncObj) { if (_userNotificationNoDriverIdSMSTlfNumber2 == null) { _userNotificationNoDriverIdSMSTlfNumber2 = String.Empty; } return _userNotificationNoDriverIdSMSTlfNumber2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userNotificationNoDriverIdSMSTlfNumber2 = value.Substring(0, 30); } else { _userNotificationNoDriverIdSMSTlfNumber2 = value; } } else { _userNotificationNoDriverIdSMSTlfNumber2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userNotificationNoDriverIdSMSTlfNumber2 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userNotificationNoDriverIdSMSTlfNumber2 = value; } } else { _userNotificationNoDriverIdSMSTlfNumber2 = String.Empty; } } }
         }
 
 
