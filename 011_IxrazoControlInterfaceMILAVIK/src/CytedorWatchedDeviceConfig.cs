@@ -129,13 +129,13 @@ namespace Ixrazo.Control.Interface.MILAVIK
 				{
 					if (value!=null)
 					{
-						if (value.Length <= 50)
+						if (value.Length <= StringPropertiesLengthLimits.IODescriptionColumnLength)
 						{
 							input1Description = value;
 						}
 						else
 						{
-							input1Description = value.Substring(0, 50);
+							input1Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
 						}
 					}
 					else
@@ -166,13 +166,13 @@ namespace Ixrazo.Control.Interface.MILAVIK
 				{
 					if (value!=null)
 					{
-						if (value.Length <= 50)
+						if (value.Length <= StringPropertiesLengthLimits.IODescriptionColumnLength)
 						{
 							input2Description = value;
 						}
 						else
 						{
-							input2Description = value.Substring(0, 50);
+							input2Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
 						}
 					}
 					else
@@ -203,13 +203,13 @@ namespace Ixrazo.Control.Interface.MILAVIK
 				{
 					if (value!=null)
 					{
-						if (value.Length <= 50)
+						if (value.Length <= StringPropertiesLengthLimits.IODescriptionColumnLength)
 						{
 							input3Description = value;
 						}
 						else
 						{
-							input3Description = value.Substring(0, 50);
+							input3Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
 						}
 					}
 					else
@@ -240,13 +240,13 @@ namespace Ixrazo.Control.Interface.MILAVIK
 				{
 					if (value!=null)
 					{
-						if (value.Length <= 50)
+						if (value.Length <= StringPropertiesLengthLimits.IODescriptionColumnLength)
 						{
 							_output1Description = value;
 						}
 						else
 						{
-							_output1Description = value.Substring(0, 50);
+							_output1Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
 						}
 					}
 					else

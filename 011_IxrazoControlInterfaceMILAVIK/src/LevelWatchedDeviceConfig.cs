@@ -516,8 +516,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // 60-character label keeps only its first 50.
                     if (value != null)
                     {
-                        if (value.Length > 50)
-                            input1Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            input1Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             input1Description = value;
                     }
@@ -549,8 +549,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // Null becomes empty. Text is cut to at most 50 characters.
                     if (value != null)
                     {
-                        if (value.Length > 50)
-                            input2Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            input2Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             input2Description = value;
                     }
@@ -582,8 +582,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // Null becomes empty. Text is cut to at most 50 characters.
                     if (value != null)
                     {
-                        if (value.Length > 50)
-                            input3Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            input3Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             input3Description = value;
                     }
@@ -615,8 +615,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // Null becomes empty. Text is cut to at most 50 characters.
                     if (value != null)
                     {
-                        if (value.Length > 50)
-                            input4Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            input4Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             input4Description = value;
                     }
@@ -649,8 +649,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // Null becomes empty. Text is cut to at most 50 characters.
                     if (value != null)
                     {
-                        if (value.Length > 50)
-                            input5Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            input5Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             input5Description = value;
                     }
@@ -684,8 +684,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // Null becomes empty. Text is cut to at most 50 characters.
                     if (value != null)
                     {
-                        if (value.Length > 50)
-                            _output1Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            _output1Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             _output1Description = value;
                     }
@@ -717,8 +717,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // Null becomes empty. Text is cut to at most 50 characters.
                     if (value != null)
                     {
-                        if (value.Length > 50)
-                            _output2Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            _output2Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             _output2Description = value;
                     }
@@ -801,8 +801,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // so only the first 50 characters are kept.
                     if (value != null)
                     {
-                        if (value.Length > 50)
-                            _authenticationPassword = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.DevicePasswordColumnLength)
+                            _authenticationPassword = value.Substring(0, StringPropertiesLengthLimits.DevicePasswordColumnLength);
                         else
                             _authenticationPassword = value;
                     }
@@ -975,8 +975,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // cleared to blank, unlike the input and output descriptions.
                     if ((value != null) && (value.Length > 0))
                     {
-                        if (value.Length > 50)
-                            _externalPowerVoltageDescription = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            _externalPowerVoltageDescription = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             _externalPowerVoltageDescription = value;
                     }
@@ -1012,8 +1012,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // longer than 50 characters are cut to their first 50.
                     if ((value != null) && (value.Length > 0))
                     {
-                        if (value.Length > 50)
-                            _backupPowerVoltageDescription = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            _backupPowerVoltageDescription = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             _backupPowerVoltageDescription = value;
                     }
@@ -1155,8 +1155,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // Null becomes empty. Text is cut to at most 50 characters.
                     if (value != null)
                     {
-                        if (value.Length > 50)
-                            _extendedFunction6Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            _extendedFunction6Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             _extendedFunction6Description = value;
                     }
@@ -1188,8 +1188,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // Null becomes empty. Text is cut to at most 50 characters.
                     if (value != null)
                     {
-                        if (value.Length > 50)
-                            _extendedFunction7Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            _extendedFunction7Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             _extendedFunction7Description = value;
                     }
@@ -1221,8 +1221,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // Null becomes empty. Text is cut to at most 50 characters.
                     if (value != null)
                     {
-                        if (value.Length > 50)
-                            _extendedFunction8Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            _extendedFunction8Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             _extendedFunction8Description = value;
                     }

@@ -208,8 +208,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
 					// The limit of 50 appears in each description setter; if it changes, change
 					// every copy so the labels stay alike.
 					if (value != null)
-                        if (value.Length > 50)
-							input1Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+							input1Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
 						else
 							input1Description = value;
 					else
@@ -236,8 +236,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
 				lock (syncObj)
 				{
 					if (value != null)
-                        if (value.Length > 50)
-							input2Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+							input2Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
 						else
 							input2Description = value;
 					else
@@ -263,8 +263,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
 				lock (syncObj)
 				{
 					if (value != null)
-                        if (value.Length > 50)
-							input3Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+							input3Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
 						else
 							input3Description = value;
 					else
@@ -291,8 +291,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
 				lock (syncObj)
 				{
 					if (value != null)
-                        if (value.Length > 50)
-							input4Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+							input4Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
 						else
 							input4Description = value;
 					else
@@ -319,8 +319,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
 				lock (syncObj)
 				{
 					if (value != null)
-                        if (value.Length > 50)
-							input5Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+							input5Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
 						else
 							input5Description = value;
 					else
@@ -346,8 +346,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
 				lock (syncObj)
 				{
 					if (value != null)
-                        if (value.Length > 50)
-							input6Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+							input6Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
 						else
 							input6Description = value;
 					else
@@ -372,8 +372,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 lock (syncObj)
                 {
                     if (value != null)
-                        if (value.Length > 50)
-                            input7Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            input7Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             input7Description = value;
                     else
@@ -398,8 +398,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 lock (syncObj)
                 {
                     if (value != null)
-                        if (value.Length > 50)
-                            input8Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            input8Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             input8Description = value;
                     else
@@ -449,8 +449,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 lock (syncObj)
                 {
                     if (value != null)
-                        if (value.Length > 50)
-                            _output1Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            _output1Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             _output1Description = value;
                     else
@@ -475,8 +475,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 lock (syncObj)
                 {
                     if (value != null)
-                        if (value.Length > 50)
-                            _output2Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            _output2Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             _output2Description = value;
                     else
@@ -501,8 +501,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 lock (syncObj)
                 {
                     if (value != null)
-                        if (value.Length > 50)
-                            _output3Description = value.Substring(0, 50);
+                        if (value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength)
+                            _output3Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         else
                             _output3Description = value;
                     else

@@ -307,9 +307,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                         // For example, a 60-character label keeps its first 50 characters. A label
                         // of exactly 50 characters is kept whole, because the check is > and not
                         // >=.
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _ignitionDescription = value.Substring(0, 50);
+                            _ignitionDescription = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -346,9 +346,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            input1Description = value.Substring(0, 50);
+                            input1Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -385,9 +385,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            input2Description = value.Substring(0, 50);
+                            input2Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -424,9 +424,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            input3Description = value.Substring(0, 50);
+                            input3Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -463,9 +463,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            input4Description = value.Substring(0, 50);
+                            input4Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -502,9 +502,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            input5Description = value.Substring(0, 50);
+                            input5Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -541,9 +541,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            input6Description = value.Substring(0, 50);
+                            input6Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -580,9 +580,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            input7Description = value.Substring(0, 50);
+                            input7Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -619,9 +619,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            input8Description = value.Substring(0, 50);
+                            input8Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -658,9 +658,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            input9Description = value.Substring(0, 50);
+                            input9Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -697,9 +697,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            input10Description = value.Substring(0, 50);
+                            input10Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -737,9 +737,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _output1Description = value.Substring(0, 50);
+                            _output1Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -773,9 +773,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _output2Description = value.Substring(0, 50);
+                            _output2Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -809,9 +809,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _output3Description = value.Substring(0, 50);
+                            _output3Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -845,9 +845,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _output4Description = value.Substring(0, 50);
+                            _output4Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -881,9 +881,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _output5Description = value.Substring(0, 50);
+                            _output5Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -917,9 +917,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _output6Description = value.Substring(0, 50);
+                            _output6Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -953,9 +953,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _output7Description = value.Substring(0, 50);
+                            _output7Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -989,9 +989,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _output8Description = value.Substring(0, 50);
+                            _output8Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -1025,9 +1025,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _output9Description = value.Substring(0, 50);
+                            _output9Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -1061,9 +1061,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _output10Description = value.Substring(0, 50);
+                            _output10Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -1101,9 +1101,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _analogIn1Description = value.Substring(0, 50);
+                            _analogIn1Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -1137,9 +1137,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _analogIn2Description = value.Substring(0, 50);
+                            _analogIn2Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -1173,9 +1173,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _analogIn3Description = value.Substring(0, 50);
+                            _analogIn3Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -1209,9 +1209,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _analogIn4Description = value.Substring(0, 50);
+                            _analogIn4Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -1245,9 +1245,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _analogIn5Description = value.Substring(0, 50);
+                            _analogIn5Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -1281,9 +1281,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _analogIn6Description = value.Substring(0, 50);
+                            _analogIn6Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -1317,9 +1317,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _analogIn7Description = value.Substring(0, 50);
+                            _analogIn7Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -1353,9 +1353,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _analogIn8Description = value.Substring(0, 50);
+                            _analogIn8Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -1389,9 +1389,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _analogIn9Description = value.Substring(0, 50);
+                            _analogIn9Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -1425,9 +1425,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _analogIn10Description = value.Substring(0, 50);
+                            _analogIn10Description = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
@@ -1649,9 +1649,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if ((value != null))
                     {
-                        if ((value.Length > 50))
+                        if ((value.Length > StringPropertiesLengthLimits.IODescriptionColumnLength))
                         {
-                            _temperatureDescription = value.Substring(0, 50);
+                            _temperatureDescription = value.Substring(0, StringPropertiesLengthLimits.IODescriptionColumnLength);
                         }
                         else
                         {
