@@ -331,8 +331,8 @@ namespace Ixrazo.Control.Interface.MILAVIK {
             set {
                 lock(syncObj) {
                     if(value != null) {
-                        if(value.Length > 100) {
-                            _placeName = value.Substring(0, 100);
+                        if(value.Length > StringPropertiesLengthLimits.PlaceNameColumnLength) {
+                            _placeName = value.Substring(0, StringPropertiesLengthLimits.PlaceNameColumnLength);
                         }
                         else {
                             _placeName = value;

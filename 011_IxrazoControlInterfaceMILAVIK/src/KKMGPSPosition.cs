@@ -214,8 +214,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
 					{
 						// Names longer than 100 characters are silently cut to the first 100. A
 						// null value is stored as empty.
-						if  (value.Length > 100)
-							_placeName = value.Substring(0, 100);
+						if  (value.Length > StringPropertiesLengthLimits.PlaceNameColumnLength)
+							_placeName = value.Substring(0, StringPropertiesLengthLimits.PlaceNameColumnLength);
 						else
 							_placeName = value;
 					}

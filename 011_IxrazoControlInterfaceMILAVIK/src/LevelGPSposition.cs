@@ -272,8 +272,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
 					{
 						// Example: a 150-character name keeps characters 0 to 99. Null is stored
 						// as an empty string.
-						if  (value.Length > 100)
-							_placeName = value.Substring(0, 100);
+						if  (value.Length > StringPropertiesLengthLimits.PlaceNameColumnLength)
+							_placeName = value.Substring(0, StringPropertiesLengthLimits.PlaceNameColumnLength);
 						else
 							_placeName = value;
 					}

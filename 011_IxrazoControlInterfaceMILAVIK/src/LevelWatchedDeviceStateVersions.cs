@@ -594,9 +594,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                         {
                             // Names longer than 100 characters keep only the first 100; shorter
                             // ones are stored as given.
-                            if (value.Length > 100)
+                            if (value.Length > StringPropertiesLengthLimits.PlaceNameColumnLength)
                             {
-                                _placeName = value.Substring(0, 100);
+                                _placeName = value.Substring(0, StringPropertiesLengthLimits.PlaceNameColumnLength);
                             }
                             else
                             {

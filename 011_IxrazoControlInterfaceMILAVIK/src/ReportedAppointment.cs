@@ -676,9 +676,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     {
                         // The e-mail length limit is the literal 100 here, not a named constant. A
                         // 120-character address is stored as its first 100 characters.
-                        if (value.Length > 100)
+                        if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength)
                         {
-                            this._reportEmail = value.Substring(0, 100);
+                            this._reportEmail = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength);
                         }
                         else
                         {

@@ -178,8 +178,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if (value != null)
                     {
-                        if (value.Length > 100)
-                            this._address = value.Substring(0, 100);
+                        if (value.Length > StringPropertiesLengthLimits.AddressColumnLength)
+                            this._address = value.Substring(0, StringPropertiesLengthLimits.AddressColumnLength);
                         else
                             this._address = value;
                     }

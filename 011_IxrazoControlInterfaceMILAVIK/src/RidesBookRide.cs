@@ -86,8 +86,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                         // Cuts the value to its first 100 characters and turns null into an empty
                         // string, so the getter never returns null and never returns more than 100
                         // characters.
-                        if (value.Length > 100)
-                            _beginPlace = value.Substring(0, 100);
+                        if (value.Length > StringPropertiesLengthLimits.PlaceNameColumnLength)
+                            _beginPlace = value.Substring(0, StringPropertiesLengthLimits.PlaceNameColumnLength);
                         else
                             _beginPlace = value;
                     }
@@ -109,8 +109,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     {
                         // Same rule as BeginPlace: at most 100 characters, and null is stored as
                         // an empty string.
-                        if (value.Length > 100)
-                            _endPlace = value.Substring(0, 100);
+                        if (value.Length > StringPropertiesLengthLimits.PlaceNameColumnLength)
+                            _endPlace = value.Substring(0, StringPropertiesLengthLimits.PlaceNameColumnLength);
                         else
                             _endPlace = value;
                     }

@@ -42,9 +42,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     {
                         // Values longer than 50 characters are cut to their first 50; shorter ones
                         // are stored as given.
-                        if (value.Length > 50)
+                        if (value.Length > StringPropertiesLengthLimits.RidesBookRideReasonDescriptionColumnLength)
                         {
-                            _reasonDescription = value.Substring(0, 50);
+                            _reasonDescription = value.Substring(0, StringPropertiesLengthLimits.RidesBookRideReasonDescriptionColumnLength);
                         }
                         else
                         {

@@ -190,9 +190,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     {
                         // Places are limited to 100 characters; longer text is cut to its first
                         // 100.
-                        if (value.Length > 100)
+                        if (value.Length > StringPropertiesLengthLimits.PlaceNameColumnLength)
                         {
-                            _beginPlace = value.Substring(0, 100);
+                            _beginPlace = value.Substring(0, StringPropertiesLengthLimits.PlaceNameColumnLength);
                         }
                         else
                         {
@@ -227,9 +227,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if (value != null)
                     {
-                        if (value.Length > 100)
+                        if (value.Length > StringPropertiesLengthLimits.PlaceNameColumnLength)
                         {
-                            _endPlace = value.Substring(0, 100);
+                            _endPlace = value.Substring(0, StringPropertiesLengthLimits.PlaceNameColumnLength);
                         }
                         else
                         {

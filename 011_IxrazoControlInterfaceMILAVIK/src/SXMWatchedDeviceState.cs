@@ -1970,9 +1970,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     {
                         // Names longer than 100 characters are cut silently to their first 100. A
                         // 120-character name keeps characters 0 to 99.
-                        if (value.Length > 100)
+                        if (value.Length > StringPropertiesLengthLimits.PlaceNameColumnLength)
                         {
-                            this._placeName = value.Substring(0, 100);
+                            this._placeName = value.Substring(0, StringPropertiesLengthLimits.PlaceNameColumnLength);
                         }
                         else
                         {

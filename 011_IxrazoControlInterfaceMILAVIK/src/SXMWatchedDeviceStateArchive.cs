@@ -1502,8 +1502,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
 					{
 						// Names longer than 100 characters keep only their first 100. Null is
 						// stored as an empty string, so the setter never leaves the field null.
-						if(value.Length > 100)
-							_placeName = value.Substring(0, 100);
+						if(value.Length > StringPropertiesLengthLimits.PlaceNameColumnLength)
+							_placeName = value.Substring(0, StringPropertiesLengthLimits.PlaceNameColumnLength);
 						else
 							_placeName = value;
 					}

@@ -184,9 +184,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                         {
                             // Names longer than 100 characters are cut to their first 100
                             // characters; null becomes empty.
-                            if (value.Length > 100)
+                            if (value.Length > StringPropertiesLengthLimits.PlaceNameColumnLength)
                             {
-                                _placeName = value.Substring(0, 100);
+                                _placeName = value.Substring(0, StringPropertiesLengthLimits.PlaceNameColumnLength);
                             }
                             else
                             {

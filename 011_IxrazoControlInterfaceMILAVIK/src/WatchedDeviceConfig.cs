@@ -229,7 +229,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             // Same null-to-empty rule on read as the other text properties.
             get { lock (syncObj) { if (_description == null) { _description = String.Empty; } return _description; } }
             // Descriptions are cut to their first 100 characters; null becomes an empty string.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _description = value.Substring(0, 100); } else { _description = value; } } else { _description = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.DeviceDescriptionColumnLength) { _description = value.Substring(0, StringPropertiesLengthLimits.DeviceDescriptionColumnLength); } else { _description = value; } } else { _description = String.Empty; } } }
         }
 
 
@@ -686,7 +686,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             // Unlike the other text setters, null falls back to DEFAULT_TIME_ZONE_ID instead of an
             // empty string, so assigning null restores the default. Values longer than 100
             // characters are cut to their first 100.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _timeZoneId = value.Substring(0, 100); } else { _timeZoneId = value; } } else { _timeZoneId = DEFAULT_TIME_ZONE_ID; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TimeZoneIdColumnLength) { _timeZoneId = value.Substring(0, StringPropertiesLengthLimits.TimeZoneIdColumnLength); } else { _timeZoneId = value; } } else { _timeZoneId = DEFAULT_TIME_ZONE_ID; } } }
         }
 
 
@@ -704,7 +704,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             // Null on read becomes an empty string and is stored.
             get { lock (syncObj) { if (_huGoId == null) { _huGoId = String.Empty; } return _huGoId; } }
             // Identifiers are cut to their first 100 characters; null becomes an empty string.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _huGoId = value.Substring(0, 100); } else { _huGoId = value; } } else { _huGoId = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.HuGoIdColumnLength) { _huGoId = value.Substring(0, StringPropertiesLengthLimits.HuGoIdColumnLength); } else { _huGoId = value; } } else { _huGoId = String.Empty; } } }
         }
 
 
@@ -715,7 +715,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_huGoSecurityKey == null) { _huGoSecurityKey = String.Empty; } return _huGoSecurityKey; } }
             // The key is cut to its first 100 characters and null is stored as an empty string, so
             // an empty value and an unset value cannot be told apart.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _huGoSecurityKey = value.Substring(0, 100); } else { _huGoSecurityKey = value; } } else { _huGoSecurityKey = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.HuGoSecurityKeyColumnLength) { _huGoSecurityKey = value.Substring(0, StringPropertiesLengthLimits.HuGoSecurityKeyColumnLength); } else { _huGoSecurityKey = value; } } else { _huGoSecurityKey = String.Empty; } } }
         }
 
 
@@ -1001,7 +1001,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         public virtual string BoschHiLocateUserName
         {
             get { lock (syncObj) { if (_boschHiLocateUserName == null) { _boschHiLocateUserName = String.Empty; } return _boschHiLocateUserName; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 50) { _boschHiLocateUserName = value.Substring(0, 50); } else { _boschHiLocateUserName = value; } } else { _boschHiLocateUserName = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.BoschHiLocateUserNameColumnLength) { _boschHiLocateUserName = value.Substring(0, StringPropertiesLengthLimits.BoschHiLocateUserNameColumnLength); } else { _boschHiLocateUserName = value; } } else { _boschHiLocateUserName = String.Empty; } } }
         }
 
 
@@ -1009,7 +1009,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_boschHiLocateUserPassword == null) { _boschHiLocateUserPassword = String.Empty; } return _boschHiLocateUserPassword; } }
             // Cut to the first 50 characters like the user name; null becomes an empty string.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 50) { _boschHiLocateUserPassword = value.Substring(0, 50); } else { _boschHiLocateUserPassword = value; } } else { _boschHiLocateUserPassword = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.BoschHiLocateUserPasswordColumnLength) { _boschHiLocateUserPassword = value.Substring(0, StringPropertiesLengthLimits.BoschHiLocateUserPasswordColumnLength); } else { _boschHiLocateUserPassword = value; } } else { _boschHiLocateUserPassword = String.Empty; } } }
         }
 
 
@@ -1019,7 +1019,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_boschHiLocateDeviceID == null) { _boschHiLocateDeviceID = String.Empty; } return _boschHiLocateDeviceID; } }
             // Device ids allow 100 characters, twice the user name limit.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _boschHiLocateDeviceID = value.Substring(0, 100); } else { _boschHiLocateDeviceID = value; } } else { _boschHiLocateDeviceID = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.BoschHiLocateDeviceIDColumnLength) { _boschHiLocateDeviceID = value.Substring(0, StringPropertiesLengthLimits.BoschHiLocateDeviceIDColumnLength); } else { _boschHiLocateDeviceID = value; } } else { _boschHiLocateDeviceID = String.Empty; } } }
         }
 
 
@@ -1228,14 +1228,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_userAlarmNotificationEmail1 == null) { _userAlarmNotificationEmail1 = String.Empty; } return _userAlarmNotificationEmail1; } }
             // E-mail addresses are cut to their first 100 characters; null becomes an empty
             // string.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userAlarmNotificationEmail1 = value.Substring(0, 100); } else { _userAlarmNotificationEmail1 = value; } } else { _userAlarmNotificationEmail1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userAlarmNotificationEmail1 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userAlarmNotificationEmail1 = value; } } else { _userAlarmNotificationEmail1 = String.Empty; } } }
         }
 
 
         public virtual string UserAlarmNotificationEmail2
         {
             get { lock (syncObj) { if (_userAlarmNotificationEmail2 == null) { _userAlarmNotificationEmail2 = String.Empty; } return _userAlarmNotificationEmail2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userAlarmNotificationEmail2 = value.Substring(0, 100); } else { _userAlarmNotificationEmail2 = value; } } else { _userAlarmNotificationEmail2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userAlarmNotificationEmail2 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userAlarmNotificationEmail2 = value; } } else { _userAlarmNotificationEmail2 = String.Empty; } } }
         }
 
 
@@ -1280,14 +1280,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_speedLimitNotificationEmailAddress1 == null) { _speedLimitNotificationEmailAddress1 = String.Empty; } return _speedLimitNotificationEmailAddress1; } }
             // Same 100-character address limit as the other e-mail addresses.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _speedLimitNotificationEmailAddress1 = value.Substring(0, 100); } else { _speedLimitNotificationEmailAddress1 = value; } } else { _speedLimitNotificationEmailAddress1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _speedLimitNotificationEmailAddress1 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _speedLimitNotificationEmailAddress1 = value; } } else { _speedLimitNotificationEmailAddress1 = String.Empty; } } }
         }
 
 
         public virtual string SpeedLimitNotificationEmailAddress2
         {
             get { lock (syncObj) { if (_speedLimitNotificationEmailAddress2 == null) { _speedLimitNotificationEmailAddress2 = String.Empty; } return _speedLimitNotificationEmailAddress2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _speedLimitNotificationEmailAddress2 = value.Substring(0, 100); } else { _speedLimitNotificationEmailAddress2 = value; } } else { _speedLimitNotificationEmailAddress2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _speedLimitNotificationEmailAddress2 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _speedLimitNotificationEmailAddress2 = value; } } else { _speedLimitNotificationEmailAddress2 = String.Empty; } } }
         }
 
 
@@ -1319,14 +1319,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         public virtual string UserEvent_3_NotificationEmailAddress1
         {
             get { lock (syncObj) { if (_userEvent_3_NotificationEmailAddress1 == null) { _userEvent_3_NotificationEmailAddress1 = String.Empty; } return _userEvent_3_NotificationEmailAddress1; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userEvent_3_NotificationEmailAddress1 = value.Substring(0, 100); } else { _userEvent_3_NotificationEmailAddress1 = value; } } else { _userEvent_3_NotificationEmailAddress1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userEvent_3_NotificationEmailAddress1 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userEvent_3_NotificationEmailAddress1 = value; } } else { _userEvent_3_NotificationEmailAddress1 = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_3_NotificationEmailAddress2
         {
             get { lock (syncObj) { if (_userEvent_3_NotificationEmailAddress2 == null) { _userEvent_3_NotificationEmailAddress2 = String.Empty; } return _userEvent_3_NotificationEmailAddress2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userEvent_3_NotificationEmailAddress2 = value.Substring(0, 100); } else { _userEvent_3_NotificationEmailAddress2 = value; } } else { _userEvent_3_NotificationEmailAddress2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userEvent_3_NotificationEmailAddress2 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userEvent_3_NotificationEmailAddress2 = value; } } else { _userEvent_3_NotificationEmailAddress2 = String.Empty; } } }
         }
 
 
@@ -1358,14 +1358,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         public virtual string UserEvent_4_NotificationEmailAddress1
         {
             get { lock (syncObj) { if (_userEvent_4_NotificationEmailAddress1 == null) { _userEvent_4_NotificationEmailAddress1 = String.Empty; } return _userEvent_4_NotificationEmailAddress1; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userEvent_4_NotificationEmailAddress1 = value.Substring(0, 100); } else { _userEvent_4_NotificationEmailAddress1 = value; } } else { _userEvent_4_NotificationEmailAddress1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userEvent_4_NotificationEmailAddress1 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userEvent_4_NotificationEmailAddress1 = value; } } else { _userEvent_4_NotificationEmailAddress1 = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_4_NotificationEmailAddress2
         {
             get { lock (syncObj) { if (_userEvent_4_NotificationEmailAddress2 == null) { _userEvent_4_NotificationEmailAddress2 = String.Empty; } return _userEvent_4_NotificationEmailAddress2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userEvent_4_NotificationEmailAddress2 = value.Substring(0, 100); } else { _userEvent_4_NotificationEmailAddress2 = value; } } else { _userEvent_4_NotificationEmailAddress2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userEvent_4_NotificationEmailAddress2 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userEvent_4_NotificationEmailAddress2 = value; } } else { _userEvent_4_NotificationEmailAddress2 = String.Empty; } } }
         }
 
 
@@ -1452,14 +1452,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userOutOfHomeCountryEmail1 == null) { _userOutOfHomeCountryEmail1 = String.Empty; } return _userOutOfHomeCountryEmail1; } }
             // Out-of-home-country addresses are cut at 100 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userOutOfHomeCountryEmail1 = value.Substring(0, 100); } else { _userOutOfHomeCountryEmail1 = value; } } else { _userOutOfHomeCountryEmail1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userOutOfHomeCountryEmail1 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userOutOfHomeCountryEmail1 = value; } } else { _userOutOfHomeCountryEmail1 = String.Empty; } } }
         }
 
 
         public virtual string UserOutOfHomeCountryEmail2
         {
             get { lock (syncObj) { if (_userOutOfHomeCountryEmail2 == null) { _userOutOfHomeCountryEmail2 = String.Empty; } return _userOutOfHomeCountryEmail2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userOutOfHomeCountryEmail2 = value.Substring(0, 100); } else { _userOutOfHomeCountryEmail2 = value; } } else { _userOutOfHomeCountryEmail2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userOutOfHomeCountryEmail2 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userOutOfHomeCountryEmail2 = value; } } else { _userOutOfHomeCountryEmail2 = String.Empty; } } }
         }
 
 
@@ -1524,14 +1524,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userNotificationNoDriverIdEmail1 == null) { _userNotificationNoDriverIdEmail1 = String.Empty; } return _userNotificationNoDriverIdEmail1; } }
             // No-driver-card addresses are cut at 100 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userNotificationNoDriverIdEmail1 = value.Substring(0, 100); } else { _userNotificationNoDriverIdEmail1 = value; } } else { _userNotificationNoDriverIdEmail1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userNotificationNoDriverIdEmail1 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userNotificationNoDriverIdEmail1 = value; } } else { _userNotificationNoDriverIdEmail1 = String.Empty; } } }
         }
 
 
         public virtual string UserNotificationNoDriverIdEmail2
         {
             get { lock (syncObj) { if (_userNotificationNoDriverIdEmail2 == null) { _userNotificationNoDriverIdEmail2 = String.Empty; } return _userNotificationNoDriverIdEmail2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userNotificationNoDriverIdEmail2 = value.Substring(0, 100); } else { _userNotificationNoDriverIdEmail2 = value; } } else { _userNotificationNoDriverIdEmail2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userNotificationNoDriverIdEmail2 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userNotificationNoDriverIdEmail2 = value; } } else { _userNotificationNoDriverIdEmail2 = String.Empty; } } }
         }
 
 

@@ -1043,8 +1043,8 @@ namespace Ixrazo.Control.Interface.MILAVIK {
                     // The value is cut to its first 70 characters. For example, a 75-character
                     // member name is stored as characters 0 to 69, so an overlong name will not
                     // match the name the caller passed in.
-                    if (value.Length > 70)
-                        _ridesView_SortMember = value.Substring(0, 70);
+                    if (value.Length > StringPropertiesLengthLimits.SortMemberColumnLength)
+                        _ridesView_SortMember = value.Substring(0, StringPropertiesLengthLimits.SortMemberColumnLength);
                     else
                         _ridesView_SortMember = value;
                 } else
@@ -1062,8 +1062,8 @@ namespace Ixrazo.Control.Interface.MILAVIK {
                 if (value != null) {
                     // The same 70-character truncation and null-to-empty rule as
                     // RidesView_SortMember applies here.
-                    if (value.Length > 70)
-                        _daysView_SortMember = value.Substring(0, 70);
+                    if (value.Length > StringPropertiesLengthLimits.SortMemberColumnLength)
+                        _daysView_SortMember = value.Substring(0, StringPropertiesLengthLimits.SortMemberColumnLength);
                     else
                         _daysView_SortMember = value;
                 } else
@@ -1081,8 +1081,8 @@ namespace Ixrazo.Control.Interface.MILAVIK {
                 if (value != null) {
                     // The same 70-character truncation and null-to-empty rule as
                     // RidesView_SortMember applies here.
-                    if (value.Length > 70)
-                        _monthsView_SortMember = value.Substring(0, 70);
+                    if (value.Length > StringPropertiesLengthLimits.SortMemberColumnLength)
+                        _monthsView_SortMember = value.Substring(0, StringPropertiesLengthLimits.SortMemberColumnLength);
                     else
                         _monthsView_SortMember = value;
                 } else

@@ -179,9 +179,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
 			set { lock(this.syncObj) { 			
 						if(value != null)
 						{
-							if(value.Length > 100)
+							if(value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength)
 							{
-								_newsletterEmail = value.Substring(0, 100);
+								_newsletterEmail = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength);
 							}
 							else
 							{
@@ -231,9 +231,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if (value != null)
                     {
-                        if (value.Length > 100)
+                        if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength)
                         {
-                            _emailFrom = value.Substring(0, 100);
+                            _emailFrom = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength);
                         }
                         else
                         {
@@ -285,9 +285,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
 			set { lock(this.syncObj) { 			
 						if(value != null)
 						{
-							if(value.Length > 100)
+							if(value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength)
 							{
-								_longTermCommunicationFailureNotificationEmail1 = value.Substring(0, 100);
+								_longTermCommunicationFailureNotificationEmail1 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength);
 							}
 							else
 							{
@@ -315,9 +315,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
 			set { lock(this.syncObj) { 			
 						if(value != null)
 						{
-							if(value.Length > 100)
+							if(value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength)
 							{
-								_longTermCommunicationFailureNotificationEmail2 = value.Substring(0, 100);
+								_longTermCommunicationFailureNotificationEmail2 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength);
 							}
 							else
 							{
@@ -354,9 +354,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
 			set { lock(this.syncObj) { 			
 						if(value != null)
 						{
-							if(value.Length > 50)
+							if(value.Length > StringPropertiesLengthLimits.UserSecurityStamp)
 							{
-								_securityStamp = value.Substring(0, 50);
+								_securityStamp = value.Substring(0, StringPropertiesLengthLimits.UserSecurityStamp);
 							}
 							else
 							{
