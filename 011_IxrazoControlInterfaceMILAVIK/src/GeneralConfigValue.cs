@@ -22,8 +22,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
             {
                 // A name longer than 500 characters throws before it is assigned, so the previous
                 // value stays in place. Exactly 500 characters is accepted.
-                if ((value != null) && (value.Length > 500))
-                    throw new ArgumentOutOfRangeException("ValueName", string.Format("Max length is: {0}", 500));
+                if ((value != null) && (value.Length > StringPropertiesLengthLimits.GeneralConfigValue_ValueName_ColumnLength))
+                    throw new ArgumentOutOfRangeException("ValueName", string.Format("Max length is: {0}", StringPropertiesLengthLimits.GeneralConfigValue_ValueName_ColumnLength));
                 _valueName = value;
             }
         }
@@ -39,8 +39,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
             {
                 // The value allows up to 10000 characters, and a longer one throws without
                 // changing the stored value.
-                if ((value != null) && (value.Length > 10000))
-                    throw new ArgumentOutOfRangeException("ActualValue", string.Format("Max length is: {0}", 10000));
+                if ((value != null) && (value.Length > StringPropertiesLengthLimits.GeneralConfigValue_ActualValue_ColumnLength))
+                    throw new ArgumentOutOfRangeException("ActualValue", string.Format("Max length is: {0}", StringPropertiesLengthLimits.GeneralConfigValue_ActualValue_ColumnLength));
                 _actualValue = value;
             }
         }

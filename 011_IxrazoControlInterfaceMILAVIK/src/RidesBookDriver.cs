@@ -280,8 +280,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if (value != null)
                     {
-                        if (value.Length > 300)
-                            this._comment = value.Substring(0, 300);
+                        if (value.Length > StringPropertiesLengthLimits.RidesBookDriverCommentColumnLength)
+                            this._comment = value.Substring(0, StringPropertiesLengthLimits.RidesBookDriverCommentColumnLength);
                         else
                             this._comment = value;
                     }

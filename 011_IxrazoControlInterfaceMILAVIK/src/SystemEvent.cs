@@ -218,8 +218,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     {
                         // Data longer than 1000 characters is silently cut to its first 1000; for
                         // a 1500-character string, only the first 1000 are kept.
-                        if (value.Length > 1000)
-                            _eventData = value.Substring(0, 1000);
+                        if (value.Length > StringPropertiesLengthLimits.EventDataColumnLength)
+                            _eventData = value.Substring(0, StringPropertiesLengthLimits.EventDataColumnLength);
                         else
                             _eventData = value;
                     }

@@ -300,7 +300,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_recorderReadedDataDir == null) { _recorderReadedDataDir = String.Empty; } return _recorderReadedDataDir; } }
             // Directory paths are cut to their first 500 characters, the longest limit among the
             // plain text fields; a longer path is silently truncated rather than rejected.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 500) { _recorderReadedDataDir = value.Substring(0, 500); } else { _recorderReadedDataDir = value; } } else { _recorderReadedDataDir = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.PathColumnLength) { _recorderReadedDataDir = value.Substring(0, StringPropertiesLengthLimits.PathColumnLength); } else { _recorderReadedDataDir = value; } } else { _recorderReadedDataDir = String.Empty; } } }
         }
 
 
@@ -1051,7 +1051,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_userAlarmNotificationSMSTemplate == null) { _userAlarmNotificationSMSTemplate = String.Empty; } return _userAlarmNotificationSMSTemplate; } }
             // SMS templates are cut to their first 200 characters; a cut can split a placeholder
             // such as {2} and leave broken format text.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 200) { _userAlarmNotificationSMSTemplate = value.Substring(0, 200); } else { _userAlarmNotificationSMSTemplate = value; } } else { _userAlarmNotificationSMSTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.SmsTemplateColumnLength) { _userAlarmNotificationSMSTemplate = value.Substring(0, StringPropertiesLengthLimits.SmsTemplateColumnLength); } else { _userAlarmNotificationSMSTemplate = value; } } else { _userAlarmNotificationSMSTemplate = String.Empty; } } }
         }
 
 
@@ -1084,7 +1084,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_2_NotificationSMSTemplate == null) { _userEvent_2_NotificationSMSTemplate = String.Empty; } return _userEvent_2_NotificationSMSTemplate; } }
             // Same 200-character SMS template limit as the user alarm template.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 200) { _userEvent_2_NotificationSMSTemplate = value.Substring(0, 200); } else { _userEvent_2_NotificationSMSTemplate = value; } } else { _userEvent_2_NotificationSMSTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.SmsTemplateColumnLength) { _userEvent_2_NotificationSMSTemplate = value.Substring(0, StringPropertiesLengthLimits.SmsTemplateColumnLength); } else { _userEvent_2_NotificationSMSTemplate = value; } } else { _userEvent_2_NotificationSMSTemplate = String.Empty; } } }
         }
 
 
@@ -1115,7 +1115,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_3_NotificationSMSTemplate == null) { _userEvent_3_NotificationSMSTemplate = String.Empty; } return _userEvent_3_NotificationSMSTemplate; } }
             // Same 200-character SMS template limit.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 200) { _userEvent_3_NotificationSMSTemplate = value.Substring(0, 200); } else { _userEvent_3_NotificationSMSTemplate = value; } } else { _userEvent_3_NotificationSMSTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.SmsTemplateColumnLength) { _userEvent_3_NotificationSMSTemplate = value.Substring(0, StringPropertiesLengthLimits.SmsTemplateColumnLength); } else { _userEvent_3_NotificationSMSTemplate = value; } } else { _userEvent_3_NotificationSMSTemplate = String.Empty; } } }
         }
 
 
@@ -1146,7 +1146,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_4_NotificationSMSTemplate == null) { _userEvent_4_NotificationSMSTemplate = String.Empty; } return _userEvent_4_NotificationSMSTemplate; } }
             // Same 200-character SMS template limit.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 200) { _userEvent_4_NotificationSMSTemplate = value.Substring(0, 200); } else { _userEvent_4_NotificationSMSTemplate = value; } } else { _userEvent_4_NotificationSMSTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.SmsTemplateColumnLength) { _userEvent_4_NotificationSMSTemplate = value.Substring(0, StringPropertiesLengthLimits.SmsTemplateColumnLength); } else { _userEvent_4_NotificationSMSTemplate = value; } } else { _userEvent_4_NotificationSMSTemplate = String.Empty; } } }
         }
 
 
@@ -1177,7 +1177,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_5_NotificationSMSTemplate == null) { _userEvent_5_NotificationSMSTemplate = String.Empty; } return _userEvent_5_NotificationSMSTemplate; } }
             // Same 200-character SMS template limit.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 200) { _userEvent_5_NotificationSMSTemplate = value.Substring(0, 200); } else { _userEvent_5_NotificationSMSTemplate = value; } } else { _userEvent_5_NotificationSMSTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.SmsTemplateColumnLength) { _userEvent_5_NotificationSMSTemplate = value.Substring(0, StringPropertiesLengthLimits.SmsTemplateColumnLength); } else { _userEvent_5_NotificationSMSTemplate = value; } } else { _userEvent_5_NotificationSMSTemplate = String.Empty; } } }
         }
 
 
@@ -1210,7 +1210,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_userAlarmNotificationEmailSubjectTemplate == null) { _userAlarmNotificationEmailSubjectTemplate = String.Empty; } return _userAlarmNotificationEmailSubjectTemplate; } }
             // E-mail subject templates are cut to their first 300 characters; null becomes an
             // empty string.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 300) { _userAlarmNotificationEmailSubjectTemplate = value.Substring(0, 300); } else { _userAlarmNotificationEmailSubjectTemplate = value; } } else { _userAlarmNotificationEmailSubjectTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength) { _userAlarmNotificationEmailSubjectTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength); } else { _userAlarmNotificationEmailSubjectTemplate = value; } } else { _userAlarmNotificationEmailSubjectTemplate = String.Empty; } } }
         }
 
 
@@ -1219,7 +1219,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_userAlarmNotificationEmailBodyTemplate == null) { _userAlarmNotificationEmailBodyTemplate = String.Empty; } return _userAlarmNotificationEmailBodyTemplate; } }
             // E-mail body templates are cut to their first 1000 characters; a cut can leave a
             // partial placeholder at the end.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 1000) { _userAlarmNotificationEmailBodyTemplate = value.Substring(0, 1000); } else { _userAlarmNotificationEmailBodyTemplate = value; } } else { _userAlarmNotificationEmailBodyTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailBodyTemplateColumnLength) { _userAlarmNotificationEmailBodyTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailBodyTemplateColumnLength); } else { _userAlarmNotificationEmailBodyTemplate = value; } } else { _userAlarmNotificationEmailBodyTemplate = String.Empty; } } }
         }
 
 
@@ -1262,7 +1262,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_speedLimitNotificationEmailSubjectTemplate == null) { _speedLimitNotificationEmailSubjectTemplate = String.Empty; } return _speedLimitNotificationEmailSubjectTemplate; } }
             // Same 300-character subject limit as the other e-mail templates.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 300) { _speedLimitNotificationEmailSubjectTemplate = value.Substring(0, 300); } else { _speedLimitNotificationEmailSubjectTemplate = value; } } else { _speedLimitNotificationEmailSubjectTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength) { _speedLimitNotificationEmailSubjectTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength); } else { _speedLimitNotificationEmailSubjectTemplate = value; } } else { _speedLimitNotificationEmailSubjectTemplate = String.Empty; } } }
         }
 
 
@@ -1272,7 +1272,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_speedLimitNotificationEmailBodyTemplate == null) { _speedLimitNotificationEmailBodyTemplate = String.Empty; } return _speedLimitNotificationEmailBodyTemplate; } }
             // Same 1000-character body limit as the other e-mail templates.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 1000) { _speedLimitNotificationEmailBodyTemplate = value.Substring(0, 1000); } else { _speedLimitNotificationEmailBodyTemplate = value; } } else { _speedLimitNotificationEmailBodyTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailBodyTemplateColumnLength) { _speedLimitNotificationEmailBodyTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailBodyTemplateColumnLength); } else { _speedLimitNotificationEmailBodyTemplate = value; } } else { _speedLimitNotificationEmailBodyTemplate = String.Empty; } } }
         }
 
 
@@ -1304,7 +1304,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_3_NotificationEmailSubjectTemplate == null) { _userEvent_3_NotificationEmailSubjectTemplate = String.Empty; } return _userEvent_3_NotificationEmailSubjectTemplate; } }
             // Event 3 subject template, cut at 300 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 300) { _userEvent_3_NotificationEmailSubjectTemplate = value.Substring(0, 300); } else { _userEvent_3_NotificationEmailSubjectTemplate = value; } } else { _userEvent_3_NotificationEmailSubjectTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength) { _userEvent_3_NotificationEmailSubjectTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength); } else { _userEvent_3_NotificationEmailSubjectTemplate = value; } } else { _userEvent_3_NotificationEmailSubjectTemplate = String.Empty; } } }
         }
 
 
@@ -1312,7 +1312,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_3_NotificationEmailBodyTemplate == null) { _userEvent_3_NotificationEmailBodyTemplate = String.Empty; } return _userEvent_3_NotificationEmailBodyTemplate; } }
             // Event 3 body template, cut at 1000 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 1000) { _userEvent_3_NotificationEmailBodyTemplate = value.Substring(0, 1000); } else { _userEvent_3_NotificationEmailBodyTemplate = value; } } else { _userEvent_3_NotificationEmailBodyTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailBodyTemplateColumnLength) { _userEvent_3_NotificationEmailBodyTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailBodyTemplateColumnLength); } else { _userEvent_3_NotificationEmailBodyTemplate = value; } } else { _userEvent_3_NotificationEmailBodyTemplate = String.Empty; } } }
         }
 
 
@@ -1343,7 +1343,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_4_NotificationEmailSubjectTemplate == null) { _userEvent_4_NotificationEmailSubjectTemplate = String.Empty; } return _userEvent_4_NotificationEmailSubjectTemplate; } }
             // Event 4 subject template, cut at 300 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 300) { _userEvent_4_NotificationEmailSubjectTemplate = value.Substring(0, 300); } else { _userEvent_4_NotificationEmailSubjectTemplate = value; } } else { _userEvent_4_NotificationEmailSubjectTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength) { _userEvent_4_NotificationEmailSubjectTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength); } else { _userEvent_4_NotificationEmailSubjectTemplate = value; } } else { _userEvent_4_NotificationEmailSubjectTemplate = String.Empty; } } }
         }
 
 
@@ -1351,7 +1351,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_4_NotificationEmailBodyTemplate == null) { _userEvent_4_NotificationEmailBodyTemplate = String.Empty; } return _userEvent_4_NotificationEmailBodyTemplate; } }
             // Event 4 body template, cut at 1000 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 1000) { _userEvent_4_NotificationEmailBodyTemplate = value.Substring(0, 1000); } else { _userEvent_4_NotificationEmailBodyTemplate = value; } } else { _userEvent_4_NotificationEmailBodyTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailBodyTemplateColumnLength) { _userEvent_4_NotificationEmailBodyTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailBodyTemplateColumnLength); } else { _userEvent_4_NotificationEmailBodyTemplate = value; } } else { _userEvent_4_NotificationEmailBodyTemplate = String.Empty; } } }
         }
 
 
@@ -1435,7 +1435,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_outOfHomeCountrySMSTemplate == null) { _outOfHomeCountrySMSTemplate = String.Empty; } return _outOfHomeCountrySMSTemplate; } }
             // Out-of-home-country SMS template, cut at 200 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 200) { _outOfHomeCountrySMSTemplate = value.Substring(0, 200); } else { _outOfHomeCountrySMSTemplate = value; } } else { _outOfHomeCountrySMSTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.SmsTemplateColumnLength) { _outOfHomeCountrySMSTemplate = value.Substring(0, StringPropertiesLengthLimits.SmsTemplateColumnLength); } else { _outOfHomeCountrySMSTemplate = value; } } else { _outOfHomeCountrySMSTemplate = String.Empty; } } }
         }
 
 
@@ -1469,7 +1469,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_outOfHomeCountryEmailSubjectTemplate == null) { _outOfHomeCountryEmailSubjectTemplate = String.Empty; } return _outOfHomeCountryEmailSubjectTemplate; } }
             // Out-of-home-country subject template, cut at 300 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 300) { _outOfHomeCountryEmailSubjectTemplate = value.Substring(0, 300); } else { _outOfHomeCountryEmailSubjectTemplate = value; } } else { _outOfHomeCountryEmailSubjectTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength) { _outOfHomeCountryEmailSubjectTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength); } else { _outOfHomeCountryEmailSubjectTemplate = value; } } else { _outOfHomeCountryEmailSubjectTemplate = String.Empty; } } }
         }
 
 
@@ -1477,7 +1477,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_outOfHomeCountryEmailBodyTemplate == null) { _outOfHomeCountryEmailBodyTemplate = String.Empty; } return _outOfHomeCountryEmailBodyTemplate; } }
             // Out-of-home-country body template, cut at 1000 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 1000) { _outOfHomeCountryEmailBodyTemplate = value.Substring(0, 1000); } else { _outOfHomeCountryEmailBodyTemplate = value; } } else { _outOfHomeCountryEmailBodyTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailBodyTemplateColumnLength) { _outOfHomeCountryEmailBodyTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailBodyTemplateColumnLength); } else { _outOfHomeCountryEmailBodyTemplate = value; } } else { _outOfHomeCountryEmailBodyTemplate = String.Empty; } } }
         }
 
 
@@ -1507,7 +1507,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_notificationNoDriverIdSMSTemplate == null) { _notificationNoDriverIdSMSTemplate = String.Empty; } return _notificationNoDriverIdSMSTemplate; } }
             // No-driver-card SMS template, cut at 200 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 200) { _notificationNoDriverIdSMSTemplate = value.Substring(0, 200); } else { _notificationNoDriverIdSMSTemplate = value; } } else { _notificationNoDriverIdSMSTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.SmsTemplateColumnLength) { _notificationNoDriverIdSMSTemplate = value.Substring(0, StringPropertiesLengthLimits.SmsTemplateColumnLength); } else { _notificationNoDriverIdSMSTemplate = value; } } else { _notificationNoDriverIdSMSTemplate = String.Empty; } } }
         }
 
 
@@ -1539,7 +1539,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_notificationNoDriverIdEmailSubjectTemplate == null) { _notificationNoDriverIdEmailSubjectTemplate = String.Empty; } return _notificationNoDriverIdEmailSubjectTemplate; } }
             // No-driver-card subject template, cut at 300 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 300) { _notificationNoDriverIdEmailSubjectTemplate = value.Substring(0, 300); } else { _notificationNoDriverIdEmailSubjectTemplate = value; } } else { _notificationNoDriverIdEmailSubjectTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength) { _notificationNoDriverIdEmailSubjectTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength); } else { _notificationNoDriverIdEmailSubjectTemplate = value; } } else { _notificationNoDriverIdEmailSubjectTemplate = String.Empty; } } }
         }
 
 
@@ -1549,7 +1549,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_notificationNoDriverIdEmailBodyTemplate == null) { _notificationNoDriverIdEmailBodyTemplate = String.Empty; } return _notificationNoDriverIdEmailBodyTemplate; } }
             // No-driver-card body template, cut at 1000 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 1000) { _notificationNoDriverIdEmailBodyTemplate = value.Substring(0, 1000); } else { _notificationNoDriverIdEmailBodyTemplate = value; } } else { _notificationNoDriverIdEmailBodyTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailBodyTemplateColumnLength) { _notificationNoDriverIdEmailBodyTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailBodyTemplateColumnLength); } else { _notificationNoDriverIdEmailBodyTemplate = value; } } else { _notificationNoDriverIdEmailBodyTemplate = String.Empty; } } }
         }
 
 
