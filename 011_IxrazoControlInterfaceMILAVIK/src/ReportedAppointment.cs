@@ -88,7 +88,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             // The default culture name is assigned before any caller value can be set.
             ReportMessageCultureName = DEFAULT_APPOINTMENT_MESSAGE_CULTURE_NAME;
             // The engine counter input defaults to 2 unless the caller sets another value.
-            EngineCounterInput = (byte)2;
+            EngineCounterInput = 2;
             // DateTime.Now is local time, whereas ReportTimeUTC is named as UTC. The two values
             // are therefore not in the same time basis unless callers convert them.
             MonitoringStartTime = System.DateTime.Now;

@@ -84,7 +84,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 // re-entrant on the same thread.
                 lock (this.syncObj)
                 {
-                    return (float)Utils.SysSIL.Portable.Conversion.KmToImperialMiles((double)this.MileageKm);
+                    return (float)Utils.SysSIL.Portable.Conversion.KmToImperialMiles(this.MileageKm);
                 }
             }
         }       

@@ -396,7 +396,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // Divides by the configured day count, not by the calendar length of the
                     // month. A count of 0 yields 0.
                     if (KmLength > 0 && DaysInMonthCount > 0)
-                        return KmLength / (float)DaysInMonthCount;
+                        return KmLength / DaysInMonthCount;
                 }
                 
                 return 0;
@@ -415,7 +415,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // Integer tick division truncates toward zero, which drops sub-tick
                     // remainders. Example: 10 h over 4 days gives 2 h 30 min.
                     if (TimeLength.Ticks > 0 && DaysInMonthCount > 0)
-                        return new TimeSpan(TimeLength.Ticks / (long)DaysInMonthCount);
+                        return new TimeSpan(TimeLength.Ticks / DaysInMonthCount);
                 }
 
                 return new TimeSpan(0);

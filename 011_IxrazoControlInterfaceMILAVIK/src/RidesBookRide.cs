@@ -203,7 +203,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     // never yields infinity or NaN. Example: 45 km over 1 h 30 min gives 45 / 1.5
                     // = 30 km/h.
                     if ((KmLength > 0.0f) && (TimeLength.TotalHours > 0.0f))
-                        return (float)((double)KmLength / TimeLength.TotalHours);
+                        return (float)(KmLength / TimeLength.TotalHours);
                     else
                         return 0.0f;
                 }
