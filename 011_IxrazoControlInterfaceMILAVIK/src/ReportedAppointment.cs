@@ -88,7 +88,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             // The default culture name is assigned before any caller value can be set.
             ReportMessageCultureName = DEFAULT_APPOINTMENT_MESSAGE_CULTURE_NAME;
             // The engine counter input defaults to 2 unless the caller sets another value.
-            EngineCounterInput = (byte)2;
+            EngineCounterInput = 2;
             // DateTime.Now is local time, whereas ReportTimeUTC is named as UTC. The two values
             // are therefore not in the same time basis unless callers convert them.
             MonitoringStartTime = System.DateTime.Now;
@@ -676,9 +676,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     {
                         // The e-mail length limit is the literal 100 here, not a named constant. A
                         // 120-character address is stored as its first 100 characters.
-                        if (value.Length > 100)
+                        if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength)
                         {
-                            this._reportEmail = value.Substring(0, 100);
+                            this._reportEmail = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength);
                         }
                         else
                         {
@@ -763,9 +763,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     {
                         // The phone number limit is the literal 30. A 35-character value keeps
                         // only its first 30 characters, and nothing checks the format.
-                        if (value.Length > 30)
+                        if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength)
                         {
-                            this._reportSMSTlfNum = value.Substring(0, 30);
+                            this._reportSMSTlfNum = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength);
                         }
                         else
                         {

@@ -178,8 +178,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if (value != null)
                     {
-                        if (value.Length > 100)
-                            this._address = value.Substring(0, 100);
+                        if (value.Length > StringPropertiesLengthLimits.AddressColumnLength)
+                            this._address = value.Substring(0, StringPropertiesLengthLimits.AddressColumnLength);
                         else
                             this._address = value;
                     }
@@ -212,8 +212,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if (value != null)
                     {
-                        if (value.Length > 20)
-                            this._companyIDNo = value.Substring(0, 20);
+                        if (value.Length > StringPropertiesLengthLimits.CompanyIDNoColumnLength)
+                            this._companyIDNo = value.Substring(0, StringPropertiesLengthLimits.CompanyIDNoColumnLength);
                         else
                             this._companyIDNo = value;
                     }
@@ -280,8 +280,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if (value != null)
                     {
-                        if (value.Length > 300)
-                            this._comment = value.Substring(0, 300);
+                        if (value.Length > StringPropertiesLengthLimits.RidesBookDriverCommentColumnLength)
+                            this._comment = value.Substring(0, StringPropertiesLengthLimits.RidesBookDriverCommentColumnLength);
                         else
                             this._comment = value;
                     }

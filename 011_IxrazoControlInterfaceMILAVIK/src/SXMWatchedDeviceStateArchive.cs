@@ -1142,8 +1142,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
 						// Longer numbers are cut to their first 30 characters, not rejected. For
 						// example, a 35-character string keeps characters 0 to 29. Null is stored
 						// as an empty string.
-						if(value.Length > 30)
-							_tlfNum = value.Substring(0, 30);
+						if(value.Length > StringPropertiesLengthLimits.TlfNumColumnLength)
+							_tlfNum = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength);
 						else
 							_tlfNum = value;
 					}
@@ -1502,8 +1502,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
 					{
 						// Names longer than 100 characters keep only their first 100. Null is
 						// stored as an empty string, so the setter never leaves the field null.
-						if(value.Length > 100)
-							_placeName = value.Substring(0, 100);
+						if(value.Length > StringPropertiesLengthLimits.PlaceNameColumnLength)
+							_placeName = value.Substring(0, StringPropertiesLengthLimits.PlaceNameColumnLength);
 						else
 							_placeName = value;
 					}

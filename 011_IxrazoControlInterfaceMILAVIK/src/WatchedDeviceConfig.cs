@@ -229,7 +229,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             // Same null-to-empty rule on read as the other text properties.
             get { lock (syncObj) { if (_description == null) { _description = String.Empty; } return _description; } }
             // Descriptions are cut to their first 100 characters; null becomes an empty string.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _description = value.Substring(0, 100); } else { _description = value; } } else { _description = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.DeviceDescriptionColumnLength) { _description = value.Substring(0, StringPropertiesLengthLimits.DeviceDescriptionColumnLength); } else { _description = value; } } else { _description = String.Empty; } } }
         }
 
 
@@ -258,7 +258,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_regNo == null) { _regNo = String.Empty; } return _regNo; } }
             // Registration numbers are cut to their first 30 characters; null becomes an empty
             // string.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _regNo = value.Substring(0, 30); } else { _regNo = value; } } else { _regNo = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.RegNoColumnLength) { _regNo = value.Substring(0, StringPropertiesLengthLimits.RegNoColumnLength); } else { _regNo = value; } } else { _regNo = String.Empty; } } }
         }
 
 
@@ -300,7 +300,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_recorderReadedDataDir == null) { _recorderReadedDataDir = String.Empty; } return _recorderReadedDataDir; } }
             // Directory paths are cut to their first 500 characters, the longest limit among the
             // plain text fields; a longer path is silently truncated rather than rejected.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 500) { _recorderReadedDataDir = value.Substring(0, 500); } else { _recorderReadedDataDir = value; } } else { _recorderReadedDataDir = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.PathColumnLength) { _recorderReadedDataDir = value.Substring(0, StringPropertiesLengthLimits.PathColumnLength); } else { _recorderReadedDataDir = value; } } else { _recorderReadedDataDir = String.Empty; } } }
         }
 
 
@@ -463,7 +463,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { return _homeCountryCode; } }
             // Null is stored as an empty string, and values longer than 40 characters keep only
             // their first 40.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 40) { _homeCountryCode = value.Substring(0, 40); } else { _homeCountryCode = value; } } else { _homeCountryCode = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.CountryCodeColumnLength) { _homeCountryCode = value.Substring(0, StringPropertiesLengthLimits.CountryCodeColumnLength); } else { _homeCountryCode = value; } } else { _homeCountryCode = String.Empty; } } }
         }
 
 
@@ -686,7 +686,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             // Unlike the other text setters, null falls back to DEFAULT_TIME_ZONE_ID instead of an
             // empty string, so assigning null restores the default. Values longer than 100
             // characters are cut to their first 100.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _timeZoneId = value.Substring(0, 100); } else { _timeZoneId = value; } } else { _timeZoneId = DEFAULT_TIME_ZONE_ID; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TimeZoneIdColumnLength) { _timeZoneId = value.Substring(0, StringPropertiesLengthLimits.TimeZoneIdColumnLength); } else { _timeZoneId = value; } } else { _timeZoneId = DEFAULT_TIME_ZONE_ID; } } }
         }
 
 
@@ -704,7 +704,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             // Null on read becomes an empty string and is stored.
             get { lock (syncObj) { if (_huGoId == null) { _huGoId = String.Empty; } return _huGoId; } }
             // Identifiers are cut to their first 100 characters; null becomes an empty string.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _huGoId = value.Substring(0, 100); } else { _huGoId = value; } } else { _huGoId = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.HuGoIdColumnLength) { _huGoId = value.Substring(0, StringPropertiesLengthLimits.HuGoIdColumnLength); } else { _huGoId = value; } } else { _huGoId = String.Empty; } } }
         }
 
 
@@ -715,7 +715,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_huGoSecurityKey == null) { _huGoSecurityKey = String.Empty; } return _huGoSecurityKey; } }
             // The key is cut to its first 100 characters and null is stored as an empty string, so
             // an empty value and an unset value cannot be told apart.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _huGoSecurityKey = value.Substring(0, 100); } else { _huGoSecurityKey = value; } } else { _huGoSecurityKey = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.HuGoSecurityKeyColumnLength) { _huGoSecurityKey = value.Substring(0, StringPropertiesLengthLimits.HuGoSecurityKeyColumnLength); } else { _huGoSecurityKey = value; } } else { _huGoSecurityKey = String.Empty; } } }
         }
 
 
@@ -958,7 +958,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             // Null on read becomes an empty string and is stored.
             get { lock (syncObj) { if (_outOfRouteSMSNotificationDestinationTlfNum == null) { _outOfRouteSMSNotificationDestinationTlfNum = String.Empty; } return _outOfRouteSMSNotificationDestinationTlfNum; } }
             // Phone numbers are cut to their first 30 characters; null becomes an empty string.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _outOfRouteSMSNotificationDestinationTlfNum = value.Substring(0, 30); } else { _outOfRouteSMSNotificationDestinationTlfNum = value; } } else { _outOfRouteSMSNotificationDestinationTlfNum = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _outOfRouteSMSNotificationDestinationTlfNum = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _outOfRouteSMSNotificationDestinationTlfNum = value; } } else { _outOfRouteSMSNotificationDestinationTlfNum = String.Empty; } } }
         }
 
 
@@ -1001,7 +1001,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         public virtual string BoschHiLocateUserName
         {
             get { lock (syncObj) { if (_boschHiLocateUserName == null) { _boschHiLocateUserName = String.Empty; } return _boschHiLocateUserName; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 50) { _boschHiLocateUserName = value.Substring(0, 50); } else { _boschHiLocateUserName = value; } } else { _boschHiLocateUserName = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.BoschHiLocateUserNameColumnLength) { _boschHiLocateUserName = value.Substring(0, StringPropertiesLengthLimits.BoschHiLocateUserNameColumnLength); } else { _boschHiLocateUserName = value; } } else { _boschHiLocateUserName = String.Empty; } } }
         }
 
 
@@ -1009,7 +1009,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_boschHiLocateUserPassword == null) { _boschHiLocateUserPassword = String.Empty; } return _boschHiLocateUserPassword; } }
             // Cut to the first 50 characters like the user name; null becomes an empty string.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 50) { _boschHiLocateUserPassword = value.Substring(0, 50); } else { _boschHiLocateUserPassword = value; } } else { _boschHiLocateUserPassword = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.BoschHiLocateUserPasswordColumnLength) { _boschHiLocateUserPassword = value.Substring(0, StringPropertiesLengthLimits.BoschHiLocateUserPasswordColumnLength); } else { _boschHiLocateUserPassword = value; } } else { _boschHiLocateUserPassword = String.Empty; } } }
         }
 
 
@@ -1019,7 +1019,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_boschHiLocateDeviceID == null) { _boschHiLocateDeviceID = String.Empty; } return _boschHiLocateDeviceID; } }
             // Device ids allow 100 characters, twice the user name limit.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _boschHiLocateDeviceID = value.Substring(0, 100); } else { _boschHiLocateDeviceID = value; } } else { _boschHiLocateDeviceID = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.BoschHiLocateDeviceIDColumnLength) { _boschHiLocateDeviceID = value.Substring(0, StringPropertiesLengthLimits.BoschHiLocateDeviceIDColumnLength); } else { _boschHiLocateDeviceID = value; } } else { _boschHiLocateDeviceID = String.Empty; } } }
         }
 
 
@@ -1051,7 +1051,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_userAlarmNotificationSMSTemplate == null) { _userAlarmNotificationSMSTemplate = String.Empty; } return _userAlarmNotificationSMSTemplate; } }
             // SMS templates are cut to their first 200 characters; a cut can split a placeholder
             // such as {2} and leave broken format text.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 200) { _userAlarmNotificationSMSTemplate = value.Substring(0, 200); } else { _userAlarmNotificationSMSTemplate = value; } } else { _userAlarmNotificationSMSTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.SmsTemplateColumnLength) { _userAlarmNotificationSMSTemplate = value.Substring(0, StringPropertiesLengthLimits.SmsTemplateColumnLength); } else { _userAlarmNotificationSMSTemplate = value; } } else { _userAlarmNotificationSMSTemplate = String.Empty; } } }
         }
 
 
@@ -1060,14 +1060,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
             // Both SMS numbers for an alert kind follow the same rule: null becomes empty and more
             // than 30 characters keep the first 30.
             get { lock (syncObj) { if (_userAlarmNotificationSMSTlfNumber1 == null) { _userAlarmNotificationSMSTlfNumber1 = String.Empty; } return _userAlarmNotificationSMSTlfNumber1; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userAlarmNotificationSMSTlfNumber1 = value.Substring(0, 30); } else { _userAlarmNotificationSMSTlfNumber1 = value; } } else { _userAlarmNotificationSMSTlfNumber1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userAlarmNotificationSMSTlfNumber1 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userAlarmNotificationSMSTlfNumber1 = value; } } else { _userAlarmNotificationSMSTlfNumber1 = String.Empty; } } }
         }
 
 
         public virtual string UserAlarmNotificationSMSTlfNumber2
         {
             get { lock (syncObj) { if (_userAlarmNotificationSMSTlfNumber2 == null) { _userAlarmNotificationSMSTlfNumber2 = String.Empty; } return _userAlarmNotificationSMSTlfNumber2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userAlarmNotificationSMSTlfNumber2 = value.Substring(0, 30); } else { _userAlarmNotificationSMSTlfNumber2 = value; } } else { _userAlarmNotificationSMSTlfNumber2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userAlarmNotificationSMSTlfNumber2 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userAlarmNotificationSMSTlfNumber2 = value; } } else { _userAlarmNotificationSMSTlfNumber2 = String.Empty; } } }
         }
 
 
@@ -1084,21 +1084,21 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_2_NotificationSMSTemplate == null) { _userEvent_2_NotificationSMSTemplate = String.Empty; } return _userEvent_2_NotificationSMSTemplate; } }
             // Same 200-character SMS template limit as the user alarm template.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 200) { _userEvent_2_NotificationSMSTemplate = value.Substring(0, 200); } else { _userEvent_2_NotificationSMSTemplate = value; } } else { _userEvent_2_NotificationSMSTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.SmsTemplateColumnLength) { _userEvent_2_NotificationSMSTemplate = value.Substring(0, StringPropertiesLengthLimits.SmsTemplateColumnLength); } else { _userEvent_2_NotificationSMSTemplate = value; } } else { _userEvent_2_NotificationSMSTemplate = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_2_NotificationSMSTlfNumber1
         {
             get { lock (syncObj) { if (_userEvent_2_NotificationSMSTlfNumber1 == null) { _userEvent_2_NotificationSMSTlfNumber1 = String.Empty; } return _userEvent_2_NotificationSMSTlfNumber1; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_2_NotificationSMSTlfNumber1 = value.Substring(0, 30); } else { _userEvent_2_NotificationSMSTlfNumber1 = value; } } else { _userEvent_2_NotificationSMSTlfNumber1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_2_NotificationSMSTlfNumber1 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_2_NotificationSMSTlfNumber1 = value; } } else { _userEvent_2_NotificationSMSTlfNumber1 = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_2_NotificationSMSTlfNumber2
         {
             get { lock (syncObj) { if (_userEvent_2_NotificationSMSTlfNumber2 == null) { _userEvent_2_NotificationSMSTlfNumber2 = String.Empty; } return _userEvent_2_NotificationSMSTlfNumber2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_2_NotificationSMSTlfNumber2 = value.Substring(0, 30); } else { _userEvent_2_NotificationSMSTlfNumber2 = value; } } else { _userEvent_2_NotificationSMSTlfNumber2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_2_NotificationSMSTlfNumber2 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_2_NotificationSMSTlfNumber2 = value; } } else { _userEvent_2_NotificationSMSTlfNumber2 = String.Empty; } } }
         }
 
 
@@ -1115,21 +1115,21 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_3_NotificationSMSTemplate == null) { _userEvent_3_NotificationSMSTemplate = String.Empty; } return _userEvent_3_NotificationSMSTemplate; } }
             // Same 200-character SMS template limit.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 200) { _userEvent_3_NotificationSMSTemplate = value.Substring(0, 200); } else { _userEvent_3_NotificationSMSTemplate = value; } } else { _userEvent_3_NotificationSMSTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.SmsTemplateColumnLength) { _userEvent_3_NotificationSMSTemplate = value.Substring(0, StringPropertiesLengthLimits.SmsTemplateColumnLength); } else { _userEvent_3_NotificationSMSTemplate = value; } } else { _userEvent_3_NotificationSMSTemplate = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_3_NotificationSMSTlfNumber1
         {
             get { lock (syncObj) { if (_userEvent_3_NotificationSMSTlfNumber1 == null) { _userEvent_3_NotificationSMSTlfNumber1 = String.Empty; } return _userEvent_3_NotificationSMSTlfNumber1; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_3_NotificationSMSTlfNumber1 = value.Substring(0, 30); } else { _userEvent_3_NotificationSMSTlfNumber1 = value; } } else { _userEvent_3_NotificationSMSTlfNumber1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_3_NotificationSMSTlfNumber1 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_3_NotificationSMSTlfNumber1 = value; } } else { _userEvent_3_NotificationSMSTlfNumber1 = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_3_NotificationSMSTlfNumber2
         {
             get { lock (syncObj) { if (_userEvent_3_NotificationSMSTlfNumber2 == null) { _userEvent_3_NotificationSMSTlfNumber2 = String.Empty; } return _userEvent_3_NotificationSMSTlfNumber2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_3_NotificationSMSTlfNumber2 = value.Substring(0, 30); } else { _userEvent_3_NotificationSMSTlfNumber2 = value; } } else { _userEvent_3_NotificationSMSTlfNumber2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_3_NotificationSMSTlfNumber2 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_3_NotificationSMSTlfNumber2 = value; } } else { _userEvent_3_NotificationSMSTlfNumber2 = String.Empty; } } }
         }
 
 
@@ -1146,21 +1146,21 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_4_NotificationSMSTemplate == null) { _userEvent_4_NotificationSMSTemplate = String.Empty; } return _userEvent_4_NotificationSMSTemplate; } }
             // Same 200-character SMS template limit.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 200) { _userEvent_4_NotificationSMSTemplate = value.Substring(0, 200); } else { _userEvent_4_NotificationSMSTemplate = value; } } else { _userEvent_4_NotificationSMSTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.SmsTemplateColumnLength) { _userEvent_4_NotificationSMSTemplate = value.Substring(0, StringPropertiesLengthLimits.SmsTemplateColumnLength); } else { _userEvent_4_NotificationSMSTemplate = value; } } else { _userEvent_4_NotificationSMSTemplate = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_4_NotificationSMSTlfNumber1
         {
             get { lock (syncObj) { if (_userEvent_4_NotificationSMSTlfNumber1 == null) { _userEvent_4_NotificationSMSTlfNumber1 = String.Empty; } return _userEvent_4_NotificationSMSTlfNumber1; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_4_NotificationSMSTlfNumber1 = value.Substring(0, 30); } else { _userEvent_4_NotificationSMSTlfNumber1 = value; } } else { _userEvent_4_NotificationSMSTlfNumber1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_4_NotificationSMSTlfNumber1 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_4_NotificationSMSTlfNumber1 = value; } } else { _userEvent_4_NotificationSMSTlfNumber1 = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_4_NotificationSMSTlfNumber2
         {
             get { lock (syncObj) { if (_userEvent_4_NotificationSMSTlfNumber2 == null) { _userEvent_4_NotificationSMSTlfNumber2 = String.Empty; } return _userEvent_4_NotificationSMSTlfNumber2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_4_NotificationSMSTlfNumber2 = value.Substring(0, 30); } else { _userEvent_4_NotificationSMSTlfNumber2 = value; } } else { _userEvent_4_NotificationSMSTlfNumber2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_4_NotificationSMSTlfNumber2 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_4_NotificationSMSTlfNumber2 = value; } } else { _userEvent_4_NotificationSMSTlfNumber2 = String.Empty; } } }
         }
 
 
@@ -1177,21 +1177,21 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_5_NotificationSMSTemplate == null) { _userEvent_5_NotificationSMSTemplate = String.Empty; } return _userEvent_5_NotificationSMSTemplate; } }
             // Same 200-character SMS template limit.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 200) { _userEvent_5_NotificationSMSTemplate = value.Substring(0, 200); } else { _userEvent_5_NotificationSMSTemplate = value; } } else { _userEvent_5_NotificationSMSTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.SmsTemplateColumnLength) { _userEvent_5_NotificationSMSTemplate = value.Substring(0, StringPropertiesLengthLimits.SmsTemplateColumnLength); } else { _userEvent_5_NotificationSMSTemplate = value; } } else { _userEvent_5_NotificationSMSTemplate = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_5_NotificationSMSTlfNumber1
         {
             get { lock (syncObj) { if (_userEvent_5_NotificationSMSTlfNumber1 == null) { _userEvent_5_NotificationSMSTlfNumber1 = String.Empty; } return _userEvent_5_NotificationSMSTlfNumber1; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_5_NotificationSMSTlfNumber1 = value.Substring(0, 30); } else { _userEvent_5_NotificationSMSTlfNumber1 = value; } } else { _userEvent_5_NotificationSMSTlfNumber1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_5_NotificationSMSTlfNumber1 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_5_NotificationSMSTlfNumber1 = value; } } else { _userEvent_5_NotificationSMSTlfNumber1 = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_5_NotificationSMSTlfNumber2
         {
             get { lock (syncObj) { if (_userEvent_5_NotificationSMSTlfNumber2 == null) { _userEvent_5_NotificationSMSTlfNumber2 = String.Empty; } return _userEvent_5_NotificationSMSTlfNumber2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userEvent_5_NotificationSMSTlfNumber2 = value.Substring(0, 30); } else { _userEvent_5_NotificationSMSTlfNumber2 = value; } } else { _userEvent_5_NotificationSMSTlfNumber2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userEvent_5_NotificationSMSTlfNumber2 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userEvent_5_NotificationSMSTlfNumber2 = value; } } else { _userEvent_5_NotificationSMSTlfNumber2 = String.Empty; } } }
         }
 
 
@@ -1210,7 +1210,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_userAlarmNotificationEmailSubjectTemplate == null) { _userAlarmNotificationEmailSubjectTemplate = String.Empty; } return _userAlarmNotificationEmailSubjectTemplate; } }
             // E-mail subject templates are cut to their first 300 characters; null becomes an
             // empty string.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 300) { _userAlarmNotificationEmailSubjectTemplate = value.Substring(0, 300); } else { _userAlarmNotificationEmailSubjectTemplate = value; } } else { _userAlarmNotificationEmailSubjectTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength) { _userAlarmNotificationEmailSubjectTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength); } else { _userAlarmNotificationEmailSubjectTemplate = value; } } else { _userAlarmNotificationEmailSubjectTemplate = String.Empty; } } }
         }
 
 
@@ -1219,7 +1219,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_userAlarmNotificationEmailBodyTemplate == null) { _userAlarmNotificationEmailBodyTemplate = String.Empty; } return _userAlarmNotificationEmailBodyTemplate; } }
             // E-mail body templates are cut to their first 1000 characters; a cut can leave a
             // partial placeholder at the end.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 1000) { _userAlarmNotificationEmailBodyTemplate = value.Substring(0, 1000); } else { _userAlarmNotificationEmailBodyTemplate = value; } } else { _userAlarmNotificationEmailBodyTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailBodyTemplateColumnLength) { _userAlarmNotificationEmailBodyTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailBodyTemplateColumnLength); } else { _userAlarmNotificationEmailBodyTemplate = value; } } else { _userAlarmNotificationEmailBodyTemplate = String.Empty; } } }
         }
 
 
@@ -1228,14 +1228,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_userAlarmNotificationEmail1 == null) { _userAlarmNotificationEmail1 = String.Empty; } return _userAlarmNotificationEmail1; } }
             // E-mail addresses are cut to their first 100 characters; null becomes an empty
             // string.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userAlarmNotificationEmail1 = value.Substring(0, 100); } else { _userAlarmNotificationEmail1 = value; } } else { _userAlarmNotificationEmail1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userAlarmNotificationEmail1 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userAlarmNotificationEmail1 = value; } } else { _userAlarmNotificationEmail1 = String.Empty; } } }
         }
 
 
         public virtual string UserAlarmNotificationEmail2
         {
             get { lock (syncObj) { if (_userAlarmNotificationEmail2 == null) { _userAlarmNotificationEmail2 = String.Empty; } return _userAlarmNotificationEmail2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userAlarmNotificationEmail2 = value.Substring(0, 100); } else { _userAlarmNotificationEmail2 = value; } } else { _userAlarmNotificationEmail2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userAlarmNotificationEmail2 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userAlarmNotificationEmail2 = value; } } else { _userAlarmNotificationEmail2 = String.Empty; } } }
         }
 
 
@@ -1262,7 +1262,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_speedLimitNotificationEmailSubjectTemplate == null) { _speedLimitNotificationEmailSubjectTemplate = String.Empty; } return _speedLimitNotificationEmailSubjectTemplate; } }
             // Same 300-character subject limit as the other e-mail templates.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 300) { _speedLimitNotificationEmailSubjectTemplate = value.Substring(0, 300); } else { _speedLimitNotificationEmailSubjectTemplate = value; } } else { _speedLimitNotificationEmailSubjectTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength) { _speedLimitNotificationEmailSubjectTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength); } else { _speedLimitNotificationEmailSubjectTemplate = value; } } else { _speedLimitNotificationEmailSubjectTemplate = String.Empty; } } }
         }
 
 
@@ -1272,7 +1272,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_speedLimitNotificationEmailBodyTemplate == null) { _speedLimitNotificationEmailBodyTemplate = String.Empty; } return _speedLimitNotificationEmailBodyTemplate; } }
             // Same 1000-character body limit as the other e-mail templates.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 1000) { _speedLimitNotificationEmailBodyTemplate = value.Substring(0, 1000); } else { _speedLimitNotificationEmailBodyTemplate = value; } } else { _speedLimitNotificationEmailBodyTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailBodyTemplateColumnLength) { _speedLimitNotificationEmailBodyTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailBodyTemplateColumnLength); } else { _speedLimitNotificationEmailBodyTemplate = value; } } else { _speedLimitNotificationEmailBodyTemplate = String.Empty; } } }
         }
 
 
@@ -1280,14 +1280,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_speedLimitNotificationEmailAddress1 == null) { _speedLimitNotificationEmailAddress1 = String.Empty; } return _speedLimitNotificationEmailAddress1; } }
             // Same 100-character address limit as the other e-mail addresses.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _speedLimitNotificationEmailAddress1 = value.Substring(0, 100); } else { _speedLimitNotificationEmailAddress1 = value; } } else { _speedLimitNotificationEmailAddress1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _speedLimitNotificationEmailAddress1 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _speedLimitNotificationEmailAddress1 = value; } } else { _speedLimitNotificationEmailAddress1 = String.Empty; } } }
         }
 
 
         public virtual string SpeedLimitNotificationEmailAddress2
         {
             get { lock (syncObj) { if (_speedLimitNotificationEmailAddress2 == null) { _speedLimitNotificationEmailAddress2 = String.Empty; } return _speedLimitNotificationEmailAddress2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _speedLimitNotificationEmailAddress2 = value.Substring(0, 100); } else { _speedLimitNotificationEmailAddress2 = value; } } else { _speedLimitNotificationEmailAddress2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _speedLimitNotificationEmailAddress2 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _speedLimitNotificationEmailAddress2 = value; } } else { _speedLimitNotificationEmailAddress2 = String.Empty; } } }
         }
 
 
@@ -1304,7 +1304,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_3_NotificationEmailSubjectTemplate == null) { _userEvent_3_NotificationEmailSubjectTemplate = String.Empty; } return _userEvent_3_NotificationEmailSubjectTemplate; } }
             // Event 3 subject template, cut at 300 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 300) { _userEvent_3_NotificationEmailSubjectTemplate = value.Substring(0, 300); } else { _userEvent_3_NotificationEmailSubjectTemplate = value; } } else { _userEvent_3_NotificationEmailSubjectTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength) { _userEvent_3_NotificationEmailSubjectTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength); } else { _userEvent_3_NotificationEmailSubjectTemplate = value; } } else { _userEvent_3_NotificationEmailSubjectTemplate = String.Empty; } } }
         }
 
 
@@ -1312,21 +1312,21 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_3_NotificationEmailBodyTemplate == null) { _userEvent_3_NotificationEmailBodyTemplate = String.Empty; } return _userEvent_3_NotificationEmailBodyTemplate; } }
             // Event 3 body template, cut at 1000 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 1000) { _userEvent_3_NotificationEmailBodyTemplate = value.Substring(0, 1000); } else { _userEvent_3_NotificationEmailBodyTemplate = value; } } else { _userEvent_3_NotificationEmailBodyTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailBodyTemplateColumnLength) { _userEvent_3_NotificationEmailBodyTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailBodyTemplateColumnLength); } else { _userEvent_3_NotificationEmailBodyTemplate = value; } } else { _userEvent_3_NotificationEmailBodyTemplate = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_3_NotificationEmailAddress1
         {
             get { lock (syncObj) { if (_userEvent_3_NotificationEmailAddress1 == null) { _userEvent_3_NotificationEmailAddress1 = String.Empty; } return _userEvent_3_NotificationEmailAddress1; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userEvent_3_NotificationEmailAddress1 = value.Substring(0, 100); } else { _userEvent_3_NotificationEmailAddress1 = value; } } else { _userEvent_3_NotificationEmailAddress1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userEvent_3_NotificationEmailAddress1 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userEvent_3_NotificationEmailAddress1 = value; } } else { _userEvent_3_NotificationEmailAddress1 = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_3_NotificationEmailAddress2
         {
             get { lock (syncObj) { if (_userEvent_3_NotificationEmailAddress2 == null) { _userEvent_3_NotificationEmailAddress2 = String.Empty; } return _userEvent_3_NotificationEmailAddress2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userEvent_3_NotificationEmailAddress2 = value.Substring(0, 100); } else { _userEvent_3_NotificationEmailAddress2 = value; } } else { _userEvent_3_NotificationEmailAddress2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userEvent_3_NotificationEmailAddress2 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userEvent_3_NotificationEmailAddress2 = value; } } else { _userEvent_3_NotificationEmailAddress2 = String.Empty; } } }
         }
 
 
@@ -1343,7 +1343,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_4_NotificationEmailSubjectTemplate == null) { _userEvent_4_NotificationEmailSubjectTemplate = String.Empty; } return _userEvent_4_NotificationEmailSubjectTemplate; } }
             // Event 4 subject template, cut at 300 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 300) { _userEvent_4_NotificationEmailSubjectTemplate = value.Substring(0, 300); } else { _userEvent_4_NotificationEmailSubjectTemplate = value; } } else { _userEvent_4_NotificationEmailSubjectTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength) { _userEvent_4_NotificationEmailSubjectTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength); } else { _userEvent_4_NotificationEmailSubjectTemplate = value; } } else { _userEvent_4_NotificationEmailSubjectTemplate = String.Empty; } } }
         }
 
 
@@ -1351,21 +1351,21 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userEvent_4_NotificationEmailBodyTemplate == null) { _userEvent_4_NotificationEmailBodyTemplate = String.Empty; } return _userEvent_4_NotificationEmailBodyTemplate; } }
             // Event 4 body template, cut at 1000 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 1000) { _userEvent_4_NotificationEmailBodyTemplate = value.Substring(0, 1000); } else { _userEvent_4_NotificationEmailBodyTemplate = value; } } else { _userEvent_4_NotificationEmailBodyTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailBodyTemplateColumnLength) { _userEvent_4_NotificationEmailBodyTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailBodyTemplateColumnLength); } else { _userEvent_4_NotificationEmailBodyTemplate = value; } } else { _userEvent_4_NotificationEmailBodyTemplate = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_4_NotificationEmailAddress1
         {
             get { lock (syncObj) { if (_userEvent_4_NotificationEmailAddress1 == null) { _userEvent_4_NotificationEmailAddress1 = String.Empty; } return _userEvent_4_NotificationEmailAddress1; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userEvent_4_NotificationEmailAddress1 = value.Substring(0, 100); } else { _userEvent_4_NotificationEmailAddress1 = value; } } else { _userEvent_4_NotificationEmailAddress1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userEvent_4_NotificationEmailAddress1 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userEvent_4_NotificationEmailAddress1 = value; } } else { _userEvent_4_NotificationEmailAddress1 = String.Empty; } } }
         }
 
 
         public virtual string UserEvent_4_NotificationEmailAddress2
         {
             get { lock (syncObj) { if (_userEvent_4_NotificationEmailAddress2 == null) { _userEvent_4_NotificationEmailAddress2 = String.Empty; } return _userEvent_4_NotificationEmailAddress2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userEvent_4_NotificationEmailAddress2 = value.Substring(0, 100); } else { _userEvent_4_NotificationEmailAddress2 = value; } } else { _userEvent_4_NotificationEmailAddress2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userEvent_4_NotificationEmailAddress2 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userEvent_4_NotificationEmailAddress2 = value; } } else { _userEvent_4_NotificationEmailAddress2 = String.Empty; } } }
         }
 
 
@@ -1420,14 +1420,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
             get { lock (syncObj) { if (_userOutOfHomeCountrySMSTlfNumber1 == null) { _userOutOfHomeCountrySMSTlfNumber1 = String.Empty; } return _userOutOfHomeCountrySMSTlfNumber1; } }
             // Out-of-home-country numbers use the same 30-character limit as the other SMS
             // numbers.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userOutOfHomeCountrySMSTlfNumber1 = value.Substring(0, 30); } else { _userOutOfHomeCountrySMSTlfNumber1 = value; } } else { _userOutOfHomeCountrySMSTlfNumber1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userOutOfHomeCountrySMSTlfNumber1 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userOutOfHomeCountrySMSTlfNumber1 = value; } } else { _userOutOfHomeCountrySMSTlfNumber1 = String.Empty; } } }
         }
 
 
         public virtual string UserOutOfHomeCountrySMSTlfNumber2
         {
             get { lock (syncObj) { if (_userOutOfHomeCountrySMSTlfNumber2 == null) { _userOutOfHomeCountrySMSTlfNumber2 = String.Empty; } return _userOutOfHomeCountrySMSTlfNumber2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userOutOfHomeCountrySMSTlfNumber2 = value.Substring(0, 30); } else { _userOutOfHomeCountrySMSTlfNumber2 = value; } } else { _userOutOfHomeCountrySMSTlfNumber2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userOutOfHomeCountrySMSTlfNumber2 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userOutOfHomeCountrySMSTlfNumber2 = value; } } else { _userOutOfHomeCountrySMSTlfNumber2 = String.Empty; } } }
         }
 
 
@@ -1435,7 +1435,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_outOfHomeCountrySMSTemplate == null) { _outOfHomeCountrySMSTemplate = String.Empty; } return _outOfHomeCountrySMSTemplate; } }
             // Out-of-home-country SMS template, cut at 200 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 200) { _outOfHomeCountrySMSTemplate = value.Substring(0, 200); } else { _outOfHomeCountrySMSTemplate = value; } } else { _outOfHomeCountrySMSTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.SmsTemplateColumnLength) { _outOfHomeCountrySMSTemplate = value.Substring(0, StringPropertiesLengthLimits.SmsTemplateColumnLength); } else { _outOfHomeCountrySMSTemplate = value; } } else { _outOfHomeCountrySMSTemplate = String.Empty; } } }
         }
 
 
@@ -1452,14 +1452,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userOutOfHomeCountryEmail1 == null) { _userOutOfHomeCountryEmail1 = String.Empty; } return _userOutOfHomeCountryEmail1; } }
             // Out-of-home-country addresses are cut at 100 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userOutOfHomeCountryEmail1 = value.Substring(0, 100); } else { _userOutOfHomeCountryEmail1 = value; } } else { _userOutOfHomeCountryEmail1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userOutOfHomeCountryEmail1 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userOutOfHomeCountryEmail1 = value; } } else { _userOutOfHomeCountryEmail1 = String.Empty; } } }
         }
 
 
         public virtual string UserOutOfHomeCountryEmail2
         {
             get { lock (syncObj) { if (_userOutOfHomeCountryEmail2 == null) { _userOutOfHomeCountryEmail2 = String.Empty; } return _userOutOfHomeCountryEmail2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userOutOfHomeCountryEmail2 = value.Substring(0, 100); } else { _userOutOfHomeCountryEmail2 = value; } } else { _userOutOfHomeCountryEmail2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userOutOfHomeCountryEmail2 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userOutOfHomeCountryEmail2 = value; } } else { _userOutOfHomeCountryEmail2 = String.Empty; } } }
         }
 
 
@@ -1469,7 +1469,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_outOfHomeCountryEmailSubjectTemplate == null) { _outOfHomeCountryEmailSubjectTemplate = String.Empty; } return _outOfHomeCountryEmailSubjectTemplate; } }
             // Out-of-home-country subject template, cut at 300 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 300) { _outOfHomeCountryEmailSubjectTemplate = value.Substring(0, 300); } else { _outOfHomeCountryEmailSubjectTemplate = value; } } else { _outOfHomeCountryEmailSubjectTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength) { _outOfHomeCountryEmailSubjectTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength); } else { _outOfHomeCountryEmailSubjectTemplate = value; } } else { _outOfHomeCountryEmailSubjectTemplate = String.Empty; } } }
         }
 
 
@@ -1477,7 +1477,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_outOfHomeCountryEmailBodyTemplate == null) { _outOfHomeCountryEmailBodyTemplate = String.Empty; } return _outOfHomeCountryEmailBodyTemplate; } }
             // Out-of-home-country body template, cut at 1000 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 1000) { _outOfHomeCountryEmailBodyTemplate = value.Substring(0, 1000); } else { _outOfHomeCountryEmailBodyTemplate = value; } } else { _outOfHomeCountryEmailBodyTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailBodyTemplateColumnLength) { _outOfHomeCountryEmailBodyTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailBodyTemplateColumnLength); } else { _outOfHomeCountryEmailBodyTemplate = value; } } else { _outOfHomeCountryEmailBodyTemplate = String.Empty; } } }
         }
 
 
@@ -1492,14 +1492,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userNotificationNoDriverIdSMSTlfNumber1 == null) { _userNotificationNoDriverIdSMSTlfNumber1 = String.Empty; } return _userNotificationNoDriverIdSMSTlfNumber1; } }
             // No-driver-card numbers use the same 30-character limit.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userNotificationNoDriverIdSMSTlfNumber1 = value.Substring(0, 30); } else { _userNotificationNoDriverIdSMSTlfNumber1 = value; } } else { _userNotificationNoDriverIdSMSTlfNumber1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userNotificationNoDriverIdSMSTlfNumber1 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userNotificationNoDriverIdSMSTlfNumber1 = value; } } else { _userNotificationNoDriverIdSMSTlfNumber1 = String.Empty; } } }
         }
 
 
         public virtual string UserNotificationNoDriverIdSMSTlfNumber2
         {
             get { lock (syncObj) { if (_userNotificationNoDriverIdSMSTlfNumber2 == null) { _userNotificationNoDriverIdSMSTlfNumber2 = String.Empty; } return _userNotificationNoDriverIdSMSTlfNumber2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 30) { _userNotificationNoDriverIdSMSTlfNumber2 = value.Substring(0, 30); } else { _userNotificationNoDriverIdSMSTlfNumber2 = value; } } else { _userNotificationNoDriverIdSMSTlfNumber2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.TlfNumColumnLength) { _userNotificationNoDriverIdSMSTlfNumber2 = value.Substring(0, StringPropertiesLengthLimits.TlfNumColumnLength); } else { _userNotificationNoDriverIdSMSTlfNumber2 = value; } } else { _userNotificationNoDriverIdSMSTlfNumber2 = String.Empty; } } }
         }
 
 
@@ -1507,7 +1507,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_notificationNoDriverIdSMSTemplate == null) { _notificationNoDriverIdSMSTemplate = String.Empty; } return _notificationNoDriverIdSMSTemplate; } }
             // No-driver-card SMS template, cut at 200 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 200) { _notificationNoDriverIdSMSTemplate = value.Substring(0, 200); } else { _notificationNoDriverIdSMSTemplate = value; } } else { _notificationNoDriverIdSMSTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.SmsTemplateColumnLength) { _notificationNoDriverIdSMSTemplate = value.Substring(0, StringPropertiesLengthLimits.SmsTemplateColumnLength); } else { _notificationNoDriverIdSMSTemplate = value; } } else { _notificationNoDriverIdSMSTemplate = String.Empty; } } }
         }
 
 
@@ -1524,14 +1524,14 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_userNotificationNoDriverIdEmail1 == null) { _userNotificationNoDriverIdEmail1 = String.Empty; } return _userNotificationNoDriverIdEmail1; } }
             // No-driver-card addresses are cut at 100 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userNotificationNoDriverIdEmail1 = value.Substring(0, 100); } else { _userNotificationNoDriverIdEmail1 = value; } } else { _userNotificationNoDriverIdEmail1 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userNotificationNoDriverIdEmail1 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userNotificationNoDriverIdEmail1 = value; } } else { _userNotificationNoDriverIdEmail1 = String.Empty; } } }
         }
 
 
         public virtual string UserNotificationNoDriverIdEmail2
         {
             get { lock (syncObj) { if (_userNotificationNoDriverIdEmail2 == null) { _userNotificationNoDriverIdEmail2 = String.Empty; } return _userNotificationNoDriverIdEmail2; } }
-            set { lock (syncObj) { if (value != null) { if (value.Length > 100) { _userNotificationNoDriverIdEmail2 = value.Substring(0, 100); } else { _userNotificationNoDriverIdEmail2 = value; } } else { _userNotificationNoDriverIdEmail2 = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength) { _userNotificationNoDriverIdEmail2 = value.Substring(0, StringPropertiesLengthLimits.EMailAddressColumnLength); } else { _userNotificationNoDriverIdEmail2 = value; } } else { _userNotificationNoDriverIdEmail2 = String.Empty; } } }
         }
 
 
@@ -1539,7 +1539,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_notificationNoDriverIdEmailSubjectTemplate == null) { _notificationNoDriverIdEmailSubjectTemplate = String.Empty; } return _notificationNoDriverIdEmailSubjectTemplate; } }
             // No-driver-card subject template, cut at 300 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 300) { _notificationNoDriverIdEmailSubjectTemplate = value.Substring(0, 300); } else { _notificationNoDriverIdEmailSubjectTemplate = value; } } else { _notificationNoDriverIdEmailSubjectTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength) { _notificationNoDriverIdEmailSubjectTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailSubjectTemplateColumnLength); } else { _notificationNoDriverIdEmailSubjectTemplate = value; } } else { _notificationNoDriverIdEmailSubjectTemplate = String.Empty; } } }
         }
 
 
@@ -1549,7 +1549,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         {
             get { lock (syncObj) { if (_notificationNoDriverIdEmailBodyTemplate == null) { _notificationNoDriverIdEmailBodyTemplate = String.Empty; } return _notificationNoDriverIdEmailBodyTemplate; } }
             // No-driver-card body template, cut at 1000 characters.
-            set { lock (syncObj) { if (value != null) { if (value.Length > 1000) { _notificationNoDriverIdEmailBodyTemplate = value.Substring(0, 1000); } else { _notificationNoDriverIdEmailBodyTemplate = value; } } else { _notificationNoDriverIdEmailBodyTemplate = String.Empty; } } }
+            set { lock (syncObj) { if (value != null) { if (value.Length > StringPropertiesLengthLimits.EmailBodyTemplateColumnLength) { _notificationNoDriverIdEmailBodyTemplate = value.Substring(0, StringPropertiesLengthLimits.EmailBodyTemplateColumnLength); } else { _notificationNoDriverIdEmailBodyTemplate = value; } } else { _notificationNoDriverIdEmailBodyTemplate = String.Empty; } } }
         }
 
 
