@@ -169,8 +169,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         /// </summary>
         public event Action OnViewCloseRequested
         {
-            add { ch += value; }
-            remove { ch -= value; }
+            add { viewCloseRequested += value; }
+            remove { viewCloseRequested -= value; }
         }
 
         /// <summary>
@@ -192,15 +192,15 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         void ViewCloseRequest(Object extParam)
         {
             // Does nothing when no one subscribed to close requests.
-            if (ch != null)
-                ch();
+            if (viewCloseRequested != null)
+                viewCloseRequested();
         }
         bool CanViewCloseRequest(Object extParam)
         {
             return true;
         }
         #endregion
-        private Action ch;
+        private Action viewCloseRequested;
 
         /// <summary>
         /// Закрытие представления

@@ -470,7 +470,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 		#region Interface IDeviceDetailInMapViewModel<IDeviceDetailInMapViewUniversal>
 
         /// <summary>
-        /// A lock-free add. It reads cm, builds the combined delegate and swaps it in only if cm is
+        /// A lock-free add. It reads the field, builds the combined delegate and swaps it in only if the field is
         /// still the value read. Otherwise it retries, so two concurrent subscriptions cannot
         /// overwrite each other.
         /// </summary>
@@ -478,33 +478,33 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         {
             add
             {
-                Action lHandler = cm;
+                Action lHandler = viewCloseRequested;
                 Action lHandler2;
 
                 do
                 {
                     lHandler2 = lHandler;
                     Action lHandler3 = (Action)Delegate.Combine(lHandler2, value);
-                    lHandler = Interlocked.CompareExchange(ref cm, lHandler3, lHandler2);
+                    lHandler = Interlocked.CompareExchange(ref viewCloseRequested, lHandler3, lHandler2);
                 }
                 while (lHandler != lHandler2);
             }
             // The same compare-and-swap retry as add, but removing the handler.
             remove
             {
-                Action lHandler = cm;
+                Action lHandler = viewCloseRequested;
                 Action lHandler2;
                 do
                 {
                     lHandler2 = lHandler;
                     Action lHandler3 = (Action)Delegate.Remove(lHandler2, value);
-                    lHandler = Interlocked.CompareExchange(ref cm, lHandler3, lHandler2);
+                    lHandler = Interlocked.CompareExchange(ref viewCloseRequested, lHandler3, lHandler2);
                 }
                 while (lHandler != lHandler2);
             }
         }
         
-        private Action cm;
+        private Action viewCloseRequested;
 
 		// IViewModel --------
 		/// <summary>
@@ -514,10 +514,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         {
             // The handler is read once into a local before the null check, so a concurrent
             // unsubscribe between the check and the read does not leave a null to compare.
-            Action lCm = cm;
-            if (lCm != null)
+            Action handler = viewCloseRequested;
+            if (handler != null)
             {
-                cm();
+                viewCloseRequested();
             }
         }
         

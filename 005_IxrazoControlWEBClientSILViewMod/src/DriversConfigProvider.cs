@@ -218,13 +218,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             }
         }
 
-        private Action cn;
+        private Action driversUpdated;
         public event Action DriversUpdated
         {
             // The lock-free add and remove retry until no other thread has replaced the delegate
             // in between.
-            add { Action wn, wt; do { wt = cn; wn = (Action)Delegate.Combine(wt, value); } while (Interlocked.CompareExchange(ref cn, wn, wt) != wt); }
-            remove { Action wn, wt; do { wt = cn; wn = (Action)Delegate.Remove(wt, value); } while (Interlocked.CompareExchange(ref cn, wn, wt) != wt); }
+            add { Action newHandlers, oldHandlers; do { oldHandlers = driversUpdated; newHandlers = (Action)Delegate.Combine(oldHandlers, value); } while (Interlocked.CompareExchange(ref driversUpdated, newHandlers, oldHandlers) != oldHandlers); }
+            remove { Action newHandlers, oldHandlers; do { oldHandlers = driversUpdated; newHandlers = (Action)Delegate.Remove(oldHandlers, value); } while (Interlocked.CompareExchange(ref driversUpdated, newHandlers, oldHandlers) != oldHandlers); }
         }
         private void CallDriversUpdated()
         {
@@ -232,10 +232,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             {
                 // Copying the delegate to a local first means a handler removed concurrently
                 // cannot leave it null between the check and the call.
-                var wn = cn;
-                if (wn != null)
+                var handlers = driversUpdated;
+                if (handlers != null)
                 {
-                    wn();
+                    handlers();
                 }
             }
             catch (Exception x)

@@ -224,9 +224,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             try
             {
                 // The callback runs only when one is set, and it is always passed null.
-                if (he != null)
+                if (beforeLogin != null)
                 {
-                    he(null);
+                    beforeLogin(null);
                 }
             }
             catch (Exception exception)

@@ -16,7 +16,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
     {
         #region Properties
 
-        Action<object> he;
+        Action<object> beforeLogin;
 
         /// <summary>
         /// Subscription to BeforeLogin, which LoginAsync signals through CheckAndCallBeforeLogin
@@ -30,7 +30,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 // Take a snapshot of the current invocation list. Delegates are immutable, so this
                 // snapshot cannot change under us. Only the field itself can be replaced by
                 // another thread.
-                Action<object> handler = this.he;
+                Action<object> handler = this.beforeLogin;
                 Action<object> comparand;
                 do
                 {
@@ -43,13 +43,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     // CompareExchange returns whatever it found, so a mismatch means another
                     // thread changed the list in between. The loop then retries on top of that
                     // newer list instead of silently dropping its change.
-                    handler = System.Threading.Interlocked.CompareExchange<Action<object>>(ref this.he, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<Action<object>>(ref this.beforeLogin, value2, comparand);
                 }
                 while (handler != comparand);
             }
             remove
             {
-                Action<object> handler = this.he;
+                Action<object> handler = this.beforeLogin;
                 Action<object> comparand;
                 do
                 {
@@ -57,7 +57,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     // Delegate.Remove drops the last occurrence of the handler. If the handler was
                     // never added, the list comes back unchanged and the loop ends after one pass.
                     Action<object> value2 = (Action<object>)Delegate.Remove(comparand, value);
-                    handler = System.Threading.Interlocked.CompareExchange<Action<object>>(ref this.he, value2, comparand);
+                    handler = System.Threading.Interlocked.CompareExchange<Action<object>>(ref this.beforeLogin, value2, comparand);
                 }
                 while (handler != comparand);
             }
