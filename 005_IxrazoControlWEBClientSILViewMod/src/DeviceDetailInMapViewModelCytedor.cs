@@ -212,15 +212,15 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 lock (syncObj)
                 {
                     // Created once on first access and reused afterwards.
-                    if (_openRidesBookCommand == null)
-                        _openRidesBookCommand = new RelayCommand(ViewCloseRequest, CanViewCloseRequest);
+                    if (_viewCloseRequestCommand == null)
+                        _viewCloseRequestCommand = new RelayCommand(ViewCloseRequest, CanViewCloseRequest);
 
-                    return _openRidesBookCommand;
+                    return _viewCloseRequestCommand;
                 }
             }
         }
 
-        private RelayCommand _openRidesBookCommand;
+        private RelayCommand _viewCloseRequestCommand;
 
         public String RegNo
         {

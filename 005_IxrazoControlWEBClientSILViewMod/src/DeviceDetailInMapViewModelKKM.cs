@@ -26,7 +26,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
         private Nullable<Int64>                                 assignedDriverID;
 
         public event Action OnViewCloseRequested;
-        private RelayCommand _openRidesBookCommand;
+        private RelayCommand _viewCloseRequestCommand;
 
 
         /// <summary>
@@ -212,8 +212,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
         public  RelayCommand  ViewCloseRequestCommand {
             // Lazily creates the close command under syncObj, so concurrent first reads still
             // share a single RelayCommand instance. The command always can execute.
-            get { lock (syncObj) if (_openRidesBookCommand == null) _openRidesBookCommand = new RelayCommand(ViewCloseRequest, CanViewCloseRequest);
-                  return _openRidesBookCommand;  }
+            get { lock (syncObj) if (_viewCloseRequestCommand == null) _viewCloseRequestCommand = new RelayCommand(ViewCloseRequest, CanViewCloseRequest);
+                  return _viewCloseRequestCommand;  }
         }
 
 

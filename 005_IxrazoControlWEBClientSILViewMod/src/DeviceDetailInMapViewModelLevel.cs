@@ -332,7 +332,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
         #region Commands
 
-        RelayCommand _openRidesBookCommand;
+        RelayCommand _viewCloseRequestCommand;
 
         /// <summary>
         /// Created once on first access and then reused, so bindings keep the same instance.
@@ -343,9 +343,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             {
                 lock (syncObj)
                 {
-                    if (_openRidesBookCommand == null)
-                        _openRidesBookCommand = new RelayCommand(ViewCloseRequest, CanViewCloseRequest);
-                    return _openRidesBookCommand;
+                    if (_viewCloseRequestCommand == null)
+                        _viewCloseRequestCommand = new RelayCommand(ViewCloseRequest, CanViewCloseRequest);
+                    return _viewCloseRequestCommand;
                 }
             }
         }

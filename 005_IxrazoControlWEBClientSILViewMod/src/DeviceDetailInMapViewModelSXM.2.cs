@@ -10,7 +10,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 {
     public partial class DeviceDetailInMapViewModelSXM
     {
-        private RelayCommand _openRidesBookCommand;
+        private RelayCommand _viewCloseRequestCommand;
         private readonly object syncObj = new object();
 
         private string _regNo;
@@ -78,12 +78,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 // called from more than one thread, so every binding shares the same command.
                 lock (syncObj)
                 {
-                    if (_openRidesBookCommand == null)
+                    if (_viewCloseRequestCommand == null)
                     {
-                        _openRidesBookCommand = new RelayCommand(ViewCloseRequest, CanViewCloseRequest);
+                        _viewCloseRequestCommand = new RelayCommand(ViewCloseRequest, CanViewCloseRequest);
                     }
 
-                    return _openRidesBookCommand;
+                    return _viewCloseRequestCommand;
                 }
             }
         }

@@ -543,13 +543,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             {
                 lock(syncObj)
                 {
-                    if (_openRidesBookCommand == null)
-                        _openRidesBookCommand = new RelayCommand(ViewCloseRequest, CanViewCloseRequest);
-                    return (_openRidesBookCommand);
+                    if (_viewCloseRequestCommand == null)
+                        _viewCloseRequestCommand = new RelayCommand(ViewCloseRequest, CanViewCloseRequest);
+                    return (_viewCloseRequestCommand);
                 }
             }
         }
-        private RelayCommand _openRidesBookCommand;
+        private RelayCommand _viewCloseRequestCommand;
         // ViewModelBase --------
 		private object syncObj = new object();
 		#endregion Interface IDeviceDetailInMapViewModel<IDeviceDetailInMapViewUniversal> members
