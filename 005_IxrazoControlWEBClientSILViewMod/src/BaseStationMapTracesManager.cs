@@ -186,9 +186,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                 // Get track manager
                 OneTrackManager manager;
-                // The cast to Guid throws if DeviceID is null. A device that was never added, or
-                // has been removed, is ignored.
-                if (trackManagers.TryGetValue((Guid)extDevice.DeviceID, out manager) && manager != null)
+                // A device that was never added, or has been removed, is ignored.
+                if (trackManagers.TryGetValue(extDevice.DeviceID, out manager) && manager != null)
                 {
                     if (extDevice.ShowTraceInMap == true)
                     {

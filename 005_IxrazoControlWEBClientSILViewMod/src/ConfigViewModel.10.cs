@@ -120,7 +120,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             var wu = clientServices.Server.CurrentUser;
             if (wu != null)
             {
-                if (!((User) wu).Permisions.Contains(UserPermision.EDIT_ROUTE))
+                if (!wu.Permisions.Contains(UserPermision.EDIT_ROUTE))
                 {
                     return false;
                 }
@@ -158,7 +158,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             var wu = clientServices.Server.CurrentUser;
             if (wu != null)
             {
-                if (!((User) wu).Permisions.Contains(UserPermision.EDIT_ROUTE))
+                if (!wu.Permisions.Contains(UserPermision.EDIT_ROUTE))
                 {
                     return false;
                 }

@@ -113,7 +113,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 						// The closed handler is a weak event, so the shared edit view model does
 						// not keep this view model alive.
 						vm.OnViewClosed += this.editWebUserFinishedWeakEvent.Event;
-						((ISilverlightChildWindowView)vm.View).Show();
+						vm.View.Show();
 					}
 					else
 					{
@@ -188,7 +188,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 					// than edit one.
 					vm.User = null;
 					vm.OnViewClosed += this.addWebUserFinishedWeakEvent.Event;
-					((ISilverlightChildWindowView)vm.View).Show();
+					vm.View.Show();
 				}
 			}
 			catch (Exception ex)
@@ -427,7 +427,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 					IChangePasswordViewModel vm = clientGuiServices.ChangePasswordViewModel;
 					vm.ViewCaption = Resources.Catalog.Caption_ChangePassword;
 					vm.OnViewClosed += this.editPasswordForChangeFinishedWeakEvent.Event;
-					((ISilverlightChildWindowView)vm.View).Show();
+					vm.View.Show();
 				}
 			}
 			catch (Exception ex)
@@ -455,7 +455,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 					// closes.
 					vm.UserName = SelectedSubordinateUserInfo.Name;    
 					vm.OnViewClosed += this.editPasswordForSetFinishedWeakEvent.Event;
-					((ISilverlightChildWindowView)vm.View).Show();
+					vm.View.Show();
 				}
 			}
 			catch (Exception ex)
@@ -491,7 +491,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 					vm.ViewCaption = Resources.Catalog.Caption_AddDriver;
 					vm.Driver = null;
 					vm.OnViewClosed += this.addDriverFinishedWeakEvent.Event;
-					((ISilverlightChildWindowView)vm.View).Show();
+					vm.View.Show();
 				}
 			}
 			catch (Exception ex)
@@ -529,7 +529,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 						vm.ViewCaption = Resources.Catalog.Caption_EditDriver;
 						vm.Driver = editableDriver;
 						vm.OnViewClosed += this.editDriverFinishedWeakEvent.Event;
-						((ISilverlightChildWindowView)vm.View).Show();
+						vm.View.Show();
 					}
 					else
 					{
@@ -600,7 +600,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     // A null Appointment makes the edit view model create a new appointment.
                     vm.Appointment = null;
                     vm.OnViewClosed += this.addReportedAppointmentFinishedWeakEvent.Event;
-                    ((ISilverlightChildWindowView)vm.View).Show();
+                    vm.View.Show();
                 }
             }
             catch (Exception ex)

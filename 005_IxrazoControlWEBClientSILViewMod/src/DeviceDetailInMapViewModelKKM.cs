@@ -85,7 +85,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
         {
             // The device type comes from the view rather than from the last device update. This
             // means it is available before UpdateByDevice has run.
-            get { return ((IDeviceDetailInMapView)this.View).DeviceType; }
+            get { return this.View.DeviceType; }
         }
 
         /// <summary>
@@ -96,10 +96,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
         {
             var device = extDevice as KKMWatchedDevice;
 
-            // The cast to BusinessObjectBase makes this a reference comparison with null, so any
-            // overloaded == on the derived type is bypassed. A WatchedDevice of any other kind is
-            // rejected here, before any field of the panel is changed.
-            if ((BusinessObjectBase)device == null) throw new ArgumentException("extDevice isn`t KKMWatchedDevice");
+            // A WatchedDevice of any other kind is rejected here, before any field of the panel is
+            // changed.
+            if (device == null) throw new ArgumentException("extDevice isn`t KKMWatchedDevice");
 
             this.DeviceId              = extDevice.ID;
 
@@ -165,9 +164,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
 
         public void UpdateByDeviceExtendedConfig(WatchedDeviceExtendedConfig extDeviceExtendeConfig)
         {
-            // Same reference-null test as in UpdateByDevice. A null config resets both the picture
+            // Same null test as in UpdateByDevice. A null config resets both the picture
             // and the assigned driver rather than leaving stale values from a previous device.
-            if ((BusinessObjectBase)extDeviceExtendeConfig != null)
+            if (extDeviceExtendeConfig != null)
             {
                 // A bad or unreadable image blob must not stop the assigned driver from being
                 // picked up below. The failure is logged, the picture is cleared, and the method

@@ -526,7 +526,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                                             }
                                         }
 
-                                        ((ISilverlightChildWindowView)vm.View).Show();
+                                        vm.View.Show();
                                     }
                                     else
                                     {

@@ -29,7 +29,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
       {
       if (extHighlightedDevice != null)
         {
-        HighlightedDeviceInfoBoxPosition = new Location(Conversion.MsToStDecimal(extHighlightedDevice.MousePositionInMapView.LatitudeMS), Conversion.MsToStDecimal(extHighlightedDevice.MousePositionInMapView.LongitudeMS), Conversion.MsToStDecimal((int)extHighlightedDevice.MousePositionInMapView.HeightM));
+        HighlightedDeviceInfoBoxPosition = new Location(Conversion.MsToStDecimal(extHighlightedDevice.MousePositionInMapView.LatitudeMS), Conversion.MsToStDecimal(extHighlightedDevice.MousePositionInMapView.LongitudeMS), Conversion.MsToStDecimal(extHighlightedDevice.MousePositionInMapView.HeightM));
         // The origin must be computed before the offset switch below, because the Universal and
         // LogPlayer branch reads HighlightedDeviceInfoBoxPositionOrigin.
         HighlightedDeviceInfoBoxPositionOrigin = MapUtils.GetInfoboxPositionOrigin(extHighlightedDevice.MousePositionInMapViewPx, extHighlightedDevice.MapWidthPx, extHighlightedDevice.MapHeightPx, 3.0, 2.0);

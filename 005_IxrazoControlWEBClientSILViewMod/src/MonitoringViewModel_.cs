@@ -31,9 +31,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             get
             {
                 var user = clientServices.Server.CurrentUser;
-                // CurrentUser is cast to User to read the permissions. Without a user no position
-                // request is allowed.
-                if (user != null && ((User)user).Permisions.Contains(UserPermision.DevicePositionRequest))
+                // Without a user no position request is allowed.
+                if (user != null && user.Permisions.Contains(UserPermision.DevicePositionRequest))
                 {
                     return true;
                 }
@@ -198,11 +197,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 var user = clientServices.Server.CurrentUser;
                 if (user != null)
                 {
-                    if (((User)user).Permisions.Contains(UserPermision.MonitoringMapByRideTraceShow))
+                    if (user.Permisions.Contains(UserPermision.MonitoringMapByRideTraceShow))
                     {
                         return true;
                     }
-                    if (((User)user).Permisions.Contains(UserPermision.MonitoringMapByBaseStationTraceShow))
+                    if (user.Permisions.Contains(UserPermision.MonitoringMapByBaseStationTraceShow))
                     {
                         return true;
                     }
@@ -218,7 +217,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 var user = clientServices.Server.CurrentUser;
                 if (user != null)
                 {
-                    if (((User)user).Permisions.Contains(UserPermision.MonitoringMapDeviceShow))
+                    if (user.Permisions.Contains(UserPermision.MonitoringMapDeviceShow))
                     {
                         return true;
                     }
@@ -402,7 +401,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             get
             {
                 if ((clientServices.Server.CurrentUser == null) ||
-                    (!((User)clientServices.Server.CurrentUser).Permisions.Contains(UserPermision.FirstLevelUsersForDeviceShow)))
+                    (!clientServices.Server.CurrentUser.Permisions.Contains(UserPermision.FirstLevelUsersForDeviceShow)))
                 {
                     return false;
                 }
@@ -464,7 +463,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             {
                 var currentUser = clientServices.Server.CurrentUser;
                 if ((currentUser == null) ||
-                    (!((User)currentUser).Permisions.Contains(UserPermision.MonitoringMapGuardedRouteShow)))
+                    (!currentUser.Permisions.Contains(UserPermision.MonitoringMapGuardedRouteShow)))
                 {
                     return false;
                 }
@@ -522,7 +521,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             {
                 var currentUser = clientServices.Server.CurrentUser;
                 if ((currentUser == null) ||
-                    (!((User)currentUser).Permisions.Contains(UserPermision.MonitoringMapGuardedRouteShow)))
+                    (!currentUser.Permisions.Contains(UserPermision.MonitoringMapGuardedRouteShow)))
                 {
                     return false;
                 }
@@ -627,7 +626,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 var user = clientServices.Server.CurrentUser;
                 if (user != null)
                 {
-                    if (((User)user).Permisions.Contains(UserPermision.MonitoringMapDeviceSettingsChange))
+                    if (user.Permisions.Contains(UserPermision.MonitoringMapDeviceSettingsChange))
                     {
                         return true;
                     }
@@ -691,11 +690,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                 // Trace mode follows the same permission precedence as the trace column: by ride
                 // wins over by base station, and without either permission traces are off.
-                if (((User)webUser).Permisions.Contains(UserPermision.MonitoringMapByRideTraceShow))
+                if (webUser.Permisions.Contains(UserPermision.MonitoringMapByRideTraceShow))
                 {
                     MapTracesMode = MonitoringMapTraceModes.BY_RIDE;
                 }
-                else if (((User)webUser).Permisions.Contains(UserPermision.MonitoringMapByBaseStationTraceShow))
+                else if (webUser.Permisions.Contains(UserPermision.MonitoringMapByBaseStationTraceShow))
                 {
                     MapTracesMode = MonitoringMapTraceModes.BY_BASE_STATION;
                 }
@@ -808,7 +807,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             if (extDevice != null)
             {
                 var user = clientServices.Server.CurrentUser;
-                if (user != null && ((User)user).Permisions.Contains(UserPermision.MonitoringMapDeviceShow))
+                if (user != null && user.Permisions.Contains(UserPermision.MonitoringMapDeviceShow))
                 {
                     var device = clientServices.GetDevice(extDevice.DeviceID);
                     if (device != null)

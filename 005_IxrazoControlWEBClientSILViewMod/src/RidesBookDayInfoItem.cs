@@ -32,8 +32,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
             : base(extUIDispatcher) {
             BeginPlace = extDay.BeginPlace;
             BeginTime = extDay.BeginTime;
-            // The ID is read through BusinessObjectBase, the type that declares it.
-            DayID = ((BusinessObjectBase)extDay).ID;
+            DayID = extDay.ID;
             EndPlace = extDay.EndPlace;
             EndTime = extDay.EndTime;
             FuelConsumptionAverageL100km = extDay.FuelConsumptionAverageL100km;
@@ -92,10 +91,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
                     // The VW conversion takes only the raw reading and ignores
                     // extFuelTankVolumeML. This path does not depend on the tank volume being set.
                     case CAN_FuelTankLevelUnits.CAN_VW_FuelTankLevelToL:
-                        if (extDay.BeginCAN_FuelTankLevel != null) BeginCAN_FuelTankLevelL = (float)Conversion.CAN_VW_FuelTankLevelToL((byte)extDay.BeginCAN_FuelTankLevel);
+                        if (extDay.BeginCAN_FuelTankLevel != null) BeginCAN_FuelTankLevelL = Conversion.CAN_VW_FuelTankLevelToL((byte)extDay.BeginCAN_FuelTankLevel);
                         else
                             BeginCAN_FuelTankLevelL = null;
-                        if (extDay.EndCAN_FuelTankLevel != null) EndCAN_FuelTankLevelL = (float)Conversion.CAN_VW_FuelTankLevelToL((byte)extDay.EndCAN_FuelTankLevel);
+                        if (extDay.EndCAN_FuelTankLevel != null) EndCAN_FuelTankLevelL = Conversion.CAN_VW_FuelTankLevelToL((byte)extDay.EndCAN_FuelTankLevel);
                         else
                             EndCAN_FuelTankLevelL = null;
                         break;
@@ -490,7 +489,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
                 // A zero or negative duration gives 0 instead of a division by zero or a negative
                 // rate. For example, 12 L over 1.5 h gives 8 L/h.
                 if (TimeLength.TotalHours > 0) return (float)(FuelConsumptionTotalL / TimeLength.TotalHours);
-                return (float)0;
+                return 0;
             }
         }
 
@@ -499,7 +498,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
                 // This divides the gallon total by hours, so it tracks the litre rate through the
                 // same TimeLength guard.
                 if (TimeLength.TotalHours > 0) return (float)(FuelConsumptionTotalGal / TimeLength.TotalHours);
-                return (float)0;
+                return 0;
             }
         }
 

@@ -134,7 +134,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     // may close while the import is still being handled.
                     extResult.OnViewClosed += paymentCardsManagementViewClosed_ImportPaymentCardsData_WeakEvent.Event;
                                                             // show asynchronously
-                    (extResult.View as ISilverlightChildWindowView).Show();
+                    extResult.View.Show();
                 }
                 catch (Exception ex)
                 {
@@ -282,7 +282,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             {
                 IPaymentCardsManagementViewModel extVm = clientGuiServices.PaymentCardsManagementViewModel;
                   // show asynchronously
-                (extVm.View as ISilverlightChildWindowView).Show();
+                extVm.View.Show();
             }
         }
         private bool CanPaymentCardsManagement(object extParam)

@@ -47,7 +47,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
         private void CloseOk(object extParam) {
             if (this.CanCloseOk(extParam)) {
                 this.dialogResult = System.Windows.MessageBoxResult.OK;
-                ((Ixrazo.Utils.Silverlight.Interface.ISilverlightChildWindowView)(this.View)).Close();
+                this.View.Close();
             }
         }
         
@@ -72,7 +72,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
         private void CloseCancel(object extParam) {
             if (this.CanCloseCancel(extParam)) {
                 this.dialogResult = System.Windows.MessageBoxResult.Cancel;
-                ((Ixrazo.Utils.Silverlight.Interface.ISilverlightChildWindowView)(this.View)).Close();
+                this.View.Close();
             }
         }
         
@@ -98,7 +98,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
             base.OnDispose(extDisposing);
             if ((this.alreadyDisposed == false)) {
                 this.alreadyDisposed = true;
-                ((Ixrazo.Utils.Silverlight.Interface.ISilverlightChildWindowView)(this.View)).Closed -= new System.EventHandler(this.viewClosedCallbackWeakEventHandler.EventHandler);
+                this.View.Closed -= new System.EventHandler(this.viewClosedCallbackWeakEventHandler.EventHandler);
             }
         }
 
@@ -117,7 +117,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel {
             // this view model alive.
             this.viewClosedCallbackReference = new System.EventHandler<System.EventArgs>(this.viewClosedCallback);
             this.viewClosedCallbackWeakEventHandler = new Ixrazo.Utils.Silverlight.WeakReferenceEventHandler<System.EventArgs>(this.viewClosedCallbackReference);
-            ((Ixrazo.Utils.Silverlight.Interface.ISilverlightChildWindowView)(this.View)).Closed += new System.EventHandler(this.viewClosedCallbackWeakEventHandler.EventHandler);
+            this.View.Closed += new System.EventHandler(this.viewClosedCallbackWeakEventHandler.EventHandler);
         }
         
         /// <summary>

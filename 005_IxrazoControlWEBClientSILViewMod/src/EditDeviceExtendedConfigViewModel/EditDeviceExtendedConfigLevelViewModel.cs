@@ -119,7 +119,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.EditDeviceExtendedConfigViewMod
 		public override WatchedDeviceExtendedConfig CreateExtendedConfig()
 		{
 			// Overridden so the base always gets a level config bound to the current DeviceID.
-			return (WatchedDeviceExtendedConfig)(new LevelWatchedDeviceExtendedConfig(this.DeviceID));
+			return new LevelWatchedDeviceExtendedConfig(this.DeviceID);
 		}
 
 		//

@@ -119,7 +119,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.EditDeviceExtendedConfigViewMod
 		public override WatchedDeviceExtendedConfig CreateExtendedConfig()
 		{
 			// Overridden so the base always gets an SXM config bound to the current DeviceID.
-			return (WatchedDeviceExtendedConfig)(new SXMWatchedDeviceExtendedConfig(this.DeviceID));
+			return new SXMWatchedDeviceExtendedConfig(this.DeviceID);
 		}
 
 		//
