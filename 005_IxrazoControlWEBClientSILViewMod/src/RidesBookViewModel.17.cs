@@ -214,15 +214,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         {
           if (extReceiptsRegister_FuelConsumptionAverageL100km != null)
           {
-            var x1 = extReceiptsRegister_FuelConsumptionAverageL100km;
-            var x2 = extEconomyFuelConsumptionLimit1_L100km;
-            // A lifted comparison with null yields false, so the extra null test only repeats what
-            // the enclosing check already guarantees.
-            if (x1 < x2 && x1 != null)
+            if (extReceiptsRegister_FuelConsumptionAverageL100km < extEconomyFuelConsumptionLimit1_L100km)
               return monthsBackgroundBrush_EconomySuper;
-            var y1 = extReceiptsRegister_FuelConsumptionAverageL100km;
-            var y2 = extEconomyFuelConsumptionLimit2_L100km;
-            if (y1 < y2 && y1 != null)
+            if (extReceiptsRegister_FuelConsumptionAverageL100km < extEconomyFuelConsumptionLimit2_L100km)
               return monthsBackgroundBrush_EconomyOK;
             return monthsBackgroundBrush_EconomyBad;
           }
