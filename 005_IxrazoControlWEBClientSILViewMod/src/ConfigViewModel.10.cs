@@ -436,9 +436,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             {
                 var item = customPlaceNameDefinitionTools.CreateNew();
                 // A new place starts at the current map centre, converted to the value format the
-                // circle stores, with radius 500 in the circle's own unit.
+                // circle stores, at the default height.
                 item.Center = new MapImmutableLocation(conversion.StDecimalToMs(SpatialMapCenter.Latitude),
-                                                       conversion.StDecimalToMs(SpatialMapCenter.Longitude), 500);
+                                                       conversion.StDecimalToMs(SpatialMapCenter.Longitude), MapDeviceBLconst.DEFAULT_WGS84_HEIGHT_M);
                 SpatialMapCustomPlaceNameCircles.Add(item);
 
                 // Both the list selection and the map selection are set so the new circle is

@@ -497,7 +497,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             if (_placeNameDefinition != null)
             {
                 ID = _placeNameDefinition.ID;
-                Center = new MapImmutableLocation(_placeNameDefinition.LatitudeMs, _placeNameDefinition.LongitudeMs, 500);
+                Center = new MapImmutableLocation(_placeNameDefinition.LatitudeMs, _placeNameDefinition.LongitudeMs, MapDeviceBLconst.DEFAULT_WGS84_HEIGHT_M);
                 RadiusM = _placeNameDefinition.RadiusM;
                 CircleDescription = _placeNameDefinition.PlaceName;
             }

@@ -264,9 +264,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     {
                         // single select mode
                         this.GuardedRoutesConfig.GuardedRouteID = extVM.SelectedRoutes[0].RouteData.ID;
-                        // Choosing a route resets the width to 1000, presumably metres as the name
-                        // suggests, overwriting any earlier value.
-                        this.GuardedRoutesConfig.RouteWidthM = 1000;
+                        // Choosing a route resets the width to the default, overwriting any earlier
+                        // value.
+                        this.GuardedRoutesConfig.RouteWidthM = GuardedRouteConfig.DEFAULT_ROUTE_WIDTH_M;
                     } else
                     {
                         this.GuardedRoutesConfig.GuardedRouteID = Guid.Empty;

@@ -126,7 +126,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                         // Pozice
                         extMapDevice.Position = sxmWatchedDevice.SXMState.LatitudeMs != null && sxmWatchedDevice.SXMState.LongitudeMs != null
-                            ? new DeviceLocation(sxmWatchedDevice.SXMState.LatitudeMs.Value, sxmWatchedDevice.SXMState.LongitudeMs.Value, (short)(sxmWatchedDevice.SXMState.HeightM == null ? 500 : sxmWatchedDevice.SXMState.HeightM.Value))
+                            ? new DeviceLocation(sxmWatchedDevice.SXMState.LatitudeMs.Value, sxmWatchedDevice.SXMState.LongitudeMs.Value, (short)(sxmWatchedDevice.SXMState.HeightM == null ? MapDeviceBLconst.DEFAULT_WGS84_HEIGHT_M : sxmWatchedDevice.SXMState.HeightM.Value))
                             : new DeviceLocation(0, 0, 0);
 
                         //Azimut
@@ -218,7 +218,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                                 // example, a fix at 10:00 on day 1 turns stale just after 10:00 on
                                 // day 8. In the alarm branch, staleness changes only the label
                                 // colours; the icon stays the alarm icon.
-                                if (sxmWatchedDevice.SXMState.GPSTime == null || sxmWatchedDevice.SXMState.GPSTime.Value.AddDays(7) < DateTime.Now)
+                                if (sxmWatchedDevice.SXMState.GPSTime == null || sxmWatchedDevice.SXMState.GPSTime.Value.AddDays(CommonConsts.DEVICE_LONG_TERM_COMMUNICATION_FAILURE_DAYS) < DateTime.Now)
                                 {
                                     // Pokud je přesáhlý čas od doby poslední zprávy, tak vykreslím upozornění.
                                     extMapDevice.VisualIdBackground = this.deviceBrushFactory.MapBackgroundBrushLongTermCommunicationFailure();
@@ -248,7 +248,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                         //Jednotka není v alarmu nebo takový uživatel neexistuje
 
                         // Ikona mimo GPS
-                        if (sxmWatchedDevice.SXMState.GPSTime == null || sxmWatchedDevice.SXMState.GPSTime.Value.AddDays(7) < DateTime.Now)
+                        if (sxmWatchedDevice.SXMState.GPSTime == null || sxmWatchedDevice.SXMState.GPSTime.Value.AddDays(CommonConsts.DEVICE_LONG_TERM_COMMUNICATION_FAILURE_DAYS) < DateTime.Now)
                         {
                             // Pokud je přesáhlý čas od doby poslední zprávy, tak vykreslím upozornění
                             switch (sxmExtendedConfig != null ? sxmExtendedConfig.VehicleType : WatchedDeviceVehicleType.PASSENGER_CAR)
@@ -457,7 +457,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                         // Pozice
                         extMapDevice.Position = awb2WatchedDevice.LevelState.GPSPosition.LatitudeMs != null && awb2WatchedDevice.LevelState.GPSPosition.LongitudeMs != null
-                            ? new DeviceLocation(awb2WatchedDevice.LevelState.GPSPosition.LatitudeMs.Value, awb2WatchedDevice.LevelState.GPSPosition.LongitudeMs.Value, (short)(awb2WatchedDevice.LevelState.GPSPosition.HeightM == null ? 500 : awb2WatchedDevice.LevelState.GPSPosition.HeightM.Value))
+                            ? new DeviceLocation(awb2WatchedDevice.LevelState.GPSPosition.LatitudeMs.Value, awb2WatchedDevice.LevelState.GPSPosition.LongitudeMs.Value, (short)(awb2WatchedDevice.LevelState.GPSPosition.HeightM == null ? MapDeviceBLconst.DEFAULT_WGS84_HEIGHT_M : awb2WatchedDevice.LevelState.GPSPosition.HeightM.Value))
                             : new DeviceLocation(0, 0, 0);
 
                         //Azimut
@@ -533,7 +533,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                             }
                             // Staleness here uses the GPS time inside GPSPosition, with the same
                             // null-or-older-than-7-days rule.
-                            if (awb2WatchedDevice.LevelState.GPSPosition.GPSTime == null || awb2WatchedDevice.LevelState.GPSPosition.GPSTime.Value.AddDays(7) < DateTime.Now)
+                            if (awb2WatchedDevice.LevelState.GPSPosition.GPSTime == null || awb2WatchedDevice.LevelState.GPSPosition.GPSTime.Value.AddDays(CommonConsts.DEVICE_LONG_TERM_COMMUNICATION_FAILURE_DAYS) < DateTime.Now)
                             {
                                 // Pokud je přesáhlý čas od doby poslední zprávy, tak vykreslím upozornění.
                                 extMapDevice.VisualIdBackground = this.deviceBrushFactory.MapBackgroundBrushLongTermCommunicationFailure();
@@ -559,7 +559,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                             //Jednotka není v alarmu nebo takový uživatel neexistuje
 
                             // Ikona mimo GPS
-                            if (awb2WatchedDevice.LevelState.GPSPosition.GPSTime == null || awb2WatchedDevice.LevelState.GPSPosition.GPSTime.Value.AddDays(7) < DateTime.Now)
+                            if (awb2WatchedDevice.LevelState.GPSPosition.GPSTime == null || awb2WatchedDevice.LevelState.GPSPosition.GPSTime.Value.AddDays(CommonConsts.DEVICE_LONG_TERM_COMMUNICATION_FAILURE_DAYS) < DateTime.Now)
                             {
                                 // Pokud je přesáhlý čas od doby poslední zprávy, tak vykreslím upozornění
                                 switch (awb2ExtendedConfig != null ? awb2ExtendedConfig.VehicleType : WatchedDeviceVehicleType.PASSENGER_CAR)
@@ -805,7 +805,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                         // Pozice
                         extMapDevice.Position = sgem2WatchedDevice.CytedorState.LatitudeMs != null && sgem2WatchedDevice.CytedorState.LongitudeMs != null
-                            ? new DeviceLocation(sgem2WatchedDevice.CytedorState.LatitudeMs.Value, sgem2WatchedDevice.CytedorState.LongitudeMs.Value, (short)500)
+                            ? new DeviceLocation(sgem2WatchedDevice.CytedorState.LatitudeMs.Value, sgem2WatchedDevice.CytedorState.LongitudeMs.Value, MapDeviceBLconst.DEFAULT_WGS84_HEIGHT_M)
                             : new DeviceLocation(0, 0, 0);
 
                         //Azimut
@@ -882,7 +882,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                                         extMapDevice.PushpinImageSizePx = DEVICE_IMAGE_SIZE_SMALL_PX;
                                         break;
                                 }
-                                if (sgem2WatchedDevice.CytedorState.GPSTime == null || sgem2WatchedDevice.CytedorState.GPSTime.Value.AddDays(7) < DateTime.Now)
+                                if (sgem2WatchedDevice.CytedorState.GPSTime == null || sgem2WatchedDevice.CytedorState.GPSTime.Value.AddDays(CommonConsts.DEVICE_LONG_TERM_COMMUNICATION_FAILURE_DAYS) < DateTime.Now)
                                 {
                                     // Pokud je přesáhlý čas od doby poslední zprávy, tak vykreslím upozornění.
                                     extMapDevice.VisualIdBackground = this.deviceBrushFactory.MapBackgroundBrushLongTermCommunicationFailure();
@@ -914,7 +914,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                         //Jednotka není v alarmu nebo takový uživatel neexistuje
 
                         // Ikona mimo GPS
-                        if (sgem2WatchedDevice.CytedorState.GPSTime == null || sgem2WatchedDevice.CytedorState.GPSTime.Value.AddDays(7) < DateTime.Now)
+                        if (sgem2WatchedDevice.CytedorState.GPSTime == null || sgem2WatchedDevice.CytedorState.GPSTime.Value.AddDays(CommonConsts.DEVICE_LONG_TERM_COMMUNICATION_FAILURE_DAYS) < DateTime.Now)
                         {
                             // Pokud je přesáhlý čas od doby poslední zprávy, tak vykreslím upozornění
                             switch (sgem2ExtendedConfig != null ? sgem2ExtendedConfig.VehicleType : WatchedDeviceVehicleType.PASSENGER_CAR)
@@ -1120,7 +1120,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                         // Pozice
                         extMapDevice.Position = kkmWatchedDevice.KKMState.Position.LatitudeMs != null && kkmWatchedDevice.KKMState.Position.LongitudeMs != null
-                            ? new DeviceLocation(kkmWatchedDevice.KKMState.Position.LatitudeMs.Value, kkmWatchedDevice.KKMState.Position.LongitudeMs.Value, kkmWatchedDevice.KKMState.Position.HeightM == null ? (short)500 : kkmWatchedDevice.KKMState.Position.HeightM.Value)
+                            ? new DeviceLocation(kkmWatchedDevice.KKMState.Position.LatitudeMs.Value, kkmWatchedDevice.KKMState.Position.LongitudeMs.Value, kkmWatchedDevice.KKMState.Position.HeightM == null ? MapDeviceBLconst.DEFAULT_WGS84_HEIGHT_M : kkmWatchedDevice.KKMState.Position.HeightM.Value)
                             : new DeviceLocation(0, 0, 0);
 
                         //Azimut
@@ -1201,7 +1201,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                                 // StateTime is not nullable, so staleness depends only on age:
                                 // more than 7 days before local now. An engine counter is not
                                 // consulted for KKM colours.
-                                if (kkmWatchedDevice.KKMState.StateInfo.StateTime.AddDays(7) < DateTime.Now)
+                                if (kkmWatchedDevice.KKMState.StateInfo.StateTime.AddDays(CommonConsts.DEVICE_LONG_TERM_COMMUNICATION_FAILURE_DAYS) < DateTime.Now)
                                 {
                                     // Pokud je přesáhlý čas od doby poslední zprávy, tak vykreslím upozornění.
                                     extMapDevice.VisualIdBackground = this.deviceBrushFactory.MapBackgroundBrushLongTermCommunicationFailure();
@@ -1222,7 +1222,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                         //Jednotka není v alarmu nebo takový uživatel neexistuje
 
                         // Ikona mimo GPS
-                        if (kkmWatchedDevice.KKMState.StateInfo.StateTime.AddDays(7) < DateTime.Now)
+                        if (kkmWatchedDevice.KKMState.StateInfo.StateTime.AddDays(CommonConsts.DEVICE_LONG_TERM_COMMUNICATION_FAILURE_DAYS) < DateTime.Now)
                         {
                             // Pokud je přesáhlý čas od doby poslední zprávy, tak vykreslím upozornění.
                             switch (kkmExtendedConfig != null ? kkmExtendedConfig.VehicleType : WatchedDeviceVehicleType.PASSENGER_CAR)
@@ -1421,7 +1421,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                         // Pozice
                         extMapDevice.Position = universalWatchedDevice.UniversalState.Position.LatitudeMs != null && universalWatchedDevice.UniversalState.Position.LongitudeMs != null
-                            ? new DeviceLocation(universalWatchedDevice.UniversalState.Position.LatitudeMs.Value, universalWatchedDevice.UniversalState.Position.LongitudeMs.Value, (short)(universalWatchedDevice.UniversalState.Position.HeightM == null ? 500 : universalWatchedDevice.UniversalState.Position.HeightM.Value))
+                            ? new DeviceLocation(universalWatchedDevice.UniversalState.Position.LatitudeMs.Value, universalWatchedDevice.UniversalState.Position.LongitudeMs.Value, (short)(universalWatchedDevice.UniversalState.Position.HeightM == null ? MapDeviceBLconst.DEFAULT_WGS84_HEIGHT_M : universalWatchedDevice.UniversalState.Position.HeightM.Value))
                             : new DeviceLocation(0, 0, 0);
 
                         //Azimut
@@ -1500,7 +1500,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                                 // MessageTime is not nullable, so staleness is only "more than 7
                                 // days before local now".
-                                if (universalWatchedDevice.UniversalState.MessageTime.AddDays(7) < DateTime.Now)
+                                if (universalWatchedDevice.UniversalState.MessageTime.AddDays(CommonConsts.DEVICE_LONG_TERM_COMMUNICATION_FAILURE_DAYS) < DateTime.Now)
                                 {
                                     // Pokud je přesáhlý čas od doby poslední zprávy, tak vykreslím upozornění.
                                     extMapDevice.VisualIdBackground = this.deviceBrushFactory.MapBackgroundBrushLongTermCommunicationFailure();
@@ -1528,7 +1528,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                         //Jednotka není v alarmu nebo takový uživatel neexistuje
 
-                        if (universalWatchedDevice.UniversalState.MessageTime.AddDays(7) < DateTime.Now)
+                        if (universalWatchedDevice.UniversalState.MessageTime.AddDays(CommonConsts.DEVICE_LONG_TERM_COMMUNICATION_FAILURE_DAYS) < DateTime.Now)
                         {
                             // Pokud je přesáhlý čas od doby poslední zprávy, tak vykreslím upozornění
                             switch (universalExtendedConfig != null ? universalExtendedConfig.VehicleType : WatchedDeviceVehicleType.PASSENGER_CAR)

@@ -298,7 +298,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 							retObj.GPSTime = sxmState.GPSTime.Value;
 							// A missing height defaults to 500 m, the same default the other
 							// device types use.
-							retObj.HeightM = sxmState.HeightM == null ? 500 : sxmState.HeightM.Value;
+							retObj.HeightM = sxmState.HeightM == null ? MapDeviceBLconst.DEFAULT_WGS84_HEIGHT_M : sxmState.HeightM.Value;
 							retObj.LatitudeMS = sxmState.LatitudeMs.Value;
 							retObj.LongitudeMS = sxmState.LongitudeMs.Value;
 							retObj.SpeedKmPerH = sxmState.SpeedKmPerH.Value;
@@ -416,7 +416,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 							retObj.Description = levelState.GPSPosition.GPSTime.Value.ToString();
 							retObj.DeviceRegNo = levelCfg.RegNo;
 							retObj.GPSTime = levelState.GPSPosition.GPSTime.Value;
-							retObj.HeightM = levelState.GPSPosition.HeightM == null ? 500 : levelState.GPSPosition.HeightM.Value;
+							retObj.HeightM = levelState.GPSPosition.HeightM == null ? MapDeviceBLconst.DEFAULT_WGS84_HEIGHT_M : levelState.GPSPosition.HeightM.Value;
 							retObj.LatitudeMS = levelState.GPSPosition.LatitudeMs.Value;
 							retObj.LongitudeMS = levelState.GPSPosition.LongitudeMs.Value;
 							retObj.SpeedKmPerH = levelState.GPSPosition.SpeedKmPerH.Value;
@@ -523,9 +523,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 							retObj.Description = cytedorState.GPSTime.Value.ToString();
 							retObj.DeviceRegNo = cytedorCfg.RegNo;
 							retObj.GPSTime = cytedorState.GPSTime.Value;
-							// This device type reports no height, so the common 500 m default is
+							// This device type reports no height, so the common default height is
 							// always used.
-							retObj.HeightM = 500;
+							retObj.HeightM = MapDeviceBLconst.DEFAULT_WGS84_HEIGHT_M;
 							retObj.LatitudeMS = cytedorState.LatitudeMs.Value;
 							retObj.LongitudeMS = cytedorState.LongitudeMs.Value;
 							retObj.SpeedKmPerH = cytedorState.SpeedKmH.Value;
@@ -593,7 +593,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 							retObj.Description = universalState.Position.ValueTime.Value.ToString();
 							retObj.DeviceRegNo = universalCfg.RegNo;
 							retObj.GPSTime = universalState.Position.ValueTime.Value;
-							retObj.HeightM = universalState.Position.HeightM == null ? 500 : universalState.Position.HeightM.Value;
+							retObj.HeightM = universalState.Position.HeightM == null ? MapDeviceBLconst.DEFAULT_WGS84_HEIGHT_M : universalState.Position.HeightM.Value;
 							retObj.LatitudeMS = universalState.Position.LatitudeMs.Value;
 							retObj.LongitudeMS = universalState.Position.LongitudeMs.Value;
 							// The speed is cast to short for the item and for the speed pushpin

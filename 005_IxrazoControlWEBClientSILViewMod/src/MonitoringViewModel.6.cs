@@ -282,7 +282,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 					// A null LastCommunicationTime counts the same as contact older than 7 days.
 					// For example, with a last contact 8 days ago, AddDays(7) is still earlier
 					// than now, so the failure brushes are used.
-					if ((LastCommunicationTime == null) || (LastCommunicationTime.Value.AddDays(7)) < DateTime.Now)
+					if ((LastCommunicationTime == null) || (LastCommunicationTime.Value.AddDays(CommonConsts.DEVICE_LONG_TERM_COMMUNICATION_FAILURE_DAYS)) < DateTime.Now)
 					{
 						DeviceStateForeground = devStateBrushFactory.ListForegroundBrushLongTermCommunicationFailure();
 						DeviceStateBackground = devStateBrushFactory.ListBackgroundBrushLongTermCommunicationFailure();
