@@ -12,6 +12,7 @@ using System.Xml.Linq;
 
 using Ixrazo.Control.Interface.MILAVIK;
 using Ixrazo.Control.Interface.SILBL.Interface;
+using Ixrazo.Control.Interface.SILBL.Search;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.Interface;
 using Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices;
@@ -418,7 +419,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 		public Object Legend_TrackPointImageSpeedFromLimit2ToLimit3 
 		{
 			// A sample speed of 91 falls in the third speed interval.
-			get { return pushpinImageFactory.GetTrackItemPushpinImageBySpeed(91, false); }
+			get { return pushpinImageFactory.GetTrackItemPushpinImageBySpeed(SpeedLevelState.FromLimit2ToLimit3, false); }
 		}
 		#endregion LEGEND
 		#region METHODS
@@ -464,10 +465,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 				// Clamp the padded box to the valid coordinate range in milliseconds: 324000000 ms
 				// is 90 degrees and 648000000 ms is 180 degrees. Padding near a pole or the
 				// antimeridian is therefore cut off, not wrapped.
-				left = Math.Max(left - deltaX, -324000000);
-				right = Math.Min(right + deltaX, 324000000);
-				top = Math.Max(top - deltaY, -648000000);
-				bottom = Math.Min(bottom + deltaY, 648000000);
+				left = Math.Max(left - deltaX, -Conversion.LAT_HALF_EARTH_MS);
+				right = Math.Min(right + deltaX, Conversion.LAT_HALF_EARTH_MS);
+				top = Math.Max(top - deltaY, -Conversion.LON_HALF_EARTH_MS);
+				bottom = Math.Min(bottom + deltaY, Conversion.LON_HALF_EARTH_MS);
 
 				// The corner built from the "right" and "top" values is passed first and the one
 				// from "left" and "bottom" second; the names follow the variables above, so keep

@@ -369,7 +369,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         /// </summary>
         public object GetTrackItemPushpinImageBySpeed(short extSpeeKmH, bool extEngineCounterActive)
         {
-            if (extSpeeKmH <= 50)
+            if (extSpeeKmH <= ImageSpeedLimit.TRACK_POINT_SPEED_LIMIT1)
             {
                 if (extEngineCounterActive)
                 {
@@ -377,7 +377,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 }
                 return new Image() { Source = bitmapToSpeedLimi1 };
             }
-            else if (extSpeeKmH <= 90)
+            else if (extSpeeKmH <= ImageSpeedLimit.TRACK_POINT_SPEED_LIMIT2)
             {
                 if (extEngineCounterActive)
                 {
@@ -385,7 +385,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 }
                 return new Image() { Source = bitmapToSpeedLimi2 };
             }
-            else if (extSpeeKmH <= 130)
+            else if (extSpeeKmH <= ImageSpeedLimit.TRACK_POINT_SPEED_LIMIT3)
             {
                 if (extEngineCounterActive)
                 {

@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 
 using Ixrazo.Control.Interface.MILAVIK;
+using Ixrazo.Control.Interface.SILBL.Search;
 using Ixrazo.Control.InterfaceSIL;
 using Ixrazo.Control.WEB.ClientSIL.Interface;
 using Ixrazo.Control.WEB.ClientSIL.View.Intefrace;
@@ -1153,11 +1154,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 // The clamps are ±90 degrees of latitude and ±180 degrees of longitude in
                 // milliseconds of arc (90 × 3600 × 1000 = 324000000). They keep the padded
                 // rectangle inside valid coordinates.
-                minLatitudeMS = Math.Max(minLatitudeMS - latDif, -324000000);
-                maxLatitudeMS = Math.Min(maxLatitudeMS + latDif, 324000000);
+                minLatitudeMS = Math.Max(minLatitudeMS - latDif, -Conversion.LAT_HALF_EARTH_MS);
+                maxLatitudeMS = Math.Min(maxLatitudeMS + latDif, Conversion.LAT_HALF_EARTH_MS);
 
-                minLongitudeMS = Math.Max(minLongitudeMS - lonDif, -648000000);
-                maxLongitudeMS = Math.Min(maxLongitudeMS + lonDif, 648000000);
+                minLongitudeMS = Math.Max(minLongitudeMS - lonDif, -Conversion.LON_HALF_EARTH_MS);
+                maxLongitudeMS = Math.Min(maxLongitudeMS + lonDif, Conversion.LON_HALF_EARTH_MS);
 
                 // The first corner is north-west (max latitude, min longitude) and the second is
                 // south-east. Swapping them would give an inverted rectangle.
@@ -1397,7 +1398,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         {
             get
             {
-                return (pushpinImageFactory.GetTrackItemPushpinImageBySpeed(91, false));
+                return (pushpinImageFactory.GetTrackItemPushpinImageBySpeed(SpeedLevelState.FromLimit2ToLimit3, false));
             }
         }
 
@@ -1405,7 +1406,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         {
             get
             {
-                return (pushpinImageFactory.GetTrackItemPushpinImageBySpeed(91, true));
+                return (pushpinImageFactory.GetTrackItemPushpinImageBySpeed(SpeedLevelState.FromLimit2ToLimit3, true));
             }
         }
 
@@ -1445,7 +1446,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         {
             get
             {
-                return (pushpinImageFactory.GetTrackItemPushpinImageBySpeed(131, false));
+                return (pushpinImageFactory.GetTrackItemPushpinImageBySpeed(SpeedLevelState.MoreThanLimit3, false));
             }
         }
 
@@ -1453,7 +1454,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         {
             get
             {
-                return (pushpinImageFactory.GetTrackItemPushpinImageBySpeed(131, true));
+                return (pushpinImageFactory.GetTrackItemPushpinImageBySpeed(SpeedLevelState.MoreThanLimit3, true));
             }
         }
 
