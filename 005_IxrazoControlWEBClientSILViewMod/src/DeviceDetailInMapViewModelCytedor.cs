@@ -85,47 +85,47 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
         public void UpdateByDevice(WatchedDevice extDevice, SupportedUnits extUnits, Boolean extShowAlarmStateOnWeb)
         {
-            CytedorWatchedDevice syvaNiavice = extDevice as CytedorWatchedDevice;
+            CytedorWatchedDevice cytedorDevice = extDevice as CytedorWatchedDevice;
             // Any other device type is rejected, because every field below is read from the
             // Cytedor config and state.
-            if (syvaNiavice == null)
+            if (cytedorDevice == null)
                 throw new ArgumentException("extDevice isn`t CytedorWatchedDevice");
 
             DeviceId = extDevice.ID;
 
-            RegNo = syvaNiavice.CytedorConfig.RegNo;
-            Description = syvaNiavice.CytedorConfig.Description;
+            RegNo = cytedorDevice.CytedorConfig.RegNo;
+            Description = cytedorDevice.CytedorConfig.Description;
 
-            LatitudeMs = syvaNiavice.CytedorState.LatitudeMs;
-            LongitudeMs = syvaNiavice.CytedorState.LongitudeMs;
-            SpeedKmPerH = syvaNiavice.CytedorState.SpeedKmH;
+            LatitudeMs = cytedorDevice.CytedorState.LatitudeMs;
+            LongitudeMs = cytedorDevice.CytedorState.LongitudeMs;
+            SpeedKmPerH = cytedorDevice.CytedorState.SpeedKmH;
 
-            PositionFromDevice = syvaNiavice.CytedorState.IsPosition;
-            GPSAccess = syvaNiavice.CytedorState.GPSAccess;
-            GPSTime = syvaNiavice.CytedorState.GPSTime;
+            PositionFromDevice = cytedorDevice.CytedorState.IsPosition;
+            GPSAccess = cytedorDevice.CytedorState.GPSAccess;
+            GPSTime = cytedorDevice.CytedorState.GPSTime;
 
-            In1Active = syvaNiavice.CytedorState.In1Active;
-            Input1Description = syvaNiavice.CytedorConfig.Input1Description;
+            In1Active = cytedorDevice.CytedorState.In1Active;
+            Input1Description = cytedorDevice.CytedorConfig.Input1Description;
 
-            In2Active = syvaNiavice.CytedorState.In2Active;
-            Input2Description = syvaNiavice.CytedorConfig.Input2Description;
+            In2Active = cytedorDevice.CytedorState.In2Active;
+            Input2Description = cytedorDevice.CytedorConfig.Input2Description;
 
-            In3Active = syvaNiavice.CytedorState.In3Active;
-            Input3Description = syvaNiavice.CytedorConfig.Input3Description;
+            In3Active = cytedorDevice.CytedorState.In3Active;
+            Input3Description = cytedorDevice.CytedorConfig.Input3Description;
 
-            Out1On = syvaNiavice.CytedorState.Out1Active;
-            Output1Description = syvaNiavice.CytedorConfig.Output1Description;
+            Out1On = cytedorDevice.CytedorState.Out1Active;
+            Output1Description = cytedorDevice.CytedorConfig.Output1Description;
 
-            PlaceName = syvaNiavice.CytedorState.PlaceName;
+            PlaceName = cytedorDevice.CytedorState.PlaceName;
 
             Units = extUnits;
 
             // An input or output row is shown only when enabled for web and given a real label; a
             // null, empty or "-" description hides it even if enabled.
-            Input1Visible = (syvaNiavice.CytedorConfig.ShowInput1onWeb == true && syvaNiavice.CytedorConfig.Input1Description != null && syvaNiavice.CytedorConfig.Input1Description.Length > 0 && syvaNiavice.CytedorConfig.Input1Description != "-") ? Visibility.Visible : Visibility.Collapsed;
-            Input2Visible = (syvaNiavice.CytedorConfig.ShowInput2onWeb == true && syvaNiavice.CytedorConfig.Input2Description != null && syvaNiavice.CytedorConfig.Input2Description.Length > 0 && syvaNiavice.CytedorConfig.Input2Description != "-") ? Visibility.Visible : Visibility.Collapsed;
-            Input3Visible = (syvaNiavice.CytedorConfig.ShowInput3onWeb == true && syvaNiavice.CytedorConfig.Input3Description != null && syvaNiavice.CytedorConfig.Input3Description.Length > 0 && syvaNiavice.CytedorConfig.Input3Description != "-") ? Visibility.Visible : Visibility.Collapsed;
-            Output1Visible = (syvaNiavice.CytedorConfig.ShowOutput1onWeb == true && syvaNiavice.CytedorConfig.Output1Description != null && syvaNiavice.CytedorConfig.Output1Description.Length > 0 && syvaNiavice.CytedorConfig.Output1Description != "-") ? Visibility.Visible : Visibility.Collapsed;
+            Input1Visible = (cytedorDevice.CytedorConfig.ShowInput1onWeb == true && cytedorDevice.CytedorConfig.Input1Description != null && cytedorDevice.CytedorConfig.Input1Description.Length > 0 && cytedorDevice.CytedorConfig.Input1Description != "-") ? Visibility.Visible : Visibility.Collapsed;
+            Input2Visible = (cytedorDevice.CytedorConfig.ShowInput2onWeb == true && cytedorDevice.CytedorConfig.Input2Description != null && cytedorDevice.CytedorConfig.Input2Description.Length > 0 && cytedorDevice.CytedorConfig.Input2Description != "-") ? Visibility.Visible : Visibility.Collapsed;
+            Input3Visible = (cytedorDevice.CytedorConfig.ShowInput3onWeb == true && cytedorDevice.CytedorConfig.Input3Description != null && cytedorDevice.CytedorConfig.Input3Description.Length > 0 && cytedorDevice.CytedorConfig.Input3Description != "-") ? Visibility.Visible : Visibility.Collapsed;
+            Output1Visible = (cytedorDevice.CytedorConfig.ShowOutput1onWeb == true && cytedorDevice.CytedorConfig.Output1Description != null && cytedorDevice.CytedorConfig.Output1Description.Length > 0 && cytedorDevice.CytedorConfig.Output1Description != "-") ? Visibility.Visible : Visibility.Collapsed;
 
             // The current user is passed so the route section can apply its own permission check
             // on every update.

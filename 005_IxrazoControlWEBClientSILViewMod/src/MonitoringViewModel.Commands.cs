@@ -119,12 +119,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             DeviceDetailViewModel = levelDeviceDetailViewModel;
               break;
               case WatchedDeviceType.Cytedor:
-            if (syvaNiaviceDetailViewModel == null)
-              syvaNiaviceDetailViewModel = clientGuiServices.MapDeviceDetailViewModel<IDeviceDetailInMapViewCytedor>();
-            syvaNiaviceDetailViewModel.UpdateByDevice(device, (clientServices.Server.CurrentUser != null) ? clientServices.Server.CurrentUser.GUISettings.Units : SupportedUnits.SI, 
+            if (cytedorDeviceDetailViewModel == null)
+              cytedorDeviceDetailViewModel = clientGuiServices.MapDeviceDetailViewModel<IDeviceDetailInMapViewCytedor>();
+            cytedorDeviceDetailViewModel.UpdateByDevice(device, (clientServices.Server.CurrentUser != null) ? clientServices.Server.CurrentUser.GUISettings.Units : SupportedUnits.SI, 
               (clientServices.Server.CurrentUser != null)?clientServices.Server.CurrentUser.Permisions.Contains(UserPermisionUtil.AccessToolTipsWithDevPerm):false);
-            syvaNiaviceDetailViewModel.UpdateByDeviceExtendedConfig(devConfigExt);
-            DeviceDetailViewModel = syvaNiaviceDetailViewModel;
+            cytedorDeviceDetailViewModel.UpdateByDeviceExtendedConfig(devConfigExt);
+            DeviceDetailViewModel = cytedorDeviceDetailViewModel;
               break;
               case WatchedDeviceType.KKMicro:
             if (kkmDeviceDetailViewModel == null)

@@ -92,7 +92,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
         private IDeviceDetailInMapViewModel<IDeviceDetailInMapViewLevel> levelDeviceDetailViewModel;
         private IDeviceDetailInMapViewModel<IDeviceDetailInMapViewSXM> sxmDeviceDetailViewModel;
-        private IDeviceDetailInMapViewModel<IDeviceDetailInMapViewCytedor> syvaNiaviceDetailViewModel;
+        private IDeviceDetailInMapViewModel<IDeviceDetailInMapViewCytedor> cytedorDeviceDetailViewModel;
         private IDeviceDetailInMapViewModel<IDeviceDetailInMapViewKKM> kkmDeviceDetailViewModel;
         private IDeviceDetailInMapViewModel<IDeviceDetailInMapViewUniversal> universalDeviceDetailViewModel;
 
