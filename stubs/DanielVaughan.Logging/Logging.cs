@@ -1,5 +1,5 @@
 // Stand-in for the DanielVaughan.Logging library (Clog) that the client logs through: ILog with the
-// members that 005 and 009 call, and LogManager.GetLog(Type). Each entry is one line on standard
+// members that the view model and the App call, and LogManager.GetLog(Type). Each entry is one line on standard
 // error: time, level, logger name, message and, when given, the exception.
 using System;
 using System.Globalization;

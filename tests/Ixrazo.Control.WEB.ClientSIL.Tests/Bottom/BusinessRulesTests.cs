@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Ixrazo.Control.WEB.ClientSIL.Tests.Bottom
 {
-    /// <summary>The rules of 007 that the monitoring map and the rides book rest on.</summary>
+    /// <summary>The rules of Ixrazo.Control.Interface.SILBL that the monitoring map and the rides book rest on.</summary>
     public class BusinessRulesTests
     {
         [Fact]
