@@ -281,9 +281,9 @@ namespace Ixrazo.Control.Interface.MILAVIK
                     if( value != null )
                     {
                         // E-mail text is cut to 100 characters without error.
-                        if( value.Length > 100 )
+                        if( value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength )
                         {
-                            _reportEmail = value.Substring(0,100);
+                            _reportEmail = value.Substring(0,StringPropertiesLengthLimits.EMailAddressColumnLength);
                         }
                         else
                         {
@@ -321,10 +321,10 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 {
                     if( value != null )
                     {
-                        if( value.Length > 100 )
+                        if( value.Length > StringPropertiesLengthLimits.EMailAddressColumnLength )
                         {
                             // Same 100-character limit as ReportEmail.
-                            _reportEmail2 = value.Substring(0,100);
+                            _reportEmail2 = value.Substring(0,StringPropertiesLengthLimits.EMailAddressColumnLength);
                         }
                         else
                         {
