@@ -27,12 +27,12 @@ namespace Ixrazo.Control.Interface.MILAVIK
             return false; 
         }
 
-        public static bool IsAck(ICytedorWatchedDeviceState levelWatchedDeviceState)
+        public static bool IsAck(ICytedorWatchedDeviceState extState)
         {
             return false;
         }
 
-        public static bool IsNoAck(ICytedorWatchedDeviceState levelWatchedDeviceState)
+        public static bool IsNoAck(ICytedorWatchedDeviceState extState)
         {
             return false;
         }

@@ -26,12 +26,12 @@ namespace Ixrazo.Control.Interface.MILAVIK
 			return false;
 		}
 
-		public static bool IsAck( IKKMWatchedDeviceState levelWatchedDeviceState)
+		public static bool IsAck( IKKMWatchedDeviceState extState)
 		{
 			return false;
 		}		
 		
-		public static bool IsNoAck( IKKMWatchedDeviceState levelWatchedDeviceState)
+		public static bool IsNoAck( IKKMWatchedDeviceState extState)
 			{
 			return false;
 			}
