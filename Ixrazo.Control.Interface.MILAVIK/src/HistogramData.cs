@@ -129,7 +129,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
                         }
 
                         // Every entry advances exactly 24 bytes, including the null branch below,
-                        // keeping the buffer size from line 928 correct.
+                        // keeping the buffer size allocated at the top of this method correct.
                         pPos += 8;
                     }
                     else
