@@ -163,7 +163,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
           {
               // The value is truncated to at most 100 characters; e.g. a 130-character address
               // keeps its first 100.
-              if( value.Length > 100 ) _beginPlace = value.Substring( 0, 100 );
+              if( value.Length > StringPropertiesLengthLimits.PlaceNameColumnLength ) _beginPlace = value.Substring( 0, StringPropertiesLengthLimits.PlaceNameColumnLength );
               else                     _beginPlace = value;
           }
           else
@@ -194,7 +194,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
             // 100 characters is cut to 100.
             if( value != null )
             {
-                if( value.Length > 100 ) _endPlace = value.Substring( 0, 100 );
+                if( value.Length > StringPropertiesLengthLimits.PlaceNameColumnLength ) _endPlace = value.Substring( 0, StringPropertiesLengthLimits.PlaceNameColumnLength );
                 else                     _endPlace = value;
             }
             else
