@@ -10,7 +10,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
         /// <summary>
         /// The base constructor sets 15 first, then this overwrites it with 20.
         /// </summary>
-        public LevelReport_GPSSMALLIO_Record() { TypeBinary = 20;}
+        public LevelReport_GPSSMALLIO_Record() { TypeBinary = (byte)LevelReportRecordType.GPSIO;}
 
         /// <summary>
         /// Same lazy creation from the value 0 as in the other input record.
