@@ -148,8 +148,8 @@ namespace Ixrazo.Control.Interface.MILAVIK
         //---------------------------------------------------------
         public override bool Equals(object obj)
         {
-            SXMTimeoutedRequestsHashTableData key = obj as SXMTimeoutedRequestsHashTableData;
-            return (key != null) && Equals(key);
+            SXMTimeoutedRequestsHashTableData data = obj as SXMTimeoutedRequestsHashTableData;
+            return (data != null) && Equals(data);
         }
         //---------------------------------------------------------
         public override int GetHashCode()
