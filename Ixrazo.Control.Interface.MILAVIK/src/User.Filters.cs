@@ -29,7 +29,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
                 // Without an else brace the nested if/else binds entirely under this condition, so
                 // it either returns here or falls through to the final true.
                 if (wde != null && !this.AllDevicesEnabled)
-                    if (this.DeviceIDs.Count(et => et == wde.DeviceID) > 0)
+                    if (this.DeviceIDs.Count(id => id == wde.DeviceID) > 0)
                         return true;
                     else
                         return false;
