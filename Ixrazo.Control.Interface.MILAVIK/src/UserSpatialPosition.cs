@@ -12,7 +12,7 @@ namespace Ixrazo.Control.Interface.MILAVIK
     /// </summary>
     public UserSpatialPosition()
     {
-      _placeDescription = String.Empty;
+      _placeName = String.Empty;
     }
 
     public const int LengthLimit_PlaceName = 70;
@@ -25,11 +25,11 @@ namespace Ixrazo.Control.Interface.MILAVIK
       set { lock (syncObj) { _userID = value; } }
     }
 
-    private String _placeDescription;
+    private String _placeName;
 
     public virtual String PlaceName
     {
-      get { lock (syncObj) { return _placeDescription; } }
+      get { lock (syncObj) { return _placeName; } }
       set
       {
         lock (syncObj)
@@ -39,12 +39,12 @@ namespace Ixrazo.Control.Interface.MILAVIK
           if (value != null)
           {
             if (value.Length > LengthLimit_PlaceName)
-              _placeDescription = value.Substring(0, LengthLimit_PlaceName);
+              _placeName = value.Substring(0, LengthLimit_PlaceName);
             else
-              _placeDescription = value;
+              _placeName = value;
           }
           else
-            _placeDescription = String.Empty;
+            _placeName = String.Empty;
         }
       }
     }
