@@ -182,12 +182,12 @@ namespace Ixrazo.Control.Interface.MILAVIK
 		{
 			get
 			{
-				EventSummarizedInfo _info = base.SummarizedInfo;
+				EventSummarizedInfo baseInfo = base.SummarizedInfo;
 				// Results rank so that ALARM outranks WARNING, and a base level already at ALARM
 				// or above is returned unchanged. Below ALARM, every alarm flag is checked before
 				// any warning flag, so an input alarm wins over an ACU error. If no flag is set,
 				// the base level is kept as it is.
-				if (_info < EventSummarizedInfo.ALARM)// If error not yet recorded check for all situation of error
+				if (baseInfo < EventSummarizedInfo.ALARM)// If error not yet recorded check for all situation of error
 				{
 					if (InputsAlarmActivation)
 						return EventSummarizedInfo.ALARM;
@@ -207,11 +207,11 @@ namespace Ixrazo.Control.Interface.MILAVIK
 						return EventSummarizedInfo.WARNING;
 					if (SecondaryBordersCheckState == BorderCheckState.OUT_OF_BODER_WARNING)
 						return EventSummarizedInfo.WARNING;
-					return _info;
+					return baseInfo;
 				}
 				else
 				{
-					return _info;
+					return baseInfo;
 				}
 			}
 		}
