@@ -428,12 +428,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 								// The 3 km/h threshold ends a standing. Speeds between 1 and 3
 								// km/h neither start nor end a stop, which gives some hysteresis
 								// against GPS jitter.
-								if (retObj.SpeedKmPerH >= 3) // VEHICLE IS MOVING NOW => finish ignition on:
+								if (retObj.SpeedKmPerH >= CommonConsts.LONG_STANDING_WITH_IGN_ON_START_SPEED_LIMIT_KMH) // VEHICLE IS MOVING NOW => finish ignition on:
 								{
 									// Only standings longer than 15 minutes are marked. For
 									// example, a stop at 10:00 and moving again at 10:20 both get
 									// markers, while moving at 10:10 does not.
-									if (retObj.GPSTime - extPrevVehicleStopItem.GPSTime > TimeSpan.FromMinutes(15))
+									if (retObj.GPSTime - extPrevVehicleStopItem.GPSTime > TimeSpan.FromMinutes(CommonConsts.LONG_STANDING_WITH_IGN_ON_TIME_LIMIT_MIN))
 									{
 										// This reaches back and changes the earlier stop item,
 										// which is already created, so it becomes the stop marker
@@ -505,7 +505,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 								// Only the first near-standstill point becomes the stop candidate.
 								// Later stopped points take the branch above and keep the original
 								// start time.
-								if (retObj.SpeedKmPerH <= 1) {
+								if (retObj.SpeedKmPerH <= CommonConsts.LONG_STANDING_WITH_IGN_ON_STOP_SPEED_LIMIT_KMH) {
 									extPrevVehicleStopItem = retObj;
 								}
 							}
@@ -601,11 +601,11 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 							retObj.SpeedKmPerH = (short)universalState.SpeedKmH.Value;
 							if (extPrevVehicleStopItem != null)
 							{
-								if (retObj.SpeedKmPerH >= 3) // VEHICLE IS MOVING NOW => finish ignition on:
+								if (retObj.SpeedKmPerH >= CommonConsts.LONG_STANDING_WITH_IGN_ON_START_SPEED_LIMIT_KMH) // VEHICLE IS MOVING NOW => finish ignition on:
 								{
 									// The 15 minute threshold works as in the level device branch.
 									// The stop and start items both become visible markers.
-									if (retObj.GPSTime - extPrevVehicleStopItem.GPSTime > TimeSpan.FromMinutes(15))
+									if (retObj.GPSTime - extPrevVehicleStopItem.GPSTime > TimeSpan.FromMinutes(CommonConsts.LONG_STANDING_WITH_IGN_ON_TIME_LIMIT_MIN))
 									{
 										extPrevVehicleStopItem.PushpinImage = pushpinImageFactory.GetTrackItemPushpinImageLongStandingWithIgnitionOn_VehicleStop();
 										if (extAddInfoFlagsToMap)
@@ -677,7 +677,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 								// The first point at 1 km/h or less starts the candidate. Since
 								// speed is cast to short, any fractional part of the speed is
 								// dropped.
-								if (retObj.SpeedKmPerH <= 1)
+								if (retObj.SpeedKmPerH <= CommonConsts.LONG_STANDING_WITH_IGN_ON_STOP_SPEED_LIMIT_KMH)
 								{
 									extPrevVehicleStopItem = retObj;
 								}
