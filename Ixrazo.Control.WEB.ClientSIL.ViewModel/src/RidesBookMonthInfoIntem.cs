@@ -249,19 +249,17 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
         public TimeSpan TimeLengthPrivate
         {
-            // The backing field name differs from the property name, but it holds the private-trip
-            // time only.
-            get { return _timeLengthBusinessPrivate; }
+            get { return _timeLengthPrivate; }
             set
             {
-                if (value != _timeLengthBusinessPrivate)
+                if (value != _timeLengthPrivate)
                 {
-                    _timeLengthBusinessPrivate = value;
+                    _timeLengthPrivate = value;
                     CallPropertyChanged("TimeLengthPrivate");
                 }
             }
         }
-        private TimeSpan _timeLengthBusinessPrivate;
+        private TimeSpan _timeLengthPrivate;
 
         public float SpeedMaxKmH
         {
