@@ -75,7 +75,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         private RelayCommand _editPaymentCardCommand;
         private RelayCommand _deletePaymentCardCommand;
         private RelayCommand _assignPaymentCardToDeviceCommand;
-        private RelayCommand _removePaymentCardToDeviceCommand;
+        private RelayCommand _removePaymentCardFromDeviceCommand;
         #endregion
         #endregion
 
@@ -1017,13 +1017,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             {
                 lock (syncObj)
                 {
-                    if (_removePaymentCardToDeviceCommand == null)
+                    if (_removePaymentCardFromDeviceCommand == null)
                     {
-                        // The remove command is stored in _removePaymentCardToDeviceCommand.
-                        _removePaymentCardToDeviceCommand = new RelayCommand(RemovePaymentCardFromDevice, CanRemovePaymentCardFromDevice);
+                        _removePaymentCardFromDeviceCommand = new RelayCommand(RemovePaymentCardFromDevice, CanRemovePaymentCardFromDevice);
                     }
 
-                    return _removePaymentCardToDeviceCommand;
+                    return _removePaymentCardFromDeviceCommand;
                 }
             }
         }
