@@ -98,9 +98,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         private bool _ridesBook_Days_Column33Visible;
         private bool _ridesBook_Days_Column34Visible;
         private bool _ridesBook_Days_Column35Visible;
-        private bool _rRidesBook_Days_Column36Visible;
-        private bool _rRidesBook_Days_Column37Visible;
-        private bool _rRidesBook_Days_Column38Visible;
+        private bool _ridesBook_Days_Column36Visible;
+        private bool _ridesBook_Days_Column37Visible;
+        private bool _ridesBook_Days_Column38Visible;
 
         private bool _ridesBook_Months_Column0Visible;
         private bool _ridesBook_Months_Column1Visible;
@@ -1366,18 +1366,14 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             }
         }
 
-        /// <summary>
-        /// The backing fields for days columns 36 to 38 are named _rRidesBook_Days_…, but the
-        /// notification still uses the public property name.
-        /// </summary>
         public virtual bool RidesBook_Days_Column36Visible
         {
-            get { return _rRidesBook_Days_Column36Visible; }
+            get { return _ridesBook_Days_Column36Visible; }
             set
             {
-                if (value != _rRidesBook_Days_Column36Visible)
+                if (value != _ridesBook_Days_Column36Visible)
                 {
-                    _rRidesBook_Days_Column36Visible = value;
+                    _ridesBook_Days_Column36Visible = value;
                     CallPropertyChanged("RidesBook_Days_Column36Visible");
                 }
             }
@@ -1385,12 +1381,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
         public virtual bool RidesBook_Days_Column37Visible
         {
-            get { return _rRidesBook_Days_Column37Visible; }
+            get { return _ridesBook_Days_Column37Visible; }
             set
             {
-                if (value != _rRidesBook_Days_Column37Visible)
+                if (value != _ridesBook_Days_Column37Visible)
                 {
-                    _rRidesBook_Days_Column37Visible = value;
+                    _ridesBook_Days_Column37Visible = value;
                     CallPropertyChanged("RidesBook_Days_Column37Visible");
                 }
             }
@@ -1398,12 +1394,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
         public virtual bool RidesBook_Days_Column38Visible
         {
-            get { return _rRidesBook_Days_Column38Visible; }
+            get { return _ridesBook_Days_Column38Visible; }
             set
             {
-                if (value != _rRidesBook_Days_Column38Visible)
+                if (value != _ridesBook_Days_Column38Visible)
                 {
-                    _rRidesBook_Days_Column38Visible = value;
+                    _ridesBook_Days_Column38Visible = value;
                     CallPropertyChanged("RidesBook_Days_Column38Visible");
                 }
             }

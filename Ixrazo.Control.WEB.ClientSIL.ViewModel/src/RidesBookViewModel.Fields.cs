@@ -292,7 +292,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         private bool _ridesBook_Rides_Column29_IMP_VisibleEx;
         private bool _ridesBook_Rides_Column30VisibleEx;
         private bool _ridesBook_Rides_Column31VisibleEx;
-        private bool _ridesBook_Rides_Column32_SI_VisibleByEx;
+        private bool _ridesBook_Rides_Column32_SI_VisibleEx;
         private bool _ridesBook_Rides_Column32_IMP_VisibleEx;
         private bool _ridesBook_Rides_Column33VisibleEx;
         private bool _ridesBook_Rides_Column34VisibleEx;

@@ -334,27 +334,19 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 				}
 			}
 
-		/// <summary>
-		/// This property stores its value in _ridesBook_Rides_Column32_SI_VisibleByEx, whose name
-		/// differs from the pattern the other fields follow.
-		/// </summary>
 		public virtual bool RidesBook_Rides_Column32_SI_VisibleEx
 			{
 			get
 				{
-				// Any code that reads or writes this column's flag through the field has to use
-				// the VisibleByEx name.
-				return _ridesBook_Rides_Column32_SI_VisibleByEx;
+				return _ridesBook_Rides_Column32_SI_VisibleEx;
 				}
 
 			private set 
 				{
-				if( value == _ridesBook_Rides_Column32_SI_VisibleByEx )
+				if( value == _ridesBook_Rides_Column32_SI_VisibleEx )
 					return;
 
-				_ridesBook_Rides_Column32_SI_VisibleByEx = value;
-				// The notification uses the property name and not the field name, because the
-				// binding listens for the property.
+				_ridesBook_Rides_Column32_SI_VisibleEx = value;
 				CallPropertyChanged( "RidesBook_Rides_Column32_SI_VisibleEx" );
 				}
 			}
