@@ -719,18 +719,18 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         /// </summary>
         public virtual double? EndCAN_FuelConsumptionTotalL
         {
-            get { return _eEndCAN_FuelConsumptionTotalL; }
+            get { return _endCAN_FuelConsumptionTotalL; }
             set
             {
-                if (value != _eEndCAN_FuelConsumptionTotalL)
+                if (value != _endCAN_FuelConsumptionTotalL)
                 {
-                    _eEndCAN_FuelConsumptionTotalL = value;
+                    _endCAN_FuelConsumptionTotalL = value;
                     this.CallPropertyChanged("EndCAN_FuelConsumptionTotalL");
                     this.CallPropertyChanged("EndCAN_FuelConsumptionTotalGal");
                 }
             }
         }
-        private double? _eEndCAN_FuelConsumptionTotalL;
+        private double? _endCAN_FuelConsumptionTotalL;
 
         /// <summary>
         /// Конечное состояние потребе топлива (в галлонах)
