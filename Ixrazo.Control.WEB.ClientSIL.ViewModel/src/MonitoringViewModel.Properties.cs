@@ -101,7 +101,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             {
                 return string.Format("{0:d2}:{1:d2}",
                                         extTS.Minutes,
-                                        (int)Math.Round((double)(extTS.Seconds + extTS.Milliseconds / 1000.0)));
+                                        (int)Math.Round(extTS.Seconds + extTS.Milliseconds / 1000.0));
             }
         }
 

@@ -279,7 +279,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         public virtual
         float SpeedMaxMpH
         {
-            get { return (float)Conversion.SpeedKmHToMpH((double)SpeedMaxKmH); }
+            get { return (float)Conversion.SpeedKmHToMpH(SpeedMaxKmH); }
         }
 
         public float SpeedAverageKmH
@@ -300,7 +300,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         public virtual
         float SpeedAverageMpH
         {
-            get { return (float)Conversion.SpeedKmHToMpH((double)SpeedAverageKmH); }
+            get { return (float)Conversion.SpeedKmHToMpH(SpeedAverageKmH); }
         }
 
         public float FuelConsumptionTotalL
