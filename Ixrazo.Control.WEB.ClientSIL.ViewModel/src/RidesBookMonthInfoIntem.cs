@@ -249,19 +249,17 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
         public TimeSpan TimeLengthPrivate
         {
-            // The backing field name differs from the property name, but it holds the private-trip
-            // time only.
-            get { return _timeLengthBusinessPrivate; }
+            get { return _timeLengthPrivate; }
             set
             {
-                if (value != _timeLengthBusinessPrivate)
+                if (value != _timeLengthPrivate)
                 {
-                    _timeLengthBusinessPrivate = value;
+                    _timeLengthPrivate = value;
                     CallPropertyChanged("TimeLengthPrivate");
                 }
             }
         }
-        private TimeSpan _timeLengthBusinessPrivate;
+        private TimeSpan _timeLengthPrivate;
 
         public float SpeedMaxKmH
         {
@@ -281,7 +279,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         public virtual
         float SpeedMaxMpH
         {
-            get { return (float)Conversion.SpeedKmHToMpH((double)SpeedMaxKmH); }
+            get { return (float)Conversion.SpeedKmHToMpH(SpeedMaxKmH); }
         }
 
         public float SpeedAverageKmH
@@ -302,7 +300,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         public virtual
         float SpeedAverageMpH
         {
-            get { return (float)Conversion.SpeedKmHToMpH((double)SpeedAverageKmH); }
+            get { return (float)Conversion.SpeedKmHToMpH(SpeedAverageKmH); }
         }
 
         public float FuelConsumptionTotalL
