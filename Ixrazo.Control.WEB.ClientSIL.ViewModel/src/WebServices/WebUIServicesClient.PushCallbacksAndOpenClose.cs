@@ -408,9 +408,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices {
         /// Receives server pushes on the duplex channel and forwards each one to the owning client.
         /// Initialize must run before the first push arrives. Until then proxy is null and every
         /// forward throws NullReferenceException.
-        /// Reentrant: a push's handler may call the server (as Silverlight's runtime allowed).
+        /// Multiple: a push's handler may call the server, also asynchronously, without locking later pushes out (as Silverlight's runtime allowed).
         /// </summary>
-        [System.ServiceModel.CallbackBehaviorAttribute(ConcurrencyMode = System.ServiceModel.ConcurrencyMode.Reentrant)]
+        [System.ServiceModel.CallbackBehaviorAttribute(ConcurrencyMode = System.ServiceModel.ConcurrencyMode.Multiple)]
         private class WebUIServicesClientCallback : Ixrazo.Control.WEB.ClientSIL.ViewModel.WebServices.WebUIServicesCallback {
             
             private WebUIServicesClient proxy;
