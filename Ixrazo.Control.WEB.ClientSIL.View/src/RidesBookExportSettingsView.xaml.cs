@@ -47,14 +47,14 @@ namespace Ixrazo.Control.WEB.ClientSIL.View
         /// The last argument chooses whether the handler also runs for events another element
         /// already marked handled.
         /// </summary>
-        void ISilverlightView.AddHandler(RoutedEvent e, Delegate n, Boolean o)
+        void ISilverlightView.AddHandler(RoutedEvent routedEvent, Delegate handler, Boolean handledEventsToo)
         {
-            AddHandler(e, n, o);
+            AddHandler(routedEvent, handler, handledEventsToo);
         }
 
-        void ISilverlightView.RemoveHandler(RoutedEvent e, Delegate n)
+        void ISilverlightView.RemoveHandler(RoutedEvent routedEvent, Delegate handler)
         {
-            RemoveHandler(e, n);
+            RemoveHandler(routedEvent, handler);
         }
 
         object ISilverlightView.DataContext

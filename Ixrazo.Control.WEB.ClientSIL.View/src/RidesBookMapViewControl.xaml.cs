@@ -79,14 +79,14 @@ namespace Ixrazo.Control.WEB.ClientSIL.View
         /// ISilverlightView members forward to the UserControl so a presenter can work with the
         /// view through the interface.
         /// </summary>
-        void ISilverlightView.AddHandler(RoutedEvent e, Delegate n, Boolean o)
+        void ISilverlightView.AddHandler(RoutedEvent routedEvent, Delegate handler, Boolean handledEventsToo)
         {
-            AddHandler(e, n, o);
+            AddHandler(routedEvent, handler, handledEventsToo);
         }
 
-        void ISilverlightView.RemoveHandler(RoutedEvent e, Delegate n)
+        void ISilverlightView.RemoveHandler(RoutedEvent routedEvent, Delegate handler)
         {
-            RemoveHandler(e, n);
+            RemoveHandler(routedEvent, handler);
         }
 
         object ISilverlightView.DataContext

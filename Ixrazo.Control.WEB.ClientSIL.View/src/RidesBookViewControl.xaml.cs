@@ -35,14 +35,14 @@ namespace Ixrazo.Control.WEB.ClientSIL.View
         /// holding only the interface can attach handlers, set the data context and subscribe to
         /// events.
         /// </summary>
-        void ISilverlightView.AddHandler(RoutedEvent e, Delegate n, bool o)
+        void ISilverlightView.AddHandler(RoutedEvent routedEvent, Delegate handler, bool handledEventsToo)
         {
-            base.AddHandler(e, n, o);
+            base.AddHandler(routedEvent, handler, handledEventsToo);
         }
 
-        void ISilverlightView.RemoveHandler(RoutedEvent e, Delegate n)
+        void ISilverlightView.RemoveHandler(RoutedEvent routedEvent, Delegate handler)
         {
-            base.RemoveHandler(e, n);
+            base.RemoveHandler(routedEvent, handler);
         }
 
         object ISilverlightView.DataContext

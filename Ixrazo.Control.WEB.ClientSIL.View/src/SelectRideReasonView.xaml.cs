@@ -22,13 +22,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.View
            
         }
         #endregion
-        void ISilverlightView.AddHandler(RoutedEvent e, System.Delegate n, bool o)
+        void ISilverlightView.AddHandler(RoutedEvent routedEvent, System.Delegate handler, bool handledEventsToo)
         {
-            base.AddHandler(e, n, o);
+            base.AddHandler(routedEvent, handler, handledEventsToo);
         }
-        void ISilverlightView.RemoveHandler(RoutedEvent e, System.Delegate n)
+        void ISilverlightView.RemoveHandler(RoutedEvent routedEvent, System.Delegate handler)
         {
-            base.RemoveHandler(e, n);
+            base.RemoveHandler(routedEvent, handler);
         }
         object ISilverlightView.DataContext
         {
