@@ -96,8 +96,8 @@ namespace Ixrazo.Utils.SilverlightMap
             typeof(String),
                 typeof(MapPushpin), new PropertyMetadata(null, OnDescriptionFlagText_ChangedCallback));
 
-        private double _controlCenterX;
-        private double _controlCenterY;
+        private double _translateX;
+        private double _translateY;
         private double _scaleCenterX;
         private double _scaleCenterY;
 
@@ -135,12 +135,12 @@ namespace Ixrazo.Utils.SilverlightMap
      #region position properties
         public virtual Double TranslateX
         {
-            get { return _controlCenterX; }
+            get { return _translateX; }
             set
             {
-                if (value != _controlCenterX)
+                if (value != _translateX)
                 {
-                    _controlCenterX = value;
+                    _translateX = value;
                     CallPropertyChanged("TranslateX");
                 }
             }
@@ -148,12 +148,12 @@ namespace Ixrazo.Utils.SilverlightMap
 
         public virtual Double TranslateY
         {
-            get { return _controlCenterY; }
+            get { return _translateY; }
             set
             {
-                if (value != _controlCenterY)
+                if (value != _translateY)
                 {
-                    _controlCenterY = value;
+                    _translateY = value;
                     CallPropertyChanged("TranslateY");
                 }
             }
