@@ -24,8 +24,8 @@ namespace Ixrazo.Utils.Silverlight.Controls
         }
         private static void OnHeader_ChangedCallback(DependencyObject extDependencyObject, DependencyPropertyChangedEventArgs e)
         {
-            var strip = (FlipOpenBox)extDependencyObject;
-            strip.header.Content = e.NewValue;
+            var flipOpenBox = (FlipOpenBox)extDependencyObject;
+            flipOpenBox.header.Content = e.NewValue;
         }
         public object Header
         {
@@ -40,8 +40,8 @@ namespace Ixrazo.Utils.Silverlight.Controls
 
         private static void OnContent_ChangedCallback(DependencyObject extDependencyObject, DependencyPropertyChangedEventArgs e)
         {
-            FlipOpenBox strip = (FlipOpenBox)extDependencyObject;
-            strip.contentSpace.Content = e.NewValue;
+            FlipOpenBox flipOpenBox = (FlipOpenBox)extDependencyObject;
+            flipOpenBox.contentSpace.Content = e.NewValue;
         }
         public object Content
         {
