@@ -95,19 +95,19 @@ namespace Ixrazo.Utils.Silverlight
 
          private static void OnKeyDown(object sender, KeyEventArgs e)
          {
-             RegisteredCommandContainer command;
+             RegisteredCommandContainer registeredCommandContainer;
              if (e.Key == Key.Enter && 
-                 registeredCommands.TryGetValue(sender, out command) &&
-                 command.Command != null && command.Command.CanExecute(null))
+                 registeredCommands.TryGetValue(sender, out registeredCommandContainer) &&
+                 registeredCommandContainer.Command != null && registeredCommandContainer.Command.CanExecute(null))
              {
                  // A command that can run needs a focus control; its absence is reported at key
                  // time.
-                 if (command.Control == null)
+                 if (registeredCommandContainer.Control == null)
                  {
                      throw new System.ArgumentNullException("Control property hasn`t been set");
                  }
                  // Deferred through the dispatcher so the current key handling finishes first.
-                 command.Control.Dispatcher.BeginInvoke(new System.Action<RegisteredCommandContainer>(InvokeCommand), command);
+                 registeredCommandContainer.Control.Dispatcher.BeginInvoke(new System.Action<RegisteredCommandContainer>(InvokeCommand), registeredCommandContainer);
              }
          }
 
