@@ -502,8 +502,8 @@ namespace Ixrazo.Control.WEB.ClientSIL
       ContainerBuilder builder = new ContainerBuilder();
       builder.Build(this.iocContainer);
 
-      ISilViewModelGuiServices guiFactory = this.iocContainer.Resolve<ISilViewModelGuiServices>();
-      guiFactory.SetActiveViewModel(guiFactory.MainPageViewModel);
+      ISilViewModelGuiServices clientGuiServices = this.iocContainer.Resolve<ISilViewModelGuiServices>();
+      clientGuiServices.SetActiveViewModel(clientGuiServices.MainPageViewModel);
     }
 
     public Grid MainContent
