@@ -86,14 +86,14 @@ namespace Ixrazo.Utils.SilverlightMap {
         // Tracks can hold tens of thousands of points, so only an even sample plus the last point
         // starts visible. Hidden points are still added and stay on the polyline, so the line
         // itself is always complete.
-        int extTrackItemsCount = extTrack.DeviceTrackItems.Count; // Учитывая, что количество элементов кадого трека в среднем 10-ки и 100-ни тысяч,
-                                                                  // видимыми изначально делаются только равномерно выбранные точки трека и последняя точка,
-                                                                  // чтобы прорисовка и работа трека были быстрыми
-        int step = extTrackItemsCount / TRACK_ITEMS_DISPLAY_LIMIT; // Шаг для первонально отображаемых точек трека
-        for (int i = 0; i < extTrackItemsCount; i++) {
+        int trackItemsCount = extTrack.DeviceTrackItems.Count; // Учитывая, что количество элементов кадого трека в среднем 10-ки и 100-ни тысяч,
+                                                               // видимыми изначально делаются только равномерно выбранные точки трека и последняя точка,
+                                                               // чтобы прорисовка и работа трека были быстрыми
+        int step = trackItemsCount / TRACK_ITEMS_DISPLAY_LIMIT; // Шаг для первонально отображаемых точек трека
+        for (int i = 0; i < trackItemsCount; i++) {
           // The last item always stays visible, whatever the step, so the current end of the track
           // is always shown.
-          if (i < extTrackItemsCount - 1) {
+          if (i < trackItemsCount - 1) {
             if (step != 0) {
               // Определяем, какая точка останется в начальной выборке
               if (i % step == 0)  AddTrackItem(extTrack.DeviceTrackItems[i], Visibility.Visible);
