@@ -20,8 +20,8 @@ namespace Ixrazo.Utils.SilverlightMap
 
         static TrackDirectionArrow()
         {
-            PropertyMetadata mw = new PropertyMetadata(new Point(), new PropertyChangedCallback(TrackDirectionArrow.OnAnimatePosition_ChangedCallback));
-            AnimatePositionProperty = DependencyProperty.Register("AnimatePosition", typeof(Point), typeof(TrackDirectionArrow), mw);
+            PropertyMetadata metadata = new PropertyMetadata(new Point(), new PropertyChangedCallback(TrackDirectionArrow.OnAnimatePosition_ChangedCallback));
+            AnimatePositionProperty = DependencyProperty.Register("AnimatePosition", typeof(Point), typeof(TrackDirectionArrow), metadata);
         }
 
 
