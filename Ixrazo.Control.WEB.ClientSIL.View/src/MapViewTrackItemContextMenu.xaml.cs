@@ -43,8 +43,6 @@ namespace Ixrazo.Control.WEB.ClientSIL.View
 
         static private void OnTrackItem_ChangedCallback(DependencyObject extDependencyObject, DependencyPropertyChangedEventArgs e)
         {
-            int i = 0;
-            i++;
         }
 
         /// <summary>

@@ -19,14 +19,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.View.DeviceDetailInMapView
 		private void UserControl_MouseLeave(object sender, MouseEventArgs e)
 		{
             // Event se zde ale v Internet Exploreru nespousti, proto je zvolena nadrazena grid vrstva
-			int f = 0;
-            f++;
 		}
 
 		private void LayoutRoot_MouseLeave(object sender, MouseEventArgs e)
 		{
-			int f = 0;
-            f++;
 		}
 	}
 }
