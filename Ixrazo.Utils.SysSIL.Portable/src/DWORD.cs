@@ -21,7 +21,7 @@ namespace Ixrazo.Utils.SysSIL.Portable
         public DWORD(Byte extByte0, Byte extByte1, Byte extByte2, Byte extByte3)
         {
             // Byte 0 is the least significant: 0x78, 0x56, 0x34, 0x12 give 0x12345678.
-            val = (uint) (extByte0 | ((uint) extByte1 << 8) | ((uint) extByte2 << 16) | ((uint) extByte3 << 24));
+            val = (extByte0 | ((uint) extByte1 << 8) | ((uint) extByte2 << 16) | ((uint) extByte3 << 24));
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace Ixrazo.Utils.SysSIL.Portable
             uint tmp;
 
             // Get byte 3 bits swapped into position of byte 0
-            tmp = (uint)((extDWORD.val  >> 24) & 0xff);   
+            tmp = ((extDWORD.val  >> 24) & 0xff);   
 
             // Get byte 2 bits swapped into position of byte 1
             tmp |= ((extDWORD.val >> 8) & 0xff00);   
