@@ -355,8 +355,6 @@ namespace Ixrazo.Utils.Silverlight
 
         public virtual bool MoveToPage(int newIndex)
         {
-            bool returnValue;
-
             // Cancellation is ignored for index -1, so handlers cannot veto that request. Index -1
             // still fails the range check below.
             if (this.CallOnPageChanging(newIndex) && newIndex != -1)
@@ -367,8 +365,7 @@ namespace Ixrazo.Utils.Silverlight
             // sets ItemCount.
             if (newIndex >= this.GetPagesCount() || newIndex < 0)
             {
-                returnValue = false;
-                return returnValue;
+                return false;
             }
             this.IsPageChanging = true;
             // The PageIndex setter already notifies when the value changes. The extra notification
@@ -381,8 +378,7 @@ namespace Ixrazo.Utils.Silverlight
             // shows the old page until the fetch completes and raises Reset again.
             this.CallOnPageChanged();
             this.CallOnCollectionChanged();
-            returnValue = true;
-            return returnValue;
+            return true;
         }
 
         public virtual bool MoveToPreviousPage()
