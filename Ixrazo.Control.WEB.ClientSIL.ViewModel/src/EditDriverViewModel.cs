@@ -566,7 +566,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 	
 		public virtual Int32 AddressMaxLength
 		{
-			get { return 100; }
+			get { return StringPropertiesLengthLimits.AddressColumnLength; }
 		}
 		
 		#endregion
@@ -582,7 +582,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 	
 		public virtual Int32 CompanyIDNoMaxLength
 		{
-			get { return 20; }
+			get { return StringPropertiesLengthLimits.CompanyIDNoColumnLength; }
 		}
 		
 		#endregion
@@ -614,7 +614,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 	
 		public virtual Int32 CommentMaxLength
 		{
-			get { return 300; }
+			get { return StringPropertiesLengthLimits.RidesBookDriverCommentColumnLength; }
 		}
 		
 		#endregion
