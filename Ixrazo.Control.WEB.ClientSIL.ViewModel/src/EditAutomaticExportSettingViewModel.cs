@@ -207,7 +207,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 {
                     if (_exportCultureName == null)
                     {
-                        _exportCultureName = "cs-CZ";
+                        _exportCultureName = AutomaticExportItem.DEFAULT_AUTO_EXPORT_CULTURE_NAME;
                     }
                     return _exportCultureName;
                 }
