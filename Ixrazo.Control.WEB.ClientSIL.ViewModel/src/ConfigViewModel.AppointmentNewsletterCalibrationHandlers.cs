@@ -189,8 +189,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             if (e.Error == null &&
                 e.Cancelled == false)
             {
-                Ixrazo.Control.Interface.MILAVIK.ReportedAppointment qes = e.Result;
-                if (qes != null)
+                Ixrazo.Control.Interface.MILAVIK.ReportedAppointment reportedAppointment = e.Result;
+                if (reportedAppointment != null)
                 {
                     // The copy is opened in the add dialog, so confirming it creates a new record
                     // instead of updating the source.
@@ -200,7 +200,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     // The copy drops the source's already-reported state, so the new appointment
                     // starts as not yet due.
                     addAppointmentVM.Appointment =
-                        qes.CreateDataCopy_NotAlreadyReported();
+                        reportedAppointment.CreateDataCopy_NotAlreadyReported();
 
                     // The subscription is removed and the dialog view model disposed in
                     // addReportedAppointmentFinished once the dialog closes.
@@ -257,13 +257,13 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             if (e.Error == null &&
                 e.Cancelled == false)
             {
-                Ixrazo.Control.Interface.MILAVIK.ReportedAppointment qes = e.Result;
-                if (qes != null)
+                Ixrazo.Control.Interface.MILAVIK.ReportedAppointment reportedAppointment = e.Result;
+                if (reportedAppointment != null)
                 {
                     IEditReportedAppointmentViewModel editAppointmentVM = this.clientGuiServices.EditReportedAppointmentViewModel;
 
                     editAppointmentVM.ViewCaption = Catalog.Caption_EditReportedAppointment;
-                    editAppointmentVM.Appointment = qes;
+                    editAppointmentVM.Appointment = reportedAppointment;
 
                     // The subscription is removed and the dialog view model disposed in
                     // editReportedAppointmentFinished.
