@@ -306,12 +306,12 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             // A missing driver ID becomes 0, and 0 is treated below as "no logged-in driver". The
             // name lookup also uses assignedDriverID, which keeps whatever the last
             // UpdateByDeviceExtendedConfig call left.
-            loggedInDriverID = (lDevice.UniversalState.DriverID.Value.HasValue) ? lDevice.UniversalState.DriverID.Value.Value : 0;
+            loggedInDriverID = (lDevice.UniversalState.DriverID.Value.HasValue) ? lDevice.UniversalState.DriverID.Value.Value : CommonConsts.DRIVER_CARD_NOT_LOGGED_IN;
             DriverName = driversCfg.GetDriverNameNoWait(loggedInDriverID, assignedDriverID);
 			// With no logged-in driver, the time shown is when the assigned driver became valid,
 			// or nothing if there is no assigned driver. With a logged-in driver, it is the time
 			// of the driver reading.
-			if (loggedInDriverID == 0)
+			if (loggedInDriverID == CommonConsts.DRIVER_CARD_NOT_LOGGED_IN)
 			{
 				if ((assignedDriverID.HasValue) &&
                     ((assignedDriverID.Value != 0) || (!assignedDriverID.HasValue)))
@@ -452,7 +452,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 				// logged-in driver's reading time takes precedence, as in UpdateByDevice.
 				if ((assignedDriverID.HasValue) &&
 				    ((assignedDriverID.Value != 0) || (!assignedDriverID.HasValue)) &&
-				    (loggedInDriverID == 0))
+				    (loggedInDriverID == CommonConsts.DRIVER_CARD_NOT_LOGGED_IN))
 				{
 					DriverNameTime = assignedDriverValidFrom;
 				}

@@ -155,7 +155,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             {
                 // A driver ID of 0 means no driver card, so the name comes from the assigned
                 // driver instead.
-                if (extDriverID != 0)
+                if (extDriverID != Ixrazo.Control.InterfaceSIL.CommonConsts.DRIVER_CARD_NOT_LOGGED_IN)
                 {
                     lock (syncObj)
                     {
