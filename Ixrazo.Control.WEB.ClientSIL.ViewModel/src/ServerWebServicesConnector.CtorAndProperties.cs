@@ -345,15 +345,16 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 // The processing data wraps the file stream, card type and both callbacks, and
                 // produces the file in chunks.
                 var data = new UploadPaymentCardDataProcessingData(extPaymentCardDataInfo, extUploadProgressHandler, extUploadCompletedHandler);
-                bool hasNextChunk = false;
-                // hasNextChunk reports whether more data follows this first chunk. For a file that
-                // fits in one chunk it is false, and the server can treat the upload as complete.
-                byte[] dataChunk = data.GetNextDataChunk(out hasNextChunk);
+                bool isLastChunk = false;
+                // isLastChunk reports whether this first chunk is also the last one. For a file
+                // that fits in one chunk it is true, and the server can treat the upload as
+                // complete.
+                byte[] dataChunk = data.GetNextDataChunk(out isLastChunk);
 
                 // Only the first chunk is sent here. The processing data object travels as the
                 // async user state, so the completion handler can send the following chunks and
                 // report progress.
-                webServices.BeginUploadPaymentCardDataAsync(dataChunk, hasNextChunk, data);
+                webServices.BeginUploadPaymentCardDataAsync(dataChunk, isLastChunk, data);
             }
             catch (Exception e)
             {
