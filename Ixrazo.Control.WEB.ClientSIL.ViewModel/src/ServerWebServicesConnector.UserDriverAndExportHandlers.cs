@@ -349,8 +349,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                     log.Error(String.Format("_addDriverFictiousDriverCardIDCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
                 #endregion
-                EventHandler<AsyncCompletedEventArgs> lAddDriverCompletedEventHandler = this.AddDriverFictiousDriverCardIDCompleted;
-                if (lAddDriverCompletedEventHandler != null)
+                EventHandler<AsyncCompletedEventArgs> lAddDriverFictiousDriverCardIDCompletedEventHandler = this.AddDriverFictiousDriverCardIDCompleted;
+                if (lAddDriverFictiousDriverCardIDCompletedEventHandler != null)
                     this.AddDriverFictiousDriverCardIDCompleted(sender, e);
             }
             catch (Exception x)
