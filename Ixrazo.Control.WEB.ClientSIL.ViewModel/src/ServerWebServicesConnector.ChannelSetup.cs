@@ -236,7 +236,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                     lWS.GetDeviceStatesOfInProgressRideCompleted += new EventHandler<GetDeviceStatesOfInProgressRideCompletedEventArgs>(_getDeviceStatesOfInProgressRideCompleted);
 
-                    lWS.GetRidesWithLazyDataCompleted += new EventHandler<WebServices.GetRidesWithLazyDataCompletedEventArgs>(_getRidesWithLazyDataAsync);
+                    lWS.GetRidesWithLazyDataCompleted += new EventHandler<WebServices.GetRidesWithLazyDataCompletedEventArgs>(_getRidesWithLazyDataCompleted);
 
                     #region theoretical change
 

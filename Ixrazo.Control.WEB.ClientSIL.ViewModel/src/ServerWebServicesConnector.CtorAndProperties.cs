@@ -139,7 +139,7 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 
                     oldWebServices.GetDeviceStatesArchiveCompleted -= new EventHandler<GetDeviceStatesArchiveCompletedEventArgs>(_getDeviceStatesArchiveCompleted);
                     oldWebServices.GetDeviceStatesOfInProgressRideCompleted -= new EventHandler<GetDeviceStatesOfInProgressRideCompletedEventArgs>(_getDeviceStatesOfInProgressRideCompleted);
-                    oldWebServices.GetRidesWithLazyDataCompleted -= new EventHandler<GetRidesWithLazyDataCompletedEventArgs>(_getRidesWithLazyDataAsync);
+                    oldWebServices.GetRidesWithLazyDataCompleted -= new EventHandler<GetRidesWithLazyDataCompletedEventArgs>(_getRidesWithLazyDataCompleted);
                     oldWebServices.GetDeviceStatesArchiveAndOnLineByBaseStationLeavingCompleted -= new EventHandler<GetDeviceStatesArchiveAndOnLineByBaseStationLeavingCompletedEventArgs>(_getDeviceStatesArchiveAndOnLineByBaseStationLeavingCompleted);
                     oldWebServices.GetDeviceStatesArchiveByBaseStationForDateCompleted -= new EventHandler<GetDeviceStatesArchiveByBaseStationForDateCompletedEventArgs>(_getDeviceStatesArchiveByBaseStationForDateCompleted);
 

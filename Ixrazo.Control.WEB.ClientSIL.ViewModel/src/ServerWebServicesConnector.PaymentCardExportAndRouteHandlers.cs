@@ -1003,10 +1003,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         #region GetRidesWithLazyData
 
         /// <summary>
-        /// Despite the Async suffix, this is the completion handler. It raises
-        /// GetRidesWithLazyDataCompleted with the arguments unchanged.
+        /// Raises GetRidesWithLazyDataCompleted with the arguments unchanged.
         /// </summary>
-        private void _getRidesWithLazyDataAsync(object sender, GetRidesWithLazyDataCompletedEventArgs e)
+        private void _getRidesWithLazyDataCompleted(object sender, GetRidesWithLazyDataCompletedEventArgs e)
         {
             try
             {
@@ -1014,14 +1013,14 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
                 {
                     if (!(e.Error is FaultException))
                         DisposeWebServicesInstance();
-                    log.Error(string.Format("_getRidesWithLazyDataAsync ERROR: {0}", e.Error.Message), e.Error);
+                    log.Error(string.Format("_getRidesWithLazyDataCompleted ERROR: {0}", e.Error.Message), e.Error);
                 }
                 if (GetRidesWithLazyDataCompleted != null)
                     GetRidesWithLazyDataCompleted(sender, e);
             }
             catch (Exception exc)
             {
-                log.Error("_getRidesWithLazyDataAsync() distribute event EXCEPTION", exc);
+                log.Error("_getRidesWithLazyDataCompleted() distribute event EXCEPTION", exc);
                 throw exc;
             }
         }
