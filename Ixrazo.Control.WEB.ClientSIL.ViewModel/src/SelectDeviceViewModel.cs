@@ -545,8 +545,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
             if (MultiSelectMode)
             {
                 int selCntAct = ActiveDevicesInfo.Where(d => d.IsSelected == true).Count();
-                int selCntInit = InactiveDevicesInfo.Where(d => d.IsSelected == true).Count();
-                if (selCntAct > 0 || selCntInit > 0)
+                int selCntInact = InactiveDevicesInfo.Where(d => d.IsSelected == true).Count();
+                if (selCntAct > 0 || selCntInact > 0)
                     return true;
                 else
                     return false;
