@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -25,10 +25,9 @@ namespace Ixrazo.Utils.Silverlight
         #region Private Fields
 
         /// <summary>
-        /// Static and keyed by element, so every registered element stays referenced for the life
-        /// of the application.
+        /// Static and keyed by element, held weakly, so a discarded element can be collected.
         /// </summary>
-        private static Dictionary<object, RegisteredCommandContainer> registeredCommands = new Dictionary<object, RegisteredCommandContainer>();
+        private static ConditionalWeakTable<object, RegisteredCommandContainer> registeredCommands = new ConditionalWeakTable<object, RegisteredCommandContainer>();
 
         #endregion
 
@@ -71,7 +70,7 @@ namespace Ixrazo.Utils.Silverlight
             {
                 element.KeyDown += new KeyEventHandler(OnKeyDown);
                 container = new RegisteredCommandContainer();
-                registeredCommands[element] = container;
+                registeredCommands.Add(element, container);
             }
 
             container.Command = e.NewValue as ICommand;
@@ -114,7 +113,7 @@ namespace Ixrazo.Utils.Silverlight
             {
                 element.KeyDown += new KeyEventHandler(OnKeyDown);
                 container = new RegisteredCommandContainer();
-                registeredCommands[element] = container;
+                registeredCommands.Add(element, container);
             }
 
             container.Control = e.NewValue as Control;

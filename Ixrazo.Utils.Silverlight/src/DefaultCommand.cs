@@ -1,6 +1,6 @@
 namespace Ixrazo.Utils.Silverlight
 {
-    using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
@@ -26,10 +26,10 @@ namespace Ixrazo.Utils.Silverlight
                                                 new PropertyMetadata(null, OnControlPropertyChanged));
 
         /// <summary>
-        /// Keyed by element and never cleared, so registered elements and their commands stay
-        /// referenced.
+        /// Keyed by element and held weakly, so a discarded element and its commands can be
+        /// collected.
         /// </summary>
-        private static Dictionary<object, RegisteredCommandContainer> registeredCommands =new Dictionary<object, RegisteredCommandContainer>();
+        private static ConditionalWeakTable<object, RegisteredCommandContainer> registeredCommands =new ConditionalWeakTable<object, RegisteredCommandContainer>();
 
          public static ICommand GetCommand(DependencyObject obj)
          {
@@ -57,7 +57,7 @@ namespace Ixrazo.Utils.Silverlight
              {
                  element.KeyDown += OnKeyDown;
                  buttonContainer = new RegisteredCommandContainer();
-                 registeredCommands[element] = buttonContainer;
+                 registeredCommands.Add(element, buttonContainer);
              }
 
              buttonContainer.Command = e.NewValue as ICommand;
@@ -87,7 +87,7 @@ namespace Ixrazo.Utils.Silverlight
              {
                  element.KeyDown += OnKeyDown;
                  buttonContainer = new RegisteredCommandContainer();
-                 registeredCommands[element] = buttonContainer;
+                 registeredCommands.Add(element, buttonContainer);
              }
 
              buttonContainer.Control = e.NewValue as Control;

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using Ixrazo.Utils.Silverlight;
 using Xunit;
 
@@ -80,6 +82,35 @@ namespace Ixrazo.Control.WEB.ClientSIL.Tests.Utils
 
             pageVm.Dispose();
             Assert.Empty(detector.Watched);
+        }
+
+        [Fact]
+        public void EnterAndEscapeRunTheirCommandsAndTheDiscardedBoxIsNotKeptAlive()
+        {
+            var runs = new List<string>();
+            WeakReference box = TypeIntoABoxWithEnterAndEscapeCommands(runs);
+            Assert.Equal(new[] { "enter", "escape" }, runs);
+
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+            Assert.False(box.IsAlive);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static WeakReference TypeIntoABoxWithEnterAndEscapeCommands(List<string> runs)
+        {
+            var dispatcher = System.Windows.Threading.Dispatcher.ResetMain();
+            var box = new TextBox();
+            var button = new Button(); // takes the focus, so that the box pushes its binding first
+            DefaultCommand.SetCommand(box, new RelayCommand(p => runs.Add("enter")));
+            DefaultCommand.SetControl(box, button);
+            CancelCommand.SetCommand(box, new RelayCommand(p => runs.Add("escape")));
+            CancelCommand.SetControl(box, button);
+            box.RaiseKeyDown(new KeyEventArgs(Key.Enter));
+            box.RaiseKeyDown(new KeyEventArgs(Key.Escape));
+            dispatcher.RunPending();
+            return new WeakReference(box);
         }
     }
 }
