@@ -184,10 +184,9 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 				}
 			}
 
-			// The position-request timeout checker runs on the MAX_DEVICE_TRACK_POINTS constant as
-			// its interval. It is started last, after every device already in the model has been
-			// added.
-			positionRequestTimeoutsCheckThread = new WorkerThread(MAX_DEVICE_TRACK_POINTS, ProcessPositionReqestTimeouts, true);
+			// The position-request timeout checker is started last, after every device already in
+			// the model has been added.
+			positionRequestTimeoutsCheckThread = new WorkerThread(POSITION_REQUEST_TIMEOUTS_CHECK_INTERVAL_MS, ProcessPositionReqestTimeouts, true);
 		}
 		#endregion CONSTRUCTOR
 		#region LEGEND

@@ -588,10 +588,8 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
 				// Private-ride filtering is computed from the raw device state and is applied
 				// last, after the per-type switch, so the hidden time and place values win over
 				// anything the switch writes.
-				this.FilteredPrivateRideInProgress = ((!extDevice.Config.ShowPrivateRidesOnWeb) && this.rideTypeDetector.DetectRideType(extDevice.Config, extDevice.State) == RideType.Without);
+				this.FilteredPrivateRideInProgress = ((extDevice != null) && (!extDevice.Config.ShowPrivateRidesOnWeb) && this.rideTypeDetector.DetectRideType(extDevice.Config, extDevice.State) == RideType.Private);
 
-			    // extDevice has already been dereferenced above, so this check does not prevent a
-			    // failure when it is null.
 			    if (extDevice != null)
 			    {
 			        this.VisualId = extDevice.Config.VisualId;

@@ -860,6 +860,10 @@ namespace Ixrazo.Control.WEB.ClientSIL.ViewModel
         /// A timed-out item stays listed 15 s before it is removed.
         /// </summary>
         public static readonly int POSITION_REQUEST_WAIT_BEFORE_REMOVE_S = 15;
+        /// <summary>
+        /// The position requests' countdowns are updated, and timed-out ones removed, every second.
+        /// </summary>
+        public static readonly int POSITION_REQUEST_TIMEOUTS_CHECK_INTERVAL_MS = 1000;
         #endregion
     }
 
